@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.Editors;
-using DevComponents.AdvTree;
-using DevComponents.DotNetBar.Keyboard;
 
 namespace IT9000
 {
@@ -218,5 +215,58 @@ namespace IT9000
             iHardwareAddr = 0;
             iType = iAddress = 0;
         }
+    }
+
+    /// <summary>
+    /// 设备通道基本配置
+    /// </summary>
+    public class CDeviceBaseConfigInformation
+    {
+        public String sAliasName = "";
+        public String sChannelNumber = "1";
+    }
+
+    /// <summary>
+    /// 串联组
+    /// </summary>
+    public class CSeriesInformation
+    {
+        public String sAliasName = "";
+    }
+
+    /// <summary>
+    /// 并联组
+    /// </summary>
+    public class CParallelInformation
+    {
+        public String sAliasName = "";
+    }
+
+    /// <summary>
+    /// 同步组
+    /// </summary>
+    public class CSynchronizationInformation
+    {
+        public String sAliasName = "";
+    }
+
+    /// <summary>
+    /// 一个型号的串联、并联和同步组
+    /// </summary>
+    public class CSPSConfigInformation
+    {
+        public List<CSeriesInformation> lSeriesList = new List<CSeriesInformation>();
+        public List<CParallelInformation> lParallelList = new List<CParallelInformation>();
+        public List<CSynchronizationInformation> lSynchronizationList = new List<CSynchronizationInformation>();
+    }
+
+    /// <summary>
+    /// 每个型号的硬件配置
+    /// </summary>
+    public class CMachineModelConfigInformation
+    {
+        public String sMachineModel = "";
+        public List<CDeviceBaseConfigInformation> lDeviceBaseInforamtionList = new List<CDeviceBaseConfigInformation>();
+        public CSPSConfigInformation SPSConfigInformation = new CSPSConfigInformation();
     }
 }

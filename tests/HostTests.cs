@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class HostTests
+{
+    private static ToolStripMenuItem MenuItem(Form form, string text)
+    {
+        foreach (ToolStripMenuItem menu in form.MainMenuStrip.Items)
+            foreach (ToolStripItem item in menu.DropDownItems)
+                if (item.Text == text)
+                    return (ToolStripMenuItem)item;
+        return null;
+    }
+
+    [Fact]
+    public void MainFormListsConfiguredDevicesAndSwitchesLanguage()
+    {
+        Ui.Run(() =>
+        {
+            IT9000.IT9000 host = new IT9000.IT9000();
+            try
+            {
+                ListView list = (ListView)host.Controls.Find("lstDevice", true)[0];
+                string[] rows = list.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text).ToArray();
+                Assert.Equal(new[] { "PV7600@1|PV7600", "PV3100@1|PV3100", "PV3100@2|PV3100", "PV3600@1|PV3600" }, rows);
+                Assert.Equal("Device Alias", list.Columns[0].Text);
+
+                MenuItem(host, "Chinese").PerformClick();
+
+                Assert.Equal("设备别名", list.Columns[0].Text);
+                Assert.Equal("正在初始化，请稍候...", host.FlanguageList["Initializing"]);
+            }
+            finally
+            {
+                host.Close();
+            }
+        });
+    }
+}

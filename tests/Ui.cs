@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs test bodies on one UI thread with a message loop, as the program does, and answers the
+/// modal dialogs the code opens: message boxes get <see cref="Answer"/> and their text is kept in
+/// <see cref="Messages"/>; any other modal form is handed to <see cref="OnDialog"/>.
+/// </summary>
+public static class Ui
+{
+    // The program finds Config\, DB\ and its plug-ins through Application.StartupPath, the folder of
+    // the process's first argument; under the test host that is the SDK's folder, so the first
+    // argument is pointed at the test output folder, as if IT9000.exe had been started from there.
+    [DllImport("__Internal")]
+    private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+    public static readonly List<string> Messages = new List<string>();
+    public static DialogResult Answer = DialogResult.Yes;
+    public static Action<Form> OnDialog;
+    private static Control FInvoker;
+
+    static Ui()
+    {
+        mono_runtime_set_main_args(1, new[] { System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IT9000.exe") });
+    }
+
+    // Not in the static constructor: the UI thread touches this class's statics, which would wait
+    // for that constructor to end.
+    private static void Start()
+    {
+        ManualResetEvent ready = new ManualResetEvent(false);
+        Thread thread = new Thread(() =>
+        {
+            FInvoker = new Control();
+            FInvoker.CreateControl();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) => AnswerDialogs();
+            timer.Start();
+            ready.Set();
+            Application.Run();
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+        ready.WaitOne();
+    }
+
+    public static void Run(Action action)
+    {
+        if (FInvoker == null)
+            Start();
+        Exception error = null;
+        IAsyncResult result = FInvoker.BeginInvoke((MethodInvoker)(() =>
+        {
+            try { action(); }
+            catch (Exception ex) { error = ex; }
+        }));
+        if (!result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(90)))
+            throw new TimeoutException("UI action did not finish");
+        if (error != null)
+            throw new Exception("UI action failed", error);
+    }
+
+    /// <summary>Lets the message loop run (timers, threads' Invoke calls) for the given time.</summary>
+    public static void Wait(int ms)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>Waits up to ms for the condition, letting the message loop run.</summary>
+    public static bool WaitFor(Func<bool> condition, int ms = 5000)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (!condition() && DateTime.Now < end)
+            Wait(20);
+        return condition();
+    }
+
+    private static void AnswerDialogs()
+    {
+        List<Form> forms = new List<Form>();
+        foreach (Form f in Application.OpenForms)
+            forms.Add(f);
+        foreach (Form f in forms)
+        {
+            if (!f.Modal || !f.Visible)
+                continue;
+            if (f.GetType().Name == "MessageBoxForm")
+            {
+                Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                f.DialogResult = Answer;
+            }
+            else if (OnDialog != null)
+            {
+                // Handed on through the message loop, so a dialog the handler opens in turn is
+                // answered by the next tick.
+                Action<Form> handler = OnDialog;
+                OnDialog = null;
+                FInvoker.BeginInvoke((MethodInvoker)(() => handler(f)));
+            }
+        }
+    }
+}
