@@ -131,7 +131,7 @@ namespace MulDevice
                 if (PublicClass.LanguageList != null)
                 {
                     btnSelectDevice.Text = PublicClass.LanguageList["DeviceList"];
-                    btnSaveData.Text = PublicClass.LanguageList["SaveData"];
+                    btnSaveData.Text = PublicClass.LanguageList[FSaveDataThread == null ? "SaveData" : "StopSave"];
                     btnDataQuery.Text = PublicClass.LanguageList["DataQuery"];
                 }
             }
@@ -178,12 +178,13 @@ namespace MulDevice
             {
                 // The selection window is nulled before DeleteDevice runs. That way DeleteDevice
                 // skips re-adding aliases to the list of a disposed window.
-                FfmSelectDeviceForm.Dispose();
+                FfmSelectDeviceForm?.Dispose();
                 FfmSelectDeviceForm = null;
                 foreach (CMulDeviceBaseInformation dbi in PublicClass.MulDeviceBaseInformationList)
                 {
                     DeleteDevice(dbi);
                 }
+                StopDataSave();
             }
             catch
             {

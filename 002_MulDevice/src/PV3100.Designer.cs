@@ -337,7 +337,7 @@ namespace MulDevice
             this.Font = new System.Drawing.Font("Calibri", 9F);
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "PV3100";
-            this.Size = new System.Drawing.Size(906, 188);
+            this.Size = new System.Drawing.Size(906, 55);
             this.Resize += new System.EventHandler(this.PV3100_Resize);
             this.panTitle.ResumeLayout(false);
             this.panTitle.PerformLayout();

@@ -1077,22 +1077,40 @@ namespace MulDevice
                     {
                         string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
-                        this.edtPowerASet.ValueMax = Convert.ToDouble(sMaxCurr);
+                        FcMaxMinValue.fSetPowerMaxCurrent = Convert.ToDouble(sMaxCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MIN", buf) == 1)
                     {
                         string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
-                        this.edtPowerASet.ValueMin = Convert.ToDouble(sMinCurr);
+                        FcMaxMinValue.fSetPowerMinCurrent = Convert.ToDouble(sMinCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR?", buf) == 1)
                     {
                         string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
-                        this.edtPowerASet.Value = Convert.ToDouble(sCurr);
+                        FcMaxMinValue.fSetPowerCurrent = Convert.ToDouble(sCurr);
                     }
+                    Array.Clear(buf, 0, buf.Length);
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MAX", buf) == 1)
+                    {
+                        FcMaxMinValue.fSetMaxHighCurrent = Convert.ToDouble(Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Replace(".", PublicClass.DecimalPoint));
+                    }
+                    Array.Clear(buf, 0, buf.Length);
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MIN", buf) == 1)
+                    {
+                        FcMaxMinValue.fSetMinHighCurrent = Convert.ToDouble(Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Replace(".", PublicClass.DecimalPoint));
+                    }
+                    Array.Clear(buf, 0, buf.Length);
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM?", buf) == 1)
+                    {
+                        FcMaxMinValue.fSetHighCurrent = Convert.ToDouble(Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Replace(".", PublicClass.DecimalPoint));
+                    }
+                    edtPowerASet.ValueMax = rdbPowerConfigCV.Checked ? FcMaxMinValue.fSetMaxHighCurrent : FcMaxMinValue.fSetPowerMaxCurrent;
+                    edtPowerASet.ValueMin = rdbPowerConfigCV.Checked ? FcMaxMinValue.fSetMinHighCurrent : FcMaxMinValue.fSetPowerMinCurrent;
+                    edtPowerASet.Value = rdbPowerConfigCV.Checked ? FcMaxMinValue.fSetHighCurrent : FcMaxMinValue.fSetPowerCurrent;
                     //
                     //АбЩшБИЧаЛЛЕНИКдиФЃЪН
                     //
@@ -1757,6 +1775,8 @@ namespace MulDevice
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC VOLT");
                     lblMeasureLoadUnit.Text = "V";
                     this.edtLoadSet.UnitsText = "V";
+                    this.edtLoadSet.ValueMax = FcMaxMinValue.fMaxVoltage;
+                    this.edtLoadSet.ValueMin = FcMaxMinValue.fMinVoltage;
                     this.edtLoadSet.Value = FcMaxMinValue.fVoltage;
                     this.edtLoadSet.Precision = 2;
                 }
@@ -1766,6 +1786,8 @@ namespace MulDevice
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC CURR");
                     lblMeasureLoadUnit.Text = "A";
                     this.edtLoadSet.UnitsText = "A";
+                    this.edtLoadSet.ValueMax = FcMaxMinValue.fMaxCurrent;
+                    this.edtLoadSet.ValueMin = FcMaxMinValue.fMinCurrent;
                     this.edtLoadSet.Value = FcMaxMinValue.fCurrent;
                     this.edtLoadSet.Precision = 2;
                 }
@@ -1775,6 +1797,8 @@ namespace MulDevice
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "FUNC RES");
                     lblMeasureLoadUnit.Text = "Ω";
                     this.edtLoadSet.UnitsText = "Ω";
+                    this.edtLoadSet.ValueMax = FcMaxMinValue.fMaxRes;
+                    this.edtLoadSet.ValueMin = FcMaxMinValue.fMinRes;
                     this.edtLoadSet.Value = FcMaxMinValue.fRes;
                     this.edtLoadSet.Precision = 2;
                 }
@@ -1784,6 +1808,8 @@ namespace MulDevice
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC POW");
                     lblMeasureLoadUnit.Text = "W";
                     this.edtLoadSet.UnitsText = "W";
+                    this.edtLoadSet.ValueMax = FcMaxMinValue.fMaxPower;
+                    this.edtLoadSet.ValueMin = FcMaxMinValue.fMinPower;
                     this.edtLoadSet.Value = FcMaxMinValue.fPower;
                     this.edtLoadSet.Precision = 1;
                 }

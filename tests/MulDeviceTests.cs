@@ -1,0 +1,442 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using AxisAnalogLibrary;
+using AxisDigitalLibrary;
+using DevComponents.DotNetBar.Controls;
+using IT9000InterfaceDll;
+using MulDevice;
+using Xunit;
+using ZedGraph;
+
+/// <summary>
+/// The multi-device window opened as the host opens it, with the simulated instruments behind.
+/// Each test uses its own hardware addresses, since the instruments live for the whole run.
+/// </summary>
+public class MulDeviceTests
+{
+    private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    private static MulDeviceForm Open(MulDevice.MulDevice plug, params CMulDeviceBaseInformation[] devices)
+    {
+        MulDeviceForm form = (MulDeviceForm)plug.Initialize(new List<CMulDeviceBaseInformation>(devices));
+        plug.UpdateUILanguage("English");
+        form.Show();
+        Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<frmSelectDevice>().Any()));
+        return form;
+    }
+
+    private static CMulDeviceBaseInformation Dev(string alias, string type, int addr)
+    {
+        return new CMulDeviceBaseInformation { DeviceAliasName = alias, DeviceType = type, iHardwareAddr = addr, sChannelNumber = alias.Split('@')[1] };
+    }
+
+    private static frmSelectDevice Selection()
+    {
+        return Application.OpenForms.OfType<frmSelectDevice>().First();
+    }
+
+    /// <summary>Double-clicks the alias in the device list and gives the panel it adds.</summary>
+    private static T Add<T>(string alias) where T : UserControl
+    {
+        ListBox list = Selection().lstDeviceList;
+        list.SelectedItem = alias;
+        typeof(Control).GetMethod("OnDoubleClick", Hidden).Invoke(list, new object[] { EventArgs.Empty });
+        return (T)PublicClass.DeviceControlList.Last().obj;
+    }
+
+    private static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true)[0];
+    }
+
+    private static string Query(int addr, string cmd)
+    {
+        byte[] buf = new byte[255];
+        Assert.Equal(1, IteVirtualLayerClass.IteDC_ReadCmd(addr, cmd, buf));
+        return Encoding.ASCII.GetString(buf).TrimEnd('\0');
+    }
+
+    private static void Write(int addr, params string[] cmds)
+    {
+        foreach (string cmd in cmds)
+            IteVirtualLayerClass.IteDC_WriteCmd(addr, cmd);
+    }
+
+    /// <summary>Clicks Save Data and answers the table-name dialog with name and one second.</summary>
+    private static void StartSave(MulDeviceForm form, string name)
+    {
+        Ui.OnDialog = f =>
+        {
+            ((frmInputBox)f).edtTableName.Text = name;
+            ((frmInputBox)f).edtSaveIntervalTime.Value = 1;
+            Find<Button>(f, "btnOK").PerformClick();
+        };
+        form.btnSaveData.PerformClick();
+    }
+
+    private static void Close(MulDevice.MulDevice plug, Form form)
+    {
+        Ui.OnDialog = null;
+        plug.DisposePlug();
+        form.Close();
+    }
+
+    [Fact]
+    public void DeviceListAddsOnePanelPerChosenDeviceAndSynchronizes()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("A@1", "PV3100", 21), Dev("A@2", "PV3100", 21), Dev("B@1", "PV3600", 22));
+            try
+            {
+                Assert.Equal(new[] { "A@1", "A@2", "B@1" }, Selection().lstDeviceList.Items.Cast<string>());
+                Find<CheckBox>(Selection(), "ckxSynchronization").Checked = true;
+
+                PV3100 a = Add<PV3100>("A@2");
+                PV3600 b = Add<PV3600>("B@1");
+
+                Assert.Equal("A@2", a.panTitle.TitleText);
+                Assert.Equal(new Control[] { a, b }, form.panMain.Controls.Cast<Control>());
+                Assert.Equal(new[] { "A@1" }, Selection().lstDeviceList.Items.Cast<string>());
+                Assert.Equal("1", Query(21, "LINK?"));
+                Assert.Equal("DUPL", Query(21, "LINK:MODE?"));
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void PanelExpandsContractsAndClosesBackIntoTheList()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("C@1", "PV3100", 23), Dev("D@1", "PV3600", 24));
+            try
+            {
+                PV3100 c = Add<PV3100>("C@1");
+                PV3600 d = Add<PV3600>("D@1");
+                Button more = Find<Button>(c, "btnMore");
+
+                Assert.True(c.Height < 100);
+                more.PerformClick();
+                Assert.Equal(200, c.Height);
+                more.PerformClick();
+                Assert.Equal(55, c.Height);
+
+                Find<Button>(c, "btnClose").PerformClick();
+                Assert.False(form.panMain.Controls.Contains(c));
+                Assert.False(((Timer)typeof(PV3100).GetField("timerReadData", Hidden).GetValue(c)).Enabled);
+                Assert.Contains("C@1", Selection().lstDeviceList.Items.Cast<string>());
+
+                plug.DisposePlug();
+                Assert.Empty(form.panMain.Controls);
+                Assert.Null(typeof(PV3600).GetField("FReadPowerDataThread", Hidden).GetValue(d));
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3100OutputAndSetpointsReachTheChannel()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("E@2", "PV3100", 25));
+            try
+            {
+                PV3100 p = Add<PV3100>("E@2");
+
+                Find<AxiSwitchToggleX>(p, "switchOutputOnOff").Active = true;
+                p.edtVSet.Value = 5;
+                p.edtASet.Value = 2;
+
+                Assert.Equal("1", Query(25, "CHAN 2;:OUTP?"));
+                Assert.Equal("5", Query(25, "CHAN 2;:VOLT?"));
+                Assert.Equal("2", Query(25, "CHAN 2;:CURR?"));
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3100ShowsReadingsLedsAndTrendWithZoomMenu()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("F@1", "PV3100", 26));
+            try
+            {
+                PV3100 p = Add<PV3100>("F@1");
+                Write(26, "CHAN 1;:VOLT 30", "CHAN 1;:CURR 0.5", "CHAN 1;:OUTP 1");
+
+                // Into the 20 ohm load the channel limits at 0.5 A, so it runs in CC at 10 V.
+                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value == 10));
+                Assert.Equal(0.5, Find<AxiSevenSegmentAnalogX>(p, "edtMeasureA").Value);
+                Assert.True(Find<AxiLedRectangleX>(p, "ledCC").Active);
+                Assert.False(Find<AxiLedRectangleX>(p, "ledCV").Active);
+                Assert.True(Find<AxiSwitchToggleX>(p, "switchOutputOnOff").Active);
+                Assert.Equal(30, p.edtVSet.Value);
+
+                ZedGraphControl graph = (ZedGraphControl)Find<AxiPlotLibrary.AxiPlotX>(p, "pltVA").Controls[0];
+                Assert.Equal(10, graph.GraphPane.CurveList[0].Points[graph.GraphPane.CurveList[0].Points.Count - 1].Y);
+                typeof(Control).GetMethod("OnMouseDown", Hidden).Invoke(graph, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0) });
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(PV3100).GetField("popVoltageMenu", Hidden).GetValue(p);
+                Assert.True(menu.Visible);
+                Scale x = graph.GraphPane.XAxis.Scale;
+                double span = x.Max - x.Min;
+                menu.Items["popZoomIn"].PerformClick();
+                Assert.Equal(span / 2, x.Max - x.Min, 6);
+                menu.Close();
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3600SupplyOutputSetpointsAndPriority()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("G@1", "PV3600", 27));
+            try
+            {
+                PV3600 d = Add<PV3600>("G@1");
+
+                Find<AxiSwitchToggleX>(d, "switchPowerOutputOnOff").Active = true;
+                d.edtPowerVSet.Value = 10;
+                d.edtPowerASet.Value = 3;
+                Assert.Equal("3", Query(27, "CHAN 1;:CURR:LIM?"));
+                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(d, "edtMeasureA").Value == 0.5));
+                Assert.Equal(10, Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value);
+                Assert.True(Find<AxiLedRectangleX>(d, "ledCV").Active);
+
+                Find<RadioButton>(d, "rdbPowerConfigCC").PerformClick();
+                d.edtPowerASet.Value = 0.2;
+
+                Assert.Equal("CURRENT", Query(27, "CHAN 1;:FUNC?"));
+                Assert.Equal("0.2", Query(27, "CHAN 1;:CURR?"));
+                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value == 4));
+                Assert.True(Find<AxiLedRectangleX>(d, "ledCC").Active);
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3600StartedAsLoadKeepsTheCurrentLimitOnAPriorityClick()
+    {
+        Ui.Run(() =>
+        {
+            Write(28, "CHAN 1;:CURR:LIM 4", "CHAN 1;:SYST:FUNC Load");
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("H@1", "PV3600", 28));
+            try
+            {
+                PV3600 d = Add<PV3600>("H@1");
+                Find<SwitchButton>(d, "switchPowerOrLoad").Value = true;
+                Find<RadioButton>(d, "rdbPowerConfigCV").PerformClick();
+
+                Assert.Equal("SOURCE", Query(28, "CHAN 1;:SYST:FUNC?"));
+                Assert.Equal("4", Query(28, "CHAN 1;:CURR:LIM?"));
+                Assert.Equal(4, d.edtPowerASet.Value);
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3600LoadModeSetpointAndReadout()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("K@1", "PV3600", 29));
+            try
+            {
+                PV3600 d = Add<PV3600>("K@1");
+                Find<SwitchButton>(d, "switchPowerOrLoad").Value = false;
+                Find<Button>(d, "btnCW").PerformClick();
+                // Typed by the user: the entry is held to the CW range, 0 to 300 W.
+                TextBox entry = (TextBox)d.edtLoadSet.Controls[0];
+                entry.Text = "50";
+                typeof(Control).GetMethod("OnLeave", Hidden).Invoke(entry, new object[] { EventArgs.Empty });
+                Find<AxiSwitchToggleX>(d, "switchLoadOutputOnOff").Active = true;
+
+                Assert.Equal("LOAD", Query(29, "CHAN 1;:SYST:FUNC?"));
+                Assert.Equal("POWER", Query(29, "CHAN 1;:FUNC?"));
+                Assert.Equal("50", Query(29, "CHAN 1;:POW?"));
+                Assert.Equal("1", Query(29, "CHAN 1;:INP?"));
+                Assert.True(Ui.WaitFor(() => Math.Abs(Find<AxiSevenSegmentAnalogX>(d, "edtMeasureValue").Value - 50) < 1e-6));
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void SavedTableShowsInDataQueryAndExportsAndDeletes()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("L@1", "PV3100", 30));
+            string csv = Path.GetTempFileName() + ".csv";
+            try
+            {
+                PV3100 p = Add<PV3100>("L@1");
+                Write(30, "CHAN 1;:VOLT 6", "CHAN 1;:OUTP 1");
+                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value == 6));
+
+                StartSave(form, "Run1");
+                Assert.Equal("Stop Save", form.btnSaveData.Text);
+                Ui.Wait(1500);
+                form.btnSaveData.PerformClick();
+                Assert.Equal("Save Data", form.btnSaveData.Text);
+
+                string[] listed = null, left = null;
+                int rows = 0;
+                Ui.OnDialog = f =>
+                {
+                    ListBox tables = Find<ListBox>(f, "lstTableName");
+                    listed = tables.Items.Cast<string>().ToArray();
+                    tables.SelectedItem = "Run1";
+                    DataGridView grid = Find<DataGridView>(f, "dataGridView1");
+                    rows = grid.Rows.Count;
+                    typeof(frmQueryData).GetMethod("ExportCSV", Hidden).Invoke(f, new object[] { grid, csv });
+                    Find<Button>(f, "tbnDelete").PerformClick();
+                    left = tables.Items.Cast<string>().ToArray();
+                    f.Close();
+                };
+                ((ToolStrip)Find<Control>(form, "bar1")).Items["btnDataQuery"].PerformClick();
+
+                Assert.Contains("Run1", listed);
+                Assert.True(rows >= 2);
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Equal("Id,ChannelNum,Voltage,CurrentA,SaveTime", lines[0].TrimStart('\uFEFF'));
+                Assert.StartsWith("1,1,6,0.3,", lines[1]);
+                Assert.Equal(rows + 1, lines.Length);
+                Assert.DoesNotContain("Run1", left);
+                Assert.False(form.isTableExists("Run1"));
+            }
+            finally
+            {
+                File.Delete(csv);
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void EmptyTableNameStartsNoRecording()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug);
+            try
+            {
+                Ui.Messages.Clear();
+                Ui.OnDialog = f =>
+                {
+                    ((frmInputBox)f).edtTableName.Text = "";
+                    Ui.OnDialog = g => g.Close();
+                    Find<Button>(f, "btnOK").PerformClick();
+                };
+                form.btnSaveData.PerformClick();
+
+                Assert.Equal("Save Data", form.btnSaveData.Text);
+                Assert.Equal(new[] { "The table name cannot be empty!" }, Ui.Messages);
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void LanguageSwitchRelabelsTheWindowAndKeepsStopSaveWhileRecording()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("M@1", "PV3100", 31));
+            try
+            {
+                Ui.Answer = DialogResult.Yes;
+                StartSave(form, "Run2");
+                plug.UpdateUILanguage("Chinese");
+
+                Assert.Equal("停止保存", form.btnSaveData.Text);
+                Assert.Equal("设备列表", ((ToolStrip)Find<Control>(form, "bar1")).Items["btnSelectDevice"].Text);
+                Assert.Equal("开", Find<System.Windows.Forms.Label>(Add<PV3100>("M@1"), "lblOn").Text);
+
+                form.btnSaveData.PerformClick();
+                Assert.Equal("保存数据", form.btnSaveData.Text);
+                form.DetelteTableName("Run2");
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void PanelsWithoutAnInstrumentStayQuiet()
+    {
+        Ui.Run(() =>
+        {
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("N@1", "PV3100", 0), Dev("P@1", "PV3600", 0));
+            try
+            {
+                Ui.Messages.Clear();
+                PV3100 n = Add<PV3100>("N@1");
+                PV3600 p = Add<PV3600>("P@1");
+                Find<AxiSwitchToggleX>(n, "switchOutputOnOff").Active = true;
+                Find<AxiSwitchToggleX>(p, "switchPowerOutputOnOff").Active = true;
+                Ui.Wait(1500);
+
+                Assert.Equal(2, form.panMain.Controls.Count);
+                Assert.Equal(0, Find<AxiSevenSegmentAnalogX>(n, "edtMeasureV").Value);
+                Assert.Equal(0, Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value);
+                Assert.Empty(Ui.Messages);
+            }
+            finally
+            {
+                Close(plug, form);
+            }
+        });
+    }
+}
