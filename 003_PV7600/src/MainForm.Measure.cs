@@ -7,10 +7,7 @@ using System.IO;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.Editors;
 
-using iControlServers; 
-using isLibrary;
 namespace PV7600
 {
     public partial class PV7600Form : Form

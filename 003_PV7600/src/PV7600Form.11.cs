@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DCOUTLib;
 using System.IO;
 using System.Threading;
 using System.Data;

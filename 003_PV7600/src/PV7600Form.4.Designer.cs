@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Schema;
 
 namespace PV7600
 {
@@ -8,30 +7,16 @@ namespace PV7600
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Automation.BDaq;
     using System.Xml.XPath;
     using System.Resources;
 
     #region
 
     using System.Diagnostics;
-    using Excel = Microsoft.Office.Interop.Excel;
 
-    //Debug trace tool
-    using UTTrace;
-    //hardware library
-    using GRAND.Hardware;
-    //common library
-    using GRAND;
-    using GRAND.Utilities;
-    using GRAND.Utilities.Enumerations;
-    using GRAND.GRANDBASE;
-    using GRAND.Hardware.PV7600CTL;
-    using GRAND.Hardware.PV7600CTL.CtlCmd;
     using DevComponents.DotNetBar.Controls;
     #endregion
 
-    using GRAND.Hardware.PV7600CTL.CtlCmd.List;
 
     public partial class PV7600Form : Form
     {

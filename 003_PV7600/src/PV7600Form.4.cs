@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using System.Resources;
 using AxisDigitalLibrary;
 using AxisAnalogLibrary;
-using PowerInterface;
 using CustomControl;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.AdvTree;
 using ZedGraph;
 using System.Windows.Forms.DataVisualization.Charting;
 #endregion

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using AxisDigitalLibrary;
 using System.Threading;
-using ZENRORIX.IteCommonClass;
 
 
 using CustomControl;
@@ -16,33 +15,6 @@ namespace PV7600
 {
     public partial class PV7600Form : Form
 	{
-        DevComponents.DotNetBar.ButtonItem btnClearProtect;
-        private AxiLedRectangleX ledOT;
-        private AxiLedRectangleX ledOP;
-        private AxiSwitchToggleX switchOutputOnOff;
-        private ZenrorixTabControlPanel superTabControlPanelMeter;
-        private AxiLedRectangleX ledStep;
-        private AxiLedRectangleX ledList;
-        private AxiLedRectangleX ledOCPeak;
-        private AxiLedRectangleX ledOCRms;
-        private AxiLedRectangleX ledDSGProt;
-        private AxiLedRectangleX ledOVLoad;
-        private AxiLedRectangleX ledOV;
-        private Button btnScanRun;
-        private Label lblListCurrentLoop;
-        private Button btnListRun;
-        private Button btnSurgeTrapRun;
-
-        private int FiHardwareAddr = 0;
-        private bool FbProtect = false;
-
-        private Dictionary<string, string> FlanguageList = new Dictionary<string, string>();//存储语言资源
-        private CMeasureData FcMeasureData;
-        private Thread FReadScopeDataThread = null;
-        private Thread FListRunThread = null;
-
-        private bool FbFirstRun;
-        private string FsDecimalPoint;
         
 		  
         #region 以下是更新界面控件显示内容，由线程调用

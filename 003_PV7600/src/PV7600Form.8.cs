@@ -2,11 +2,9 @@ using System;
 using System.Threading;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.Editors;
 using System.Windows;
 using System.Windows.Forms;
 using ZedGraph;
-using isLibrary;
 
 using System.Drawing.Drawing2D;
 

@@ -3,15 +3,12 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using System.Resources;
-using Zenrorix.Common;
 using System.Threading;
 using System.Runtime.InteropServices;
 using IT9000InterfaceDll;
 using ZedGraph;
 using CustomControl.控件;
 using CustomControl;
-using CustomControl.常量;
-using CustomControl.MyExcel.XlFileFormat;
 
 namespace PV7600
 {
@@ -364,7 +361,7 @@ namespace PV7600
         /// missing key, and adding a duplicate key throws ArgumentException. Lookups should use
         /// TryGetValue when a key may be absent.
         /// </summary>
-        private Dictionary<string, string> FlanguageList;
+        private Dictionary<string, string> FlanguageList = new Dictionary<string, string>();
         private CMeasureData FcMeasureData;
         /// <summary>
         /// GetTickCount returns milliseconds since Windows started as a 32-bit unsigned count. It
