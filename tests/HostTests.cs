@@ -37,4 +37,33 @@ public class HostTests
             }
         });
     }
+
+    [Fact]
+    public void PV7600WindowOpensFromHostWithItsSevenTabs()
+    {
+        Ui.Run(() =>
+        {
+            IT9000.IT9000 host = new IT9000.IT9000();
+            host.Show();
+            try
+            {
+                Form pv = host.OwnedForms.Single();
+                Assert.True(pv.Visible);
+                TabControl tabs = (TabControl)pv.Controls.Find("tabControlMain", true)[0];
+                Assert.Equal(new[] { "Meter", "Scope", "Harmonic", "List", "Scan", "THD Wave", "User Wave" },
+                    tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+
+                // Closed, it is shown again by a double-click on its device.
+                pv.Close();
+                ListView list = (ListView)host.Controls.Find("lstDevice", true)[0];
+                list.Items[0].Selected = true;
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { System.EventArgs.Empty });
+                Assert.True(host.OwnedForms.Single().Visible);
+            }
+            finally
+            {
+                host.Close();
+            }
+        });
+    }
 }

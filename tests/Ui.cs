@@ -67,6 +67,29 @@ public static class Ui
             throw new Exception("UI action failed", error);
     }
 
+    /// <summary>
+    /// Runs open, which shows a modal dialog, and works the dialog with inside; the dialog is closed
+    /// afterwards if inside left it open, and a failure inside is raised here.
+    /// </summary>
+    public static void InDialog(Action open, Action<Form> inside)
+    {
+        Exception error = null;
+        OnDialog = f =>
+        {
+            try { inside(f); }
+            catch (Exception ex) { error = ex; }
+            finally
+            {
+                if (f.Visible && f.DialogResult == DialogResult.None)
+                    f.Close();
+            }
+        };
+        open();
+        OnDialog = null;
+        if (error != null)
+            throw new Exception("Dialog failed", error);
+    }
+
     /// <summary>Lets the message loop run (timers, threads' Invoke calls) for the given time.</summary>
     public static void Wait(int ms)
     {

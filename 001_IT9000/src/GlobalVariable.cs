@@ -60,6 +60,32 @@ namespace IT9000
             return bResult;
         }
 
+        //Create Table
+        public static bool CreateTable(OleDbConnection cn, string sTableName, string sql)
+        {
+            try
+            {
+                if (cn == null)
+                    return false;
+                sql = "CREATE TABLE [" + sTableName + "](" + sql + ")";
+                if (cn.State == ConnectionState.Closed)
+                    cn.Open();
+                OleDbCommand cmd = new OleDbCommand(sql, cn);
+                cmd.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+            finally
+            {
+                if (cn != null && cn.State == ConnectionState.Open)
+                    cn.Close();
+            }
+            return true;
+        }
+
         //Delete Table
         public static void DetelteTableName(OleDbConnection cn, string sTableName)
         {

@@ -16,6 +16,14 @@ namespace IT9000
         private void InitializeComponent()
         {
             this.menuMain = new System.Windows.Forms.MenuStrip();
+            this.mnuDevice = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuUseDevice = new System.Windows.Forms.ToolStripMenuItem();
+            this.components = new System.ComponentModel.Container();
+            this.mnuData = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSaveDataSetting = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSaveData = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDataQuery = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmrSaveData = new System.Windows.Forms.Timer(this.components);
             this.mnuLanguage = new System.Windows.Forms.ToolStripMenuItem();
             this.lstDevice = new System.Windows.Forms.ListView();
             this.colAlias = new System.Windows.Forms.ColumnHeader();
@@ -26,11 +34,57 @@ namespace IT9000
             // menuMain
             // 
             this.menuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuDevice,
+            this.mnuData,
             this.mnuLanguage});
             this.menuMain.Location = new System.Drawing.Point(0, 0);
             this.menuMain.Name = "menuMain";
             this.menuMain.Size = new System.Drawing.Size(480, 24);
             this.menuMain.TabIndex = 0;
+            // 
+            // mnuDevice
+            // 
+            this.mnuDevice.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuUseDevice});
+            this.mnuDevice.Name = "mnuDevice";
+            this.mnuDevice.Text = "Device";
+            // 
+            // mnuUseDevice
+            // 
+            this.mnuUseDevice.Name = "mnuUseDevice";
+            this.mnuUseDevice.Text = "Use Device";
+            this.mnuUseDevice.Click += new System.EventHandler(this.mnuUseDevice_Click);
+            // 
+            // mnuData
+            // 
+            this.mnuData.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuSaveDataSetting,
+            this.mnuSaveData,
+            this.mnuDataQuery});
+            this.mnuData.Name = "mnuData";
+            this.mnuData.Text = "Data";
+            // 
+            // mnuSaveDataSetting
+            // 
+            this.mnuSaveDataSetting.Name = "mnuSaveDataSetting";
+            this.mnuSaveDataSetting.Text = "Save Data Setting";
+            this.mnuSaveDataSetting.Click += new System.EventHandler(this.mnuSaveDataSetting_Click);
+            // 
+            // mnuSaveData
+            // 
+            this.mnuSaveData.Name = "mnuSaveData";
+            this.mnuSaveData.Text = "Save Data";
+            this.mnuSaveData.Click += new System.EventHandler(this.mnuSaveData_Click);
+            // 
+            // mnuDataQuery
+            // 
+            this.mnuDataQuery.Name = "mnuDataQuery";
+            this.mnuDataQuery.Text = "Query Data";
+            this.mnuDataQuery.Click += new System.EventHandler(this.mnuDataQuery_Click);
+            // 
+            // tmrSaveData
+            // 
+            this.tmrSaveData.Tick += new System.EventHandler(this.tmrSaveData_Tick);
             // 
             // mnuLanguage
             // 
@@ -48,6 +102,7 @@ namespace IT9000
             this.lstDevice.Name = "lstDevice";
             this.lstDevice.TabIndex = 1;
             this.lstDevice.View = System.Windows.Forms.View.Details;
+            this.lstDevice.DoubleClick += new System.EventHandler(this.lstDevice_DoubleClick);
             // 
             // colAlias
             // 
@@ -70,6 +125,8 @@ namespace IT9000
             this.Name = "IT9000";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "IT9000";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.IT9000_FormClosing);
+            this.Load += new System.EventHandler(this.IT9000_Load);
             this.menuMain.ResumeLayout(false);
             this.menuMain.PerformLayout();
             this.ResumeLayout(false);
@@ -77,6 +134,13 @@ namespace IT9000
         }
 
         private System.Windows.Forms.MenuStrip menuMain;
+        private System.Windows.Forms.ToolStripMenuItem mnuDevice;
+        private System.Windows.Forms.ToolStripMenuItem mnuUseDevice;
+        private System.Windows.Forms.ToolStripMenuItem mnuData;
+        private System.Windows.Forms.ToolStripMenuItem mnuSaveDataSetting;
+        private System.Windows.Forms.ToolStripMenuItem mnuSaveData;
+        private System.Windows.Forms.ToolStripMenuItem mnuDataQuery;
+        private System.Windows.Forms.Timer tmrSaveData;
         private System.Windows.Forms.ToolStripMenuItem mnuLanguage;
         private System.Windows.Forms.ListView lstDevice;
         private System.Windows.Forms.ColumnHeader colAlias;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -26,6 +28,12 @@ namespace IT9000
         private List<PluginInfo> FDevicePluginList = new List<PluginInfo>();
         //多设备窗体插件(类型1)
         private List<PluginInfo> FMulDevicePluginList = new List<PluginInfo>();
+        //设备别名对应的插件窗体
+        private Dictionary<string, Form> FDeviceFormList = new Dictionary<string, Form>();
+        private IIT9000MulDevice FMulDevice = null;
+        //数据保存间隔(毫秒)和当前保存的表
+        private int FiSaveInterval = 1000;
+        private string FsTableName = "";
 
         public IT9000()
         {
@@ -40,8 +48,10 @@ namespace IT9000
             Application.DoEvents();
             try
             {
+                LinkToDatabase(Path.Combine(Application.StartupPath, "DB", "IT9000Db.mdb"));
                 LoadHardWareConfig(Path.Combine(Application.StartupPath, "Config", "HardWare.xml"));
                 LoadPlugins();
+                CreateDevicePlugins();
                 DisplayDeviceList();
                 FillLanguageMenu();
                 UpdateUILanguage();
@@ -77,6 +87,18 @@ namespace IT9000
                 Log.WriteLog("Language file error: " + ex.Message);
             }
             return null;
+        }
+
+        //连接数据库，文件不存在时没有数据库
+        private void LinkToDatabase(string sFileName)
+        {
+            if (!File.Exists(sFileName))
+            {
+                Log.WriteLog(sFileName + " not found, no database");
+                return;
+            }
+            GlobalVariable.g_cnDatabaseLink = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFileName);
+            Log.WriteLog("Database " + sFileName);
         }
 
         //读取硬件配置，每个子通道一个虚拟设备
@@ -148,6 +170,210 @@ namespace IT9000
             }
         }
 
+        //为每个有插件的设备创建一个插件实例
+        private void CreateDevicePlugins()
+        {
+            GlobalVariable.g_DeviceInstanceList.Clear();
+            foreach (CVirtualDevice vd in GlobalVariable.g_lSingleVirtualDeviceList)
+            {
+                PluginInfo info = FDevicePluginList.Find(p => p.PluginName == vd.sMachineModel);
+                if (info == null)
+                    continue;
+                CDeviceInstanceData insData = new CDeviceInstanceData();
+                insData.IT9000Data = Activator.CreateInstance(info.PluginType);
+                insData.sDeviceAlias = vd.sAliasName;
+                GlobalVariable.g_DeviceInstanceList.Add(insData);
+                InitDevicePlugin(insData);
+            }
+        }
+
+        //插件初始化，返回的窗体按设备别名保存
+        private Form InitDevicePlugin(CDeviceInstanceData insData)
+        {
+            IIT9000Plugin plugin = (IIT9000Plugin)insData.IT9000Data;
+            CVirtualDevice vd = GlobalVariable.g_lSingleVirtualDeviceList.Find(v => v.sAliasName == insData.sDeviceAlias);
+            Form f = plugin.Initialize(vd.iHardwareAddr, true, vd.iAddress);
+            FDeviceFormList[vd.sAliasName] = f;
+            if (f == null)
+            {
+                Log.WriteLog("Plug-in of " + vd.sAliasName + " did not start");
+                return null;
+            }
+            plugin.UpdateUILanguage(FsLanguage);
+            Log.WriteLog("Plug-in of " + vd.sAliasName + " started");
+            return f;
+        }
+
+        private void IT9000_Load(object sender, EventArgs e)
+        {
+            foreach (Form f in FDeviceFormList.Values)
+            {
+                if (f != null)
+                    f.Show(this);
+            }
+        }
+
+        //双击设备再次显示它的窗体，已关闭的重新初始化
+        private void lstDevice_DoubleClick(object sender, EventArgs e)
+        {
+            if (lstDevice.SelectedItems.Count == 0)
+                return;
+            CDeviceInstanceData insData = GlobalVariable.g_DeviceInstanceList.Find(d => d.sDeviceAlias == lstDevice.SelectedItems[0].Text);
+            if (insData == null)
+                return;
+            Form f = FDeviceFormList[insData.sDeviceAlias];
+            if (f == null || f.IsDisposed)
+                f = InitDevicePlugin(insData);
+            if (f == null)
+                return;
+            f.Show(this);
+            f.Activate();
+        }
+
+        //选择多设备窗体要显示的设备
+        private void mnuUseDevice_Click(object sender, EventArgs e)
+        {
+            frmSelectMultiDevice fm = new frmSelectMultiDevice(this);
+            if (fm.ShowDialog() != DialogResult.OK || FMulDevicePluginList.Count == 0)
+                return;
+
+            List<CMulDeviceBaseInformation> lst = new List<CMulDeviceBaseInformation>();
+            foreach (CVirtualDevice vd in GlobalVariable.g_lDisplayMultiVirtualDeviceList)
+            {
+                CMulDeviceBaseInformation info = new CMulDeviceBaseInformation();
+                info.DeviceAliasName = vd.sAliasName;
+                info.DeviceType = vd.sMachineModel;
+                info.iHardwareAddr = vd.iHardwareAddr;
+                info.sChannelNumber = vd.sChannelNumber;
+                lst.Add(info);
+            }
+
+            // The window keeps its state in statics, so only one can work at a time.
+            if (FMulDevice != null)
+                FMulDevice.DisposePlug();
+            FMulDevice = (IIT9000MulDevice)Activator.CreateInstance(FMulDevicePluginList[0].PluginType);
+            Form f = FMulDevice.Initialize(lst);
+            if (f == null)
+                return;
+            FMulDevice.UpdateUILanguage(FsLanguage);
+            f.Show(this);
+        }
+
+        //选择要保存的数据域和保存间隔
+        private void mnuSaveDataSetting_Click(object sender, EventArgs e)
+        {
+            frmSaveDataFieldSetting fm = new frmSaveDataFieldSetting(this);
+            foreach (CDeviceInstanceData insData in GlobalVariable.g_DeviceInstanceList)
+            {
+                if (!(insData.IT9000Data is IIT9000Data))
+                    continue;
+                fm.lstDeviceAlias.Items.Add(insData.sDeviceAlias);
+                foreach (string sField in insData.lDataField)
+                    fm.lstSaveFiled.Items.Add(sField);
+            }
+            fm.edtSaveIntervalTime.Value = FiSaveInterval;
+            if (fm.ShowDialog() == DialogResult.OK)
+                FiSaveInterval = (int)fm.edtSaveIntervalTime.Value;
+        }
+
+        //开始或停止保存数据
+        private void mnuSaveData_Click(object sender, EventArgs e)
+        {
+            if (tmrSaveData.Enabled)
+            {
+                tmrSaveData.Stop();
+                UpdateUILanguage();
+                return;
+            }
+            if (GlobalVariable.g_cnDatabaseLink == null)
+                return;
+
+            frmInputBox fm = new frmInputBox(FlanguageList);
+            fm.edtTableName.Text = "Table" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
+            if (fm.ShowDialog() != DialogResult.OK || fm.edtTableName.Text == "")
+                return;
+            string sTableName = fm.edtTableName.Text;
+
+            if (GlobalVariable.isTableExists(GlobalVariable.g_cnDatabaseLink, sTableName))
+            {
+                if (MessageBox.Show(FlanguageList["tablealreadyexists"], FlanguageList["Overwritten"], MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                    return;
+                GlobalVariable.DetelteTableName(GlobalVariable.g_cnDatabaseLink, sTableName);
+            }
+
+            string sql = "ID AUTOINCREMENT PRIMARY KEY,SaveTime datetime";
+            foreach (CDeviceInstanceData insData in GlobalVariable.g_DeviceInstanceList)
+            {
+                foreach (string sField in insData.lDataField)
+                    sql += ",[" + sField + "] float";
+            }
+            if (!GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, sTableName, sql))
+                return;
+
+            FsTableName = sTableName;
+            tmrSaveData.Interval = FiSaveInterval;
+            tmrSaveData.Start();
+            UpdateUILanguage();
+        }
+
+        //每个间隔插入一行：保存时间和每个数据域的当前值
+        private void tmrSaveData_Tick(object sender, EventArgs e)
+        {
+            OleDbConnection cn = GlobalVariable.g_cnDatabaseLink;
+            try
+            {
+                string sColumns = "SaveTime";
+                string sValues = "?";
+                List<object> lValue = new List<object>();
+                lValue.Add(DateTime.Now);
+                foreach (CDeviceInstanceData insData in GlobalVariable.g_DeviceInstanceList)
+                {
+                    foreach (string sField in insData.lDataField)
+                    {
+                        object value = DBNull.Value;
+                        ((IIT9000Data)insData.IT9000Data).GetData(sField.Substring(sField.IndexOf("::") + 2), ref value);
+                        sColumns += ",[" + sField + "]";
+                        sValues += ",?";
+                        lValue.Add(value);
+                    }
+                }
+                OleDbCommand cmd = new OleDbCommand("INSERT INTO [" + FsTableName + "](" + sColumns + ") VALUES(" + sValues + ")", cn);
+                for (int i = 0; i < lValue.Count; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, lValue[i]);
+                if (cn.State == ConnectionState.Closed)
+                    cn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                tmrSaveData.Stop();
+                UpdateUILanguage();
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (cn.State == ConnectionState.Open)
+                    cn.Close();
+            }
+        }
+
+        private void mnuDataQuery_Click(object sender, EventArgs e)
+        {
+            new frmQueryData(this).ShowDialog();
+        }
+
+        private void IT9000_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            tmrSaveData.Stop();
+            foreach (CDeviceInstanceData insData in GlobalVariable.g_DeviceInstanceList)
+            {
+                if (insData.IT9000Data is IIT9000Plugin)
+                    ((IIT9000Plugin)insData.IT9000Data).DisposePlug();
+            }
+            if (FMulDevice != null)
+                FMulDevice.DisposePlug();
+        }
+
         //显示设备列表
         private void DisplayDeviceList()
         {
@@ -197,6 +423,8 @@ namespace IT9000
                 if (insData.IT9000Data is IIT9000Plugin)
                     ((IIT9000Plugin)insData.IT9000Data).UpdateUILanguage(sLanguage);
             }
+            if (FMulDevice != null)
+                FMulDevice.UpdateUILanguage(sLanguage);
         }
 
         //切换对话框语言
@@ -207,6 +435,12 @@ namespace IT9000
             try
             {
                 mnuLanguage.Text = FlanguageList["Language"];
+                mnuDevice.Text = FlanguageList["Device"];
+                mnuUseDevice.Text = FlanguageList["UseDevice"];
+                mnuData.Text = FlanguageList["Data"];
+                mnuSaveDataSetting.Text = FlanguageList["SaveDataSetting"];
+                mnuSaveData.Text = FlanguageList[tmrSaveData.Enabled ? "StopSave" : "SaveData"];
+                mnuDataQuery.Text = FlanguageList["DataQuery"];
                 colAlias.Text = FlanguageList["DeviceAlias"];
                 colModel.Text = FlanguageList["MachineModel"];
             }
