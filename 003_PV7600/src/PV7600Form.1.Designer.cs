@@ -698,6 +698,8 @@ namespace PV7600
             this.tabListForm.Size = new System.Drawing.Size(1291, 400);
             this.tabListForm.TabIndex = 3;
             this.tabListForm.TabItem = this.TabList;
+            // one step per point of the 1024-point self-defined wave
+            this.prgSelfDefineWave.Maximum = 1024;
             this.InitializeComponentPart2();
             this.InitializeComponentPart3();
             this.InitializeComponentPart4();

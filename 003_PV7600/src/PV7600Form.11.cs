@@ -287,7 +287,7 @@ namespace PV7600
         }
 
         /// <summary>
-        /// This clamps column 10 to the frequency limits and columns 4 and 5 to the voltage limits.
+        /// This clamps column 11 to the frequency limits and columns 4 to 6 to the voltage limits.
         /// </summary>
         private void Adjustment3PhaseListValue()
         {
@@ -297,20 +297,19 @@ namespace PV7600
                 {
                     // The Value is dereferenced without a null check, so a null cell throws and
                     // ends the clamping through the empty catch.
-                    if (grd3PhaseList.Rows[i].Cells[10].Value.ToString() != "")
+                    if (grd3PhaseList.Rows[i].Cells[11].Value.ToString() != "")
                     {
-                        if (Convert.ToDouble(grd3PhaseList.Rows[i].Cells[10].Value.ToString()) > FcMaxMinValue.fMaxFrequency)
+                        if (Convert.ToDouble(grd3PhaseList.Rows[i].Cells[11].Value.ToString()) > FcMaxMinValue.fMaxFrequency)
                         {
-                            grd3PhaseList.Rows[i].Cells[10].Value = FcMaxMinValue.fMaxFrequency.ToString();
+                            grd3PhaseList.Rows[i].Cells[11].Value = FcMaxMinValue.fMaxFrequency.ToString();
                         }
-                        else if (Convert.ToDouble(grd3PhaseList.Rows[i].Cells[10].Value.ToString()) < FcMaxMinValue.fMinFrequency)
+                        else if (Convert.ToDouble(grd3PhaseList.Rows[i].Cells[11].Value.ToString()) < FcMaxMinValue.fMinFrequency)
                         {
-                            grd3PhaseList.Rows[i].Cells[10].Value = FcMaxMinValue.fMinFrequency.ToString();
+                            grd3PhaseList.Rows[i].Cells[11].Value = FcMaxMinValue.fMinFrequency.ToString();
                         }
                     }
 
-                    // The bound is exclusive, so only columns 4 and 5 are checked here.
-                    for (int j = 4; j < 6; j++)
+                    for (int j = 4; j < 7; j++)
                     {
                         if (grd3PhaseList.Rows[i].Cells[j].Value.ToString() != "")
                         {

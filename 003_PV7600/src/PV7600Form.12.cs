@@ -38,7 +38,7 @@ namespace PV7600
                 // Gives the source time to finish clearing before the next command arrives.
                 Thread.Sleep(100);
                 //Set List Name
-                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:NAME '" + cbxFileName.Text + "'") == 0 /*IVLC_FAIL*/)
+                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:NAME '" + cbxFileName.Text.Replace("'", "''") + "'") == 0 /*IVLC_FAIL*/)
                 {
                     return ;
                 }
@@ -218,6 +218,7 @@ namespace PV7600
             panListControl1.Enabled = (!bRun);
             panListControl2.Enabled = (!bRun);
             grdList.Enabled = (!bRun);
+            grd3PhaseList.Enabled = (!bRun);
             // The surge/trap run button is only touched when surge/trap is enabled, so a button
             // that is already disabled stays disabled when the list stops.
             if (rdbSurgeTrapEnable.Checked)
@@ -510,6 +511,7 @@ namespace PV7600
                 return;
             }
 
+            GlobalVariable.LockSession.WaitOne();
             try
             {
                 int currentRow = grdThdWave.CurrentRow.Index;
@@ -546,7 +548,6 @@ namespace PV7600
                 // The order is sent exactly as typed. Amplitude and phase are sent with '.' as the
                 // decimal separator.
                 string strCmd = "'" + edtTHDWaveOrder.Text + "," + strAmp + "," + strPhase + "'";
-                GlobalVariable.LockSession.WaitOne();
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:THD:ORD:DATA A," + strCmd);
             }
             finally
@@ -652,7 +653,7 @@ namespace PV7600
                 pltSelfDefineWave.ClearAllData();
 
                 GlobalVariable.LockSession.WaitOne();
-                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SELF:RECAll '" + cbxSelfDefineWaveFileName.Text + "'") == 0 /*IVLC_FAIL*/)
+                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SELF:RECAll '" + cbxSelfDefineWaveFileName.Text.Replace("'", "''") + "'") == 0 /*IVLC_FAIL*/)
                 {
                     return;
                 }
@@ -815,7 +816,7 @@ namespace PV7600
             try
             {
                 GlobalVariable.LockSession.WaitOne();
-                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SELF:NAME '" + cbxSelfDefineWaveFileName.Text + "'") == 0 /*IVLC_FAIL*/)
+                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SELF:NAME '" + cbxSelfDefineWaveFileName.Text.Replace("'", "''") + "'") == 0 /*IVLC_FAIL*/)
                 {
                     return;
                 }
@@ -965,7 +966,6 @@ namespace PV7600
             {
                 prgSelfDefineWave.Visible = false;
                 FbLoadOrImport = false;
-                GlobalVariable.LockSession.Set();
             }
             // Numbering and drawing happen only after a successful import.
             SortSelfDefineWaveList();

@@ -249,6 +249,7 @@ namespace PV7600
             panListControl1.Enabled = !bRun;
             panListControl2.Enabled = !bRun;
             grdList.Enabled = !bRun;
+            grd3PhaseList.Enabled = !bRun;
             btnListRun.Enabled = !bRun;
             grpSurgeTrap.Enabled = !bRun;
             cbxOutputWave.Enabled = !bRun;
@@ -273,18 +274,15 @@ namespace PV7600
                 // the localized "Run" text, so captions and FlanguageList must match.
                 if (btnSurgeTrapRun.Text == FlanguageList["Run"])
                 {
-                    // A return value of 0 means the write failed. The caption is then left
-                    // unchanged, so the button still matches the instrument, and finally still
-                    // releases the lock.
+                    // The caption is left to updateRunStatus, which locks the window when it sees
+                    // the run start. A failed write returns, and finally still releases the lock.
                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:RUN") == 0)
                         return;
-                    btnSurgeTrapRun.Text = FlanguageList["Stop"];
                 }
                 else
                 {
                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:STOP") == 0)
                         return;
-                    btnSurgeTrapRun.Text = FlanguageList["Run"];
                 }
             }
             finally
@@ -755,6 +753,10 @@ namespace PV7600
             // FbFirstRun is cleared only after the lock is released and the method returns
             // normally.
             FbFirstRun = false;
+            FcMaxMinValue.fMaxVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMaxDCVoltage : FcMaxMinValue.fMaxACVoltage;
+            FcMaxMinValue.fMinVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMinDCVoltage : FcMaxMinValue.fMinACVoltage;
+            SetMaxMinRange();
+            CheckAndEditFormSetValue();
             return;
         }
 

@@ -444,14 +444,16 @@ namespace PV7600
 
         /// <summary>
         /// The setup dialog needs the source in Setup mode (type 0). The mode is switched first
-        /// when the source is in List mode, and this write is not wrapped in the session lock.
+        /// when the source is in List mode.
         /// </summary>
         private void btnSetup_Click(object sender, System.EventArgs e)
         {
             // 0-Setup,1-List
             if (FiSourceType != 0)
             {
+                 GlobalVariable.LockSession.WaitOne();
                  IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SYST:SOUR:MODE SETU");
+                 GlobalVariable.LockSession.Set();
                  SetMainPanelEnabled(true);
                  FiSourceType = 0;
             }

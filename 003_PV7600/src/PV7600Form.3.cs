@@ -646,8 +646,7 @@ namespace PV7600
         }
         /// <summary>
         /// Puts the instrument into remote mode, then checks it answers an identity query. A zero
-        /// return from either call means no link. An exception is shown to the user and the method
-        /// still returns true.
+        /// return from either call, or an exception (shown to the user), means no link.
         /// </summary>
         private bool IsCommunicationSuccess()
         {
@@ -669,6 +668,7 @@ namespace PV7600
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return false;
             }
             return true;
         }
@@ -794,7 +794,7 @@ namespace PV7600
             colScanStopV.MaxValue = FcMaxMinValue.fMaxVoltage;
             colScanStopV.MinValue = FcMaxMinValue.fMinVoltage;
 
-            // The step and delay bounds are fixed constants. Start and stop come from the device
+            // The step bounds are fixed constants. Start, stop and delay come from the device
             // limits.
             colScanStepV.MaxValue = 300;
             colScanStepV.MinValue = 0.01;
@@ -808,8 +808,8 @@ namespace PV7600
             colScanStepF.MaxValue = 5000;
             colScanStepF.MinValue = 0;
 
-            colScanDelay.MaxValue = 999.99;
-            colScanDelay.MinValue = 0.01;
+            colScanDelay.MaxValue = FcMaxMinValue.fMaxScanDelay;
+            colScanDelay.MinValue = FcMaxMinValue.fMinScanDelay;
         }
         private void SetListRangeValue()
         {

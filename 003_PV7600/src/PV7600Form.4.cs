@@ -47,6 +47,7 @@ namespace PV7600
             }
             else
                 IsQueryCommandOK();
+            GlobalVariable.g_iHarmonicPhase = rdbHarmonicBPhase.Checked ? 1 : rdbHarmonicCPhase.Checked ? 2 : 0;
 
             //Formal
             Array.Clear(buffer, 0, buffer.Length);
@@ -88,6 +89,7 @@ namespace PV7600
             }
             else
                 IsQueryCommandOK();
+            GlobalVariable.g_iHarmonicType = rdbHarmonicTypeI.Checked ? 1 : 0;
 
             // The order is queried only when its group is enabled, which avoids a query that would
             // not be used.

@@ -141,7 +141,7 @@ namespace PV7600
                 {
                     sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
                     sValue = sValue.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMaxVoltage = Convert.ToDouble(sValue);
+                    FcMaxMinValue.fMaxACVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
@@ -638,6 +638,9 @@ namespace PV7600
             // Cleared only after the whole re-read, so the user's later changes go to the
             // instrument again.
             FbFirstRun = false;
+            FcMaxMinValue.fMaxVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMaxDCVoltage : FcMaxMinValue.fMaxACVoltage;
+            FcMaxMinValue.fMinVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMinDCVoltage : FcMaxMinValue.fMinACVoltage;
+            SetMaxMinRange();
         }
 
         /// <summary>

@@ -19,6 +19,8 @@ namespace PV7600
             UpdateUILanguage(languageList);
             // Must run after FcMaxMinValue is assigned, because it reads the limits from it.
             InitFormParamter();
+            // Closing the dialog mid-test stops its list-poll thread.
+            FormClosed += delegate { CloseListRunThread(); };
         }
 
         private void UpdateUILanguage(Dictionary<string, string> languageList)

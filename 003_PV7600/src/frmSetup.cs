@@ -157,7 +157,7 @@ namespace PV7600 {
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:VOLT:AC A," + sValue);
 				// The stored value is updated whatever the write returns.
-				FcMaxMinValue.fSetACVoltage = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetACVoltage = edtSetACValue.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -177,7 +177,7 @@ namespace PV7600 {
 				string sValue = edtSetFreq.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.ItePow_SetFrequency(FiHardwareAddr, sValue);
-				FcMaxMinValue.fSetFrequency = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetFrequency = edtSetFreq.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -191,7 +191,7 @@ namespace PV7600 {
 				string sValue = edtSetStartDeg.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:PHAS:STAR A," + sValue);
-				FcMaxMinValue.fSetPhase = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetPhase = edtSetStartDeg.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -208,7 +208,7 @@ namespace PV7600 {
 				string sValue = edtSet3PhaseStartDeg.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:PHAS:STAR A," + sValue);
-				FcMaxMinValue.fSetPhase = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetPhase = edtSet3PhaseStartDeg.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -222,7 +222,7 @@ namespace PV7600 {
 				string sValue = edtSetStopDeg.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:PHAS:STOP A," + sValue);
-				FcMaxMinValue.fSetEndPhase = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetEndPhase = edtSetStopDeg.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -238,7 +238,7 @@ namespace PV7600 {
 				string sValue = edtSet3PhaseStopDeg.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:PHAS:STOP A," + sValue);
-				FcMaxMinValue.fSetEndPhase = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetEndPhase = edtSet3PhaseStopDeg.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -252,7 +252,7 @@ namespace PV7600 {
 				string sValue = edtSetDCValue.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:VOLT:DC A," + sValue);
-				FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetDCVoltage = edtSetDCValue.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -265,7 +265,7 @@ namespace PV7600 {
 				string sValue = edtSetCToA.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:PHAS:DIFF C," + sValue);
-				FcMaxMinValue.fSetCToAPhase = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetCToAPhase = edtSetCToA.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -279,7 +279,7 @@ namespace PV7600 {
 				string sValue = edtSetBToA.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:PHAS:DIFF B," + sValue);
-				FcMaxMinValue.fSetBToAPhase = Convert.ToDouble(sValue);
+				FcMaxMinValue.fSetBToAPhase = edtSetBToA.Value;
 			}
 			finally {
 				GlobalVariable.LockSession.Set();
@@ -296,7 +296,7 @@ namespace PV7600 {
 				// result leaves FcMaxMinValue unchanged even though the control already shows the
 				// new value.
 				if (1 == IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:VOLT:AC A," + sValue)) {
-					FcMaxMinValue.fSetAPhaseVoltage = Convert.ToDouble(sValue);
+					FcMaxMinValue.fSetAPhaseVoltage = edtSetAAC.Value;
 					if (FbBalance) {
 						//他のコントロールの値を変更するときはイベント発火を抑制すること
 						FbFirstRun = true;
@@ -319,7 +319,7 @@ namespace PV7600 {
 				string sValue = edtSetBAC.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				if (1 == IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:VOLT:AC B," + sValue)) {
-					FcMaxMinValue.fSetBPhaseVoltage = Convert.ToDouble(sValue);
+					FcMaxMinValue.fSetBPhaseVoltage = edtSetBAC.Value;
 					if (FbBalance) {
 						//他のコントロールの値を変更するときはイベント発火を抑制すること
 						FbFirstRun = true;
@@ -342,7 +342,7 @@ namespace PV7600 {
 				string sValue = edtSetCAC.Value.ToString();
 				sValue = sValue.Replace(FsDecimalPoint, ".");
 				if (1 == IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "NORM:VOLT:AC C," + sValue)) {
-					FcMaxMinValue.fSetCPhaseVoltage = Convert.ToDouble(sValue);
+					FcMaxMinValue.fSetCPhaseVoltage = edtSetCAC.Value;
 					if (FbBalance) {
 						//他のコントロールの値を変更するときはイベント発火を抑制すること
 						FbFirstRun = true;

@@ -32,6 +32,10 @@ namespace CustomControl
             get { return currentValue; }
             set
             {
+                if (currentValue == value)
+                {
+                    return;
+                }
                 currentValue = value;
                 Invalidate();
             }

@@ -42,6 +42,7 @@ namespace AxiPlotLibrary
         private readonly List<AxiPlotChannel> FChannels = new List<AxiPlotChannel>();
         private readonly AxiPlotYAxis FYAxis;
         private readonly AxiPlotToolBar FToolBar;
+        private bool FbRedrawPending;
 
         public new event IiPlotXEvents_OnMouseDownEventHandler OnMouseDown;
 
@@ -107,10 +108,28 @@ namespace AxiPlotLibrary
             Redraw();
         }
 
+        /// <summary>
+        /// Rescales and repaints once the caller is done: points added in one go cost one rescale.
+        /// </summary>
         internal void Redraw()
         {
-            FGraph.AxisChange();
-            FGraph.Invalidate();
+            if (FbRedrawPending)
+            {
+                return;
+            }
+            if (!IsHandleCreated)
+            {
+                FGraph.AxisChange();
+                FGraph.Invalidate();
+                return;
+            }
+            FbRedrawPending = true;
+            BeginInvoke((MethodInvoker)delegate
+            {
+                FbRedrawPending = false;
+                FGraph.AxisChange();
+                FGraph.Invalidate();
+            });
         }
 
         /// <summary>

@@ -18,6 +18,10 @@ namespace AxisDigitalLibrary
             get { return FbActive; }
             set
             {
+                if (FbActive == value)
+                {
+                    return;
+                }
                 FbActive = value;
                 Invalidate();
             }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Threading;
 using IteVirtualLayer;
 
 public static class IteVirtualLayerClass
@@ -40,8 +41,16 @@ public static class IteVirtualLayerClass
         return 1;
     }
 
+    // An exchange takes about a millisecond, as over the instrument's bus, so that polling
+    // loops are paced as they are with real hardware.
+    static void Transfer()
+    {
+        Thread.Sleep(1);
+    }
+
     static int Send(int addr, string msg)
     {
+        Transfer();
         lock (sync)
         {
             Device d = Find(addr, msg);
@@ -61,6 +70,7 @@ public static class IteVirtualLayerClass
 
     public static ushort IteDC_ReadCmd(int addr, string cmd, byte[] reply)
     {
+        Transfer();
         lock (sync)
         {
             Device d = Find(addr, cmd);
@@ -70,6 +80,7 @@ public static class IteVirtualLayerClass
 
     public static int ItePow_GetOutputState(int addr, byte[] reply)
     {
+        Transfer();
         lock (sync)
         {
             Device d = Find(addr, "");
