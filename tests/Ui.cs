@@ -58,6 +58,10 @@ public static class Ui
         Exception error = null;
         IAsyncResult result = FInvoker.BeginInvoke((MethodInvoker)(() =>
         {
+            // libgdiplus is not thread-safe: the fonts and images the previous test's forms leave
+            // behind are finalized here, while this thread waits, not later beside its painting.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             try { action(); }
             catch (Exception ex) { error = ex; }
         }));
