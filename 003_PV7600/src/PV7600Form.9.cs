@@ -196,6 +196,49 @@ namespace PV7600
                     IsQueryCommandOK();
                 }
 
+                // The DC set value and limits exist only in parallel mode, for phase A.
+                if (switchParallelOr3Phase.Value)
+                {
+                    Array.Clear(rdBuf, 0, rdBuf.Length);
+                    sCmd = "NORM:VOLT:DC? " + FsOperationPhase;
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
+                    {
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(sValue);
+                    }
+                    else
+                    {
+                        IsQueryCommandOK();
+                    }
+
+                    Array.Clear(rdBuf, 0, rdBuf.Length);
+                    sCmd = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",max";
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
+                    {
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fMaxDCVoltage = Convert.ToDouble(sValue);
+                    }
+                    else
+                    {
+                        IsQueryCommandOK();
+                    }
+
+                    Array.Clear(rdBuf, 0, rdBuf.Length);
+                    sCmd = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",min";
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
+                    {
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fMinDCVoltage = Convert.ToDouble(sValue);
+                    }
+                    else
+                    {
+                        IsQueryCommandOK();
+                    }
+                }
+
                 Array.Clear(rdBuf, 0, rdBuf.Length);
                 sCmd = "NORM:FREQ:LIM? " + FsOperationPhase + ",max";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
