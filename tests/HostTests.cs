@@ -66,4 +66,34 @@ public class HostTests
             }
         });
     }
+
+    [Fact]
+    public void UseDeviceOpensOneMultiDeviceWindowForTheChosenDevices()
+    {
+        Ui.Run(() =>
+        {
+            IT9000.IT9000 host = new IT9000.IT9000();
+            host.Show();
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Ui.InDialog(() => MenuItem(host, "Use Device").PerformClick(), f =>
+                    {
+                        CheckedListBox list = (CheckedListBox)f.Controls.Find("lstSelectDevice", true)[0];
+                        list.SetItemChecked(list.Items.IndexOf("PV3100@1"), true);
+                        list.SetItemChecked(list.Items.IndexOf("PV3600@1"), true);
+                        ((Button)f.Controls.Find("tbnOK", true)[0]).PerformClick();
+                    });
+                }
+
+                Assert.Single(Application.OpenForms.OfType<MulDevice.MulDeviceForm>());
+                Assert.Equal(new[] { "PV3100@1", "PV3600@1" }, MulDevice.PublicClass.MulDeviceBaseInformationList.Select(d => d.DeviceAliasName));
+            }
+            finally
+            {
+                host.Close();
+            }
+        });
+    }
 }

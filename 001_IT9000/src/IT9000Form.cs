@@ -31,6 +31,7 @@ namespace IT9000
         //设备别名对应的插件窗体
         private Dictionary<string, Form> FDeviceFormList = new Dictionary<string, Form>();
         private IIT9000MulDevice FMulDevice = null;
+        private Form FMulDeviceForm = null;
         //数据保存间隔(毫秒)和当前保存的表
         private int FiSaveInterval = 1000;
         private string FsTableName = "";
@@ -251,12 +252,14 @@ namespace IT9000
             // The window keeps its state in statics, so only one can work at a time.
             if (FMulDevice != null)
                 FMulDevice.DisposePlug();
+            if (FMulDeviceForm != null && !FMulDeviceForm.IsDisposed)
+                FMulDeviceForm.Close();
             FMulDevice = (IIT9000MulDevice)Activator.CreateInstance(FMulDevicePluginList[0].PluginType);
-            Form f = FMulDevice.Initialize(lst);
-            if (f == null)
+            FMulDeviceForm = FMulDevice.Initialize(lst);
+            if (FMulDeviceForm == null)
                 return;
             FMulDevice.UpdateUILanguage(FsLanguage);
-            f.Show(this);
+            FMulDeviceForm.Show(this);
         }
 
         //选择要保存的数据域和保存间隔
@@ -359,6 +362,7 @@ namespace IT9000
 
         private void mnuDataQuery_Click(object sender, EventArgs e)
         {
+            if (GlobalVariable.g_cnDatabaseLink == null) return;
             new frmQueryData(this).ShowDialog();
         }
 
