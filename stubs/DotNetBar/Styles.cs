@@ -11,9 +11,8 @@ namespace DevComponents.DotNetBar
     public enum eBorderType { None, SingleLine, RaisedInner }
     public enum eStyleBorderType { None, Solid }
     public enum eCornerType { Square, Rounded }
-    public enum eStyleTextAlignment { Near, Center, Far }
+    public enum eStyleTextAlignment { Near, Center }
     public enum eStyle { Office2007Blue }
-    public enum eEventSource { Code, Mouse, Keyboard }
 
     public class ColorEx
     {
@@ -111,11 +110,6 @@ namespace DevComponents.DotNetBar.Metro.ColorTables
     {
         public MetroColorGeneratorParameters(Color canvasColor, Color baseColor) : this()
         {
-            CanvasColor = canvasColor;
-            BaseColor = baseColor;
         }
-
-        public Color CanvasColor { get; set; }
-        public Color BaseColor { get; set; }
     }
 }

@@ -73,16 +73,6 @@ namespace DevComponents.DotNetBar
 
     public class SuperTabStripSelectedTabChangedEventArgs : EventArgs
     {
-        public SuperTabStripSelectedTabChangedEventArgs(BaseItem oldValue, BaseItem newValue, eEventSource eventSource)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-            EventSource = eventSource;
-        }
-
-        public BaseItem OldValue { get; private set; }
-        public BaseItem NewValue { get; private set; }
-        public eEventSource EventSource { get; private set; }
     }
 
     public class SuperTabControlPanel : Panel
@@ -138,7 +128,7 @@ namespace DevComponents.DotNetBar
                     return;
                 visible = value;
                 if (OwnerControl != null)
-                    OwnerControl.SyncTabs(eEventSource.Code);
+                    OwnerControl.SyncTabs();
             }
         }
 
@@ -162,7 +152,7 @@ namespace DevComponents.DotNetBar
 
         public SuperTabControl()
         {
-            tabs.Changed += delegate { SyncTabs(eEventSource.Code); };
+            tabs.Changed += delegate { SyncTabs(); };
         }
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
@@ -179,7 +169,7 @@ namespace DevComponents.DotNetBar
             set
             {
                 selectedTabIndex = value;
-                SyncTabs(eEventSource.Code);
+                SyncTabs();
             }
         }
 
@@ -191,7 +181,7 @@ namespace DevComponents.DotNetBar
         public void EndInit()
         {
             initializing = false;
-            SyncTabs(eEventSource.Code);
+            SyncTabs();
         }
 
         protected override Control.ControlCollection CreateControlsInstance()
@@ -209,7 +199,7 @@ namespace DevComponents.DotNetBar
                     if (tab != null && tab.Page == SelectedTab)
                     {
                         selectedTabIndex = i;
-                        SyncTabs(eEventSource.Mouse);
+                        SyncTabs();
                         break;
                     }
                 }
@@ -217,7 +207,7 @@ namespace DevComponents.DotNetBar
             base.OnSelectedIndexChanged(e);
         }
 
-        internal void SyncTabs(eEventSource source)
+        internal void SyncTabs()
         {
             if (initializing)
                 return;
@@ -263,7 +253,7 @@ namespace DevComponents.DotNetBar
             BaseItem old = selectedItem;
             selectedItem = now;
             if (now != null && now != old && SelectedTabChanged != null)
-                SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs(old, now, source));
+                SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs());
         }
 
         // The index itself if it is a shown tab, else the closest shown tab (the next one first); -1 if none.

@@ -11,20 +11,18 @@ namespace AxiPlotLibrary
     public delegate void IiPlotXEvents_OnMouseDownEventHandler(object sender, IiPlotXEvents_OnMouseDownEvent e);
 
     /// <summary>
-    /// The plot's mouse-down event: button 1 left, 2 right, 4 middle; shift 1 Shift, 2 Ctrl, 4 Alt;
-    /// x and y in the plot's client pixels.
+    /// The plot's mouse-down event: button 1 left, 2 right, 4 middle; x and y in the plot's client
+    /// pixels.
     /// </summary>
     public class IiPlotXEvents_OnMouseDownEvent
     {
         public int button;
-        public int shift;
         public int x;
         public int y;
 
-        public IiPlotXEvents_OnMouseDownEvent(int button, int shift, int x, int y)
+        public IiPlotXEvents_OnMouseDownEvent(int button, int x, int y)
         {
             this.button = button;
-            this.shift = shift;
             this.x = x;
             this.y = y;
         }
@@ -148,9 +146,7 @@ namespace AxiPlotLibrary
                 return;
             }
             int iButton = e.Button == MouseButtons.Left ? 1 : (e.Button == MouseButtons.Right ? 2 : (e.Button == MouseButtons.Middle ? 4 : 0));
-            Keys k = ModifierKeys;
-            int iShift = ((k & Keys.Shift) != 0 ? 1 : 0) | ((k & Keys.Control) != 0 ? 2 : 0) | ((k & Keys.Alt) != 0 ? 4 : 0);
-            OnMouseDown(this, new IiPlotXEvents_OnMouseDownEvent(iButton, iShift, e.X, e.Y));
+            OnMouseDown(this, new IiPlotXEvents_OnMouseDownEvent(iButton, e.X, e.Y));
         }
     }
 

@@ -214,18 +214,10 @@ namespace AxisAnalogLibrary
     public delegate void IiKnobXEvents_OnKeyDownEventHandler(object sender, IiKnobXEvents_OnKeyDownEvent e);
 
     /// <summary>
-    /// The knob's key event: the key code and the shift state (1 Shift, 2 Ctrl, 4 Alt).
+    /// The knob's key event.
     /// </summary>
     public class IiKnobXEvents_OnKeyDownEvent
     {
-        public short keyCode;
-        public int shift;
-
-        public IiKnobXEvents_OnKeyDownEvent(short keyCode, int shift)
-        {
-            this.keyCode = keyCode;
-            this.shift = shift;
-        }
     }
 
     /// <summary>
@@ -313,7 +305,7 @@ namespace AxisAnalogLibrary
         {
             if (OnKeyDown != null)
             {
-                OnKeyDown(this, new IiKnobXEvents_OnKeyDownEvent((short)e.KeyValue, (e.Shift ? 1 : 0) | (e.Control ? 2 : 0) | (e.Alt ? 4 : 0)));
+                OnKeyDown(this, new IiKnobXEvents_OnKeyDownEvent());
             }
             switch (e.KeyCode)
             {

@@ -369,7 +369,6 @@ LIST:ENDS 0 0 1";
             switch (c.H)
             {
                 case "FETC":
-                case "MEAS":
                     return string.Join(",", Measure().Select(F));
                 case "PROT":
                     Measure();

@@ -53,6 +53,8 @@ namespace IteVirtualLayer
     /// <summary>
     /// One channel, working as a source (SYST:FUNC SOURCE) into a 20 Ω resistor, or as a load
     /// (SYST:FUNC LOAD) on a 24 V supply with 2 Ω inside. Source and load keep their own setpoints.
+    /// In voltage priority the source current is held at CURR and at the current limit CURR:LIM
+    /// (at its maximum until written, for supplies that only set CURR); in current priority at CURR.
     /// </summary>
     internal class DcChannel : Device
     {
@@ -62,7 +64,7 @@ namespace IteVirtualLayer
 SYST:FUNC SOURCE SOUR=SOURCE
 VOLT 12 0 60
 CURR 1 0 10
-CURR:LIM=CURR
+CURR:LIM 10 0 10
 FUNC VOLTAGE VOLT=VOLTAGE CURR=CURRENT
 OUTP 0 0 1 ON=1 OFF=0
 L:VOLT 12 0 60
@@ -84,7 +86,7 @@ INP 0 0 1 ON=1 OFF=0")
         // The source current is limited by its 300 W rating.
         protected override double Limit(string h, bool max)
         {
-            return max && h == "CURR" ? Math.Min(10, 300 / Math.Max(Num("VOLT"), 1)) : base.Limit(h, max);
+            return max && (h == "CURR" || h == "CURR:LIM") ? Math.Min(10, 300 / Math.Max(Num("VOLT"), 1)) : base.Limit(h, max);
         }
 
         /// <summary>Measured volts and amps; oper gets the STAT:OPER bits (0x400 on, 0x10 CV, 0x20 CC), ques 0x2 when the load cannot regulate.</summary>
@@ -112,8 +114,9 @@ INP 0 0 1 ON=1 OFF=0")
             {
                 return new double[] { 0, 0 };
             }
-            v = Math.Min(Num("VOLT"), Num("CURR") * Rext);
-            oper = 0x400 | (Num("VOLT") <= Num("CURR") * Rext ? 0x10 : 0x20);
+            double held = Get("FUNC") == "CURRENT" ? Num("CURR") : Math.Min(Num("CURR"), Num("CURR:LIM"));
+            v = Math.Min(Num("VOLT"), held * Rext);
+            oper = 0x400 | (Num("VOLT") <= held * Rext ? 0x10 : 0x20);
             return new[] { v, v / Rext };
         }
 
@@ -133,17 +136,11 @@ INP 0 0 1 ON=1 OFF=0")
             switch (c.H)
             {
                 case "FETC":
-                case "MEAS":
                     return F(m[0]) + "," + F(m[1]) + "," + F(m[0] * m[1]) + ",0,0";
                 case "FETC:VOLT":
-                case "MEAS:VOLT":
                     return F(m[0]);
                 case "FETC:CURR":
-                case "MEAS:CURR":
                     return F(m[1]);
-                case "FETC:POW":
-                case "MEAS:POW":
-                    return F(m[0] * m[1]);
                 case "STAT:OPER:COND":
                     return oper.ToString();
                 case "STAT:QUES:COND":

@@ -7,7 +7,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
         private readonly SqliteCommand FCommand;
 
@@ -27,11 +27,6 @@ namespace System.Data.OleDb
         public OleDbDataReader ExecuteReader()
         {
             return new OleDbDataReader(FCommand.ExecuteReader());
-        }
-
-        public void Dispose()
-        {
-            FCommand.Dispose();
         }
     }
 
@@ -54,7 +49,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbDataReader : IDisposable
+    public sealed class OleDbDataReader
     {
         private readonly SqliteDataReader FReader;
 
@@ -63,23 +58,13 @@ namespace System.Data.OleDb
             FReader = reader;
         }
 
-        public bool Read()
-        {
-            return FReader.Read();
-        }
-
         public void Close()
         {
             FReader.Close();
         }
-
-        public void Dispose()
-        {
-            FReader.Dispose();
-        }
     }
 
-    public sealed class OleDbDataAdapter : IDisposable
+    public sealed class OleDbDataAdapter
     {
         private readonly SqliteDataAdapter FAdapter;
 
@@ -92,11 +77,6 @@ namespace System.Data.OleDb
         public int Fill(DataSet dataSet)
         {
             return FAdapter.Fill(dataSet);
-        }
-
-        public void Dispose()
-        {
-            FAdapter.Dispose();
         }
     }
 }

@@ -9,7 +9,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public sealed class OleDbConnection : IDisposable
+    public sealed class OleDbConnection
     {
         internal readonly SqliteConnection Sqlite;
 
@@ -41,8 +41,6 @@ namespace System.Data.OleDb
         // "Tables" lists the user tables as Jet does; sqlite_sequence is left out.
         public DataTable GetSchema(string collectionName)
         {
-            if (!string.Equals(collectionName, "Tables", StringComparison.OrdinalIgnoreCase))
-                return Sqlite.GetSchema(collectionName);
             DataTable dt = new DataTable("Tables");
             foreach (string c in new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "TABLE_TYPE" })
                 dt.Columns.Add(c);
@@ -54,11 +52,6 @@ namespace System.Data.OleDb
                     dt.Rows.Add(null, null, r.GetString(0), "TABLE");
             }
             return dt;
-        }
-
-        public void Dispose()
-        {
-            Sqlite.Dispose();
         }
 
         // Jet's "AUTOINCREMENT PRIMARY KEY" column; the rest of the SQL is the same in SQLite.
