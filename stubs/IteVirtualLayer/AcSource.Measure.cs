@@ -10,330 +10,343 @@ namespace IteVirtualLayer
     internal partial class AcSource
     {
         // Load on every phase: 50 Ω at the fundamental with power factor 0.95 (resistor and inductor in series).
-        static readonly double R = 50 * 0.95, X = 50 * Math.Sqrt(1 - 0.95 * 0.95);
+        static readonly double LoadResistance = 50 * 0.95, LoadReactance = 50 * Math.Sqrt(1 - 0.95 * 0.95);
 
-        /// <summary>One period (N points) of a waveform scaled to 1 V rms, the current it drives through the load, and both spectra to order 50.</summary>
+        /// <summary>One period (PointCount points) of a waveform scaled to 1 V rms, the current it drives through the load, and both spectra to order 50.</summary>
         class Wave
         {
-            public const int N = 256, H = 50;
-            public double[] U = new double[N], I = new double[N];
-            public double[] Ua = new double[H + 1], Up = new double[H + 1], Ia = new double[H + 1], Ip = new double[H + 1];
-            public double Q;
+            public const int PointCount = 256, OrderCount = 50;
+            public double[] aVoltage = new double[PointCount], aCurrent = new double[PointCount];
+            public double[] aVoltageAmplitude = new double[OrderCount + 1], aVoltagePhase = new double[OrderCount + 1], aCurrentAmplitude = new double[OrderCount + 1], aCurrentPhase = new double[OrderCount + 1];
+            public double dReactivePower;
 
             public Wave(Func<double, double> shape)
             {
-                double rms = 0;
-                for (int k = 0; k < N; k++)
+                double dRms = 0;
+                for (int iPoint = 0; iPoint < PointCount; iPoint++)
                 {
-                    U[k] = shape((double)k / N);
-                    rms += U[k] * U[k] / N;
+                    aVoltage[iPoint] = shape((double)iPoint / PointCount);
+                    dRms += aVoltage[iPoint] * aVoltage[iPoint] / PointCount;
                 }
-                rms = rms > 0 ? Math.Sqrt(rms) : 1;
-                for (int k = 0; k < N; k++)
+                dRms = dRms > 0 ? Math.Sqrt(dRms) : 1;
+                for (int iPoint = 0; iPoint < PointCount; iPoint++)
                 {
-                    U[k] /= rms;
+                    aVoltage[iPoint] /= dRms;
                 }
-                for (int n = 0; n <= H; n++)
+                for (int iOrder = 0; iOrder <= OrderCount; iOrder++)
                 {
-                    double a = 0, b = 0, phi = Math.Atan2(n * X, R);
-                    for (int k = 0; k < N; k++)
+                    double dCosine = 0, dSine = 0, dLoadAngle = Math.Atan2(iOrder * LoadReactance, LoadResistance);
+                    for (int iPoint = 0; iPoint < PointCount; iPoint++)
                     {
-                        a += U[k] * Math.Cos(2 * Math.PI * n * k / N) * 2 / N;
-                        b += U[k] * Math.Sin(2 * Math.PI * n * k / N) * 2 / N;
+                        dCosine += aVoltage[iPoint] * Math.Cos(2 * Math.PI * iOrder * iPoint / PointCount) * 2 / PointCount;
+                        dSine += aVoltage[iPoint] * Math.Sin(2 * Math.PI * iOrder * iPoint / PointCount) * 2 / PointCount;
                     }
-                    Ua[n] = n == 0 ? a / 2 : Math.Sqrt((a * a + b * b) / 2);
-                    Up[n] = Math.Atan2(a, b);
-                    Ia[n] = Ua[n] / Math.Sqrt(R * R + n * n * X * X);
-                    Ip[n] = Up[n] - phi;
-                    Q += Ua[n] * Ia[n] * Math.Sin(phi);
+                    aVoltageAmplitude[iOrder] = iOrder == 0 ? dCosine / 2 : Math.Sqrt((dCosine * dCosine + dSine * dSine) / 2);
+                    aVoltagePhase[iOrder] = Math.Atan2(dCosine, dSine);
+                    aCurrentAmplitude[iOrder] = aVoltageAmplitude[iOrder] / Math.Sqrt(LoadResistance * LoadResistance + iOrder * iOrder * LoadReactance * LoadReactance);
+                    aCurrentPhase[iOrder] = aVoltagePhase[iOrder] - dLoadAngle;
+                    dReactivePower += aVoltageAmplitude[iOrder] * aCurrentAmplitude[iOrder] * Math.Sin(dLoadAngle);
                 }
-                for (int k = 0; k < N; k++)
+                for (int iPoint = 0; iPoint < PointCount; iPoint++)
                 {
-                    I[k] = Ia[0];
-                    for (int n = 1; n <= H; n++)
-                        I[k] += Math.Sqrt(2) * Ia[n] * Math.Sin(2 * Math.PI * n * k / N + Ip[n]);
+                    aCurrent[iPoint] = aCurrentAmplitude[0];
+                    for (int iOrder = 1; iOrder <= OrderCount; iOrder++)
+                    {
+                        aCurrent[iPoint] += Math.Sqrt(2) * aCurrentAmplitude[iOrder] * Math.Sin(2 * Math.PI * iOrder * iPoint / PointCount + aCurrentPhase[iOrder]);
+                    }
                 }
             }
 
-            /// <summary>Value at x periods, interpolated.</summary>
-            public static double At(double[] v, double x)
+            /// <summary>Value at the given number of periods, interpolated.</summary>
+            public static double At(double[] aValues, double dPeriods)
             {
-                x = (x - Math.Floor(x)) * N;
-                int k = (int)x % N;
-                return v[k] + (v[(k + 1) % N] - v[k]) * (x - Math.Floor(x));
+                dPeriods = (dPeriods - Math.Floor(dPeriods)) * PointCount;
+                int iPoint = (int)dPeriods % PointCount;
+                return aValues[iPoint] + (aValues[(iPoint + 1) % PointCount] - aValues[iPoint]) * (dPeriods - Math.Floor(dPeriods));
             }
         }
 
         /// <summary>What one phase puts out now.</summary>
-        class Out
+        class PhaseOutput
         {
-            public double Ac, Dc, F, Theta;
-            public Wave W;
+            public double dAc, dDc, dFrequency, dStartAngle;
+            public Wave wave;
         }
 
-        readonly Dictionary<int, Wave> waves = new Dictionary<int, Wave>();
-        readonly double[] holdPos = new double[3], holdNeg = new double[3];
-        double overRms = -1, overPeak = -1;
-        bool scopeRun = true;
-        readonly Dictionary<string, string> frames = new Dictionary<string, string>();
+        readonly Dictionary<int, Wave> FlWaves = new Dictionary<int, Wave>();
+        readonly double[] FaHoldPositive = new double[3], FaHoldNegative = new double[3];
+        double FdOverRmsSince = -1, FdOverPeakSince = -1;
+        bool FbScopeRun = true;
+        readonly Dictionary<string, string> FlFrames = new Dictionary<string, string>();
 
-        /// <summary>Waveform index 0..10 (Sine, Square, Triangle, Exp, Ramp_rise, Ramp_fall, Sin_Pos, Sin_Neg, THDWave, 2nd_Step, 2nd_impulse), 11+ user waves; x in periods.</summary>
-        double Shape(int w, double x)
+        /// <summary>Waveform index 0..10 (Sine, Square, Triangle, Exp, Ramp_rise, Ramp_fall, Sin_Pos, Sin_Neg, THDWave, 2nd_Step, 2nd_impulse), 11+ user waves; the position in periods.</summary>
+        double Shape(int iWave, double dPeriods)
         {
-            double s = Math.Sin(2 * Math.PI * x), half = x < 0.5 ? 1 : -1;
-            switch (w)
+            double dSine = Math.Sin(2 * Math.PI * dPeriods), dHalf = dPeriods < 0.5 ? 1 : -1;
+            switch (iWave)
             {
-                case 1: return half;
-                case 2: return 2 / Math.PI * Math.Asin(s);
-                case 3: return half * (1 - Math.Exp(-10 * (x % 0.5)));
-                case 4: return 2 * x - 1;
-                case 5: return 1 - 2 * x;
-                case 6: return Math.Max(s, 0);
-                case 7: return Math.Min(s, 0);
-                case 8: return s + Enumerable.Range(2, 49).Sum(n => thdOut[n][0] * Math.Sin(2 * Math.PI * n * x + thdOut[n][1] * Math.PI / 180));
-                case 9: return Math.Round(2 * s) / 2;
-                case 10: return x >= 0.25 && x < 0.27 ? 1.5 : s;
+                case 1: return dHalf;
+                case 2: return 2 / Math.PI * Math.Asin(dSine);
+                case 3: return dHalf * (1 - Math.Exp(-10 * (dPeriods % 0.5)));
+                case 4: return 2 * dPeriods - 1;
+                case 5: return 1 - 2 * dPeriods;
+                case 6: return Math.Max(dSine, 0);
+                case 7: return Math.Min(dSine, 0);
+                case 8: return dSine + Enumerable.Range(2, 49).Sum(iOrder => FaThdOutput[iOrder][0] * Math.Sin(2 * Math.PI * iOrder * dPeriods + FaThdOutput[iOrder][1] * Math.PI / 180));
+                case 9: return Math.Round(2 * dSine) / 2;
+                case 10: return dPeriods >= 0.25 && dPeriods < 0.27 ? 1.5 : dSine;
             }
-            return w > 10 && w - 11 < selfWaves.Count ? selfWaves[w - 11].Value[(int)(x * 1024) % 1024] : s;
+            return iWave > 10 && iWave - 11 < FlUserWaves.Count ? FlUserWaves[iWave - 11].Value[(int)(dPeriods * 1024) % 1024] : dSine;
         }
 
-        Wave WaveOf(int w)
+        Wave WaveOf(int iWave)
         {
-            Wave v;
-            if (!waves.TryGetValue(w, out v))
+            Wave wave;
+            if (!FlWaves.TryGetValue(iWave, out wave))
             {
-                waves[w] = v = new Wave(x => Shape(w, x));
+                FlWaves[iWave] = wave = new Wave(dPeriods => Shape(iWave, dPeriods));
             }
-            return v;
+            return wave;
         }
 
-        /// <summary>Output of phase p (0..2) now: the setpoints, or the running list/step/surge; null when off (B, C are off in parallel mode).</summary>
-        Out Eff(int p)
+        /// <summary>Output of a phase (0..2) now: the setpoints, or the running list/step/surge; null when off (B, C are off in parallel mode).</summary>
+        PhaseOutput OutputOf(int iPhase)
         {
-            if (!output || (p > 0 && Get("DEV:TYPE") != "THREEPHASE"))
+            if (!FbOutput || (iPhase > 0 && Get("DEV:TYPE") != "THREEPHASE"))
             {
                 return null;
             }
-            string ph = "ABC".Substring(p, 1);
-            double t = Now - t0, v, f, frac;
-            int row, loop, wave = (int)Num("NORM:WAVE");
-            Out o = new Out { Ac = Num("NORM:VOLT:AC", ph), Dc = Num("NORM:VOLT:DC"), F = Num("NORM:FREQ"), Theta = Num("NORM:PHAS:STAR") - (p > 0 ? Num("NORM:PHAS:DIFF", ph) : 0) };
-            if (run == 'L' && ListPos(t, out row, out loop, out frac))
+            string sPhase = "ABC".Substring(iPhase, 1);
+            double dTime = Now - FdRunStart, dVolts, dFrequency, dFraction;
+            int iRow, iLoop, iWave = (int)Number("NORM:WAVE");
+            PhaseOutput output = new PhaseOutput { dAc = Number("NORM:VOLT:AC", sPhase), dDc = Number("NORM:VOLT:DC"), dFrequency = Number("NORM:FREQ"), dStartAngle = Number("NORM:PHAS:STAR") - (iPhase > 0 ? Number("NORM:PHAS:DIFF", sPhase) : 0) };
+            if (FsRunKind == 'L' && ListPosition(dTime, out iRow, out iLoop, out dFraction))
             {
                 // Kac / Kfreq set: amplitude / frequency ramp from the row before over the row's time.
-                List<double[]> rows = running.Rows[p].Count > row ? running.Rows[p] : running.Rows[0];
-                double[] r = rows[row], prev = row > 0 ? rows[row - 1] : r;
-                wave = (int)r[0];
-                o.F = r[8] > 0 ? prev[1] + (r[1] - prev[1]) * frac : r[1];
-                o.Ac = r[4] > 0 ? prev[2] + (r[2] - prev[2]) * frac : r[2];
-                o.Dc = r[7];
+                List<double[]> lRows = FRunning.aRows[iPhase].Count > iRow ? FRunning.aRows[iPhase] : FRunning.aRows[0];
+                double[] aRow = lRows[iRow], aPrevious = iRow > 0 ? lRows[iRow - 1] : aRow;
+                iWave = (int)aRow[0];
+                output.dFrequency = aRow[8] > 0 ? aPrevious[1] + (aRow[1] - aPrevious[1]) * dFraction : aRow[1];
+                output.dAc = aRow[4] > 0 ? aPrevious[2] + (aRow[2] - aPrevious[2]) * dFraction : aRow[2];
+                output.dDc = aRow[7];
             }
-            else if (run == 'S')
+            else if (FsRunKind == 'S')
             {
-                StepAt(t, out v, out f);
-                o.Ac = v;
-                o.F = f;
+                StepAt(dTime, out dVolts, out dFrequency);
+                output.dAc = dVolts;
+                output.dFrequency = dFrequency;
             }
-            else if (run == 'U')
+            else if (FsRunKind == 'U')
             {
-                SurgeAt(t, out v);
-                o.Ac = v;
-                o.F = Num("SURG:FREQ");
-                wave = Num("SURG:WAV") == 1 ? 8 : 0;
+                SurgeAt(dTime, out dVolts);
+                output.dAc = dVolts;
+                output.dFrequency = Number("SURG:FREQ");
+                iWave = Number("SURG:WAV") == 1 ? 8 : 0;
             }
-            string mode = Get("NORM:MODE");
-            if (mode == "DC")
+            string sMode = Get("NORM:MODE");
+            if (sMode == "DC")
             {
-                o.Ac = 0;
-                o.F = 0;
+                output.dAc = 0;
+                output.dFrequency = 0;
             }
-            else if (mode == "AC")
+            else if (sMode == "AC")
             {
-                o.Dc = 0;
+                output.dDc = 0;
             }
-            o.W = WaveOf(wave);
-            return o;
+            output.wave = WaveOf(iWave);
+            return output;
         }
 
         /// <summary>FETC? ALL: per phase U, F, I, P, Ip+, Ip-, CF, PF, Ipeak, VA, Var, Ptot, Udc, Idc, Up+, Up-. Also trips the protection.</summary>
         double[] Measure()
         {
-            double[] m = new double[48];
-            double ptot = 0, imax = 0, ipk = 0;
-            bool open = Get("RELA:MODE") == "OPEN", hold = Num("METE:PEAK:HOLD") == 1;
-            for (int p = 0; p < 3; p++)
+            double[] aMeasured = new double[48];
+            double dTotalPower = 0, dMaxRms = 0, dMaxPeak = 0;
+            bool bOpen = Get("RELA:MODE") == "OPEN", bHold = Number("METE:PEAK:HOLD") == 1;
+            for (int iPhase = 0; iPhase < 3; iPhase++)
             {
-                Out o = Eff(p);
-                if (o == null)
+                PhaseOutput output = OutputOf(iPhase);
+                if (output == null)
                 {
                     continue;
                 }
-                double su = 0, si = 0, sp = 0, mu = 0, mi = 0, umax = double.MinValue, umin = double.MaxValue, ipos = double.MinValue, ineg = double.MaxValue;
-                for (int k = 0; k < Wave.N; k++)
+                double dSumVolts2 = 0, dSumAmps2 = 0, dSumPower = 0, dSumVolts = 0, dSumAmps = 0, dVoltMax = double.MinValue, dVoltMin = double.MaxValue, dAmpPositive = double.MinValue, dAmpNegative = double.MaxValue;
+                for (int iPoint = 0; iPoint < Wave.PointCount; iPoint++)
                 {
-                    double u = o.Dc + o.Ac * o.W.U[k], i = open ? 0 : o.Dc / R + o.Ac * o.W.I[k];
-                    su += u * u;
-                    si += i * i;
-                    sp += u * i;
-                    mu += u;
-                    mi += i;
-                    umax = Math.Max(umax, u);
-                    umin = Math.Min(umin, u);
-                    ipos = Math.Max(ipos, i);
-                    ineg = Math.Min(ineg, i);
+                    double dVolts = output.dDc + output.dAc * output.wave.aVoltage[iPoint], dAmps = bOpen ? 0 : output.dDc / LoadResistance + output.dAc * output.wave.aCurrent[iPoint];
+                    dSumVolts2 += dVolts * dVolts;
+                    dSumAmps2 += dAmps * dAmps;
+                    dSumPower += dVolts * dAmps;
+                    dSumVolts += dVolts;
+                    dSumAmps += dAmps;
+                    dVoltMax = Math.Max(dVoltMax, dVolts);
+                    dVoltMin = Math.Min(dVoltMin, dVolts);
+                    dAmpPositive = Math.Max(dAmpPositive, dAmps);
+                    dAmpNegative = Math.Min(dAmpNegative, dAmps);
                 }
-                double uRms = Math.Sqrt(su / Wave.N), iRms = Math.Sqrt(si / Wave.N), pw = sp / Wave.N, va = uRms * iRms;
-                if (hold)
+                double dVoltRms = Math.Sqrt(dSumVolts2 / Wave.PointCount), dAmpRms = Math.Sqrt(dSumAmps2 / Wave.PointCount), dPower = dSumPower / Wave.PointCount, dApparentPower = dVoltRms * dAmpRms;
+                if (bHold)
                 {
-                    ipos = holdPos[p] = Math.Max(holdPos[p], ipos);
-                    ineg = holdNeg[p] = Math.Min(holdNeg[p], ineg);
+                    dAmpPositive = FaHoldPositive[iPhase] = Math.Max(FaHoldPositive[iPhase], dAmpPositive);
+                    dAmpNegative = FaHoldNegative[iPhase] = Math.Min(FaHoldNegative[iPhase], dAmpNegative);
                 }
-                double peak = Math.Max(Math.Abs(ipos), Math.Abs(ineg));
-                new[] { uRms, o.F, iRms, pw, ipos, ineg, iRms > 0 ? peak / iRms : 0, va > 0 ? pw / va : 0, peak, va, open ? 0 : o.Ac * o.Ac * o.W.Q, 0,
-                    mu / Wave.N, mi / Wave.N, umax, umin }.CopyTo(m, 16 * p);
-                ptot += pw;
-                imax = Math.Max(imax, iRms);
-                ipk = Math.Max(ipk, peak);
+                double dPeak = Math.Max(Math.Abs(dAmpPositive), Math.Abs(dAmpNegative));
+                new[] { dVoltRms, output.dFrequency, dAmpRms, dPower, dAmpPositive, dAmpNegative, dAmpRms > 0 ? dPeak / dAmpRms : 0, dApparentPower > 0 ? dPower / dApparentPower : 0, dPeak, dApparentPower,
+                    bOpen ? 0 : output.dAc * output.dAc * output.wave.dReactivePower, 0, dSumVolts / Wave.PointCount, dSumAmps / Wave.PointCount, dVoltMax, dVoltMin }.CopyTo(aMeasured, 16 * iPhase);
+                dTotalPower += dPower;
+                dMaxRms = Math.Max(dMaxRms, dAmpRms);
+                dMaxPeak = Math.Max(dMaxPeak, dPeak);
             }
-            for (int p = 0; p < 3; p++)
+            for (int iPhase = 0; iPhase < 3; iPhase++)
             {
-                m[16 * p + 11] = ptot;
+                aMeasured[16 * iPhase + 11] = dTotalPower;
             }
-            string g = Get("DEV:TYPE") == "THREEPHASE" ? "THRE" : "PARA";
-            Protect(0x04, imax > Num("PROT:RMS:CURR", g), ref overRms, "PROT:RMS", g);
-            Protect(0x08, ipk > Num("PROT:PEAK:CURR", g), ref overPeak, "PROT:PEAK", g);
-            return m;
+            string sGroup = Get("DEV:TYPE") == "THREEPHASE" ? "THRE" : "PARA";
+            Protect(0x04, dMaxRms > Number("PROT:RMS:CURR", sGroup), ref FdOverRmsSince, "PROT:RMS", sGroup);
+            Protect(0x08, dMaxPeak > Number("PROT:PEAK:CURR", sGroup), ref FdOverPeakSince, "PROT:PEAK", sGroup);
+            return aMeasured;
         }
 
         /// <summary>Over-current at once (CTR IMME) or for longer than TIME sets the protection bit and switches the output off.</summary>
-        void Protect(int bit, bool over, ref double since, string key, string g)
+        void Protect(int iBit, bool bOver, ref double dSince, string sKey, string sGroup)
         {
-            if (!over)
+            if (!bOver)
             {
-                since = -1;
+                dSince = -1;
                 return;
             }
-            if (since < 0)
+            if (dSince < 0)
             {
-                since = Now;
+                dSince = Now;
             }
-            if (Get(key + ":CTR", g) == "IMME" || Now - since >= Num(key + ":TIME", g))
+            if (Get(sKey + ":CTR", sGroup) == "IMME" || Now - dSince >= Number(sKey + ":TIME", sGroup))
             {
-                prot |= bit;
-                output = false;
-                run = '\0';
-                since = -1;
+                FiProtection |= iBit;
+                FbOutput = false;
+                FsRunKind = '\0';
+                dSince = -1;
             }
         }
 
-        double Signal(Out o, bool cur, double t)
+        double Signal(PhaseOutput output, bool bCurrent, double dTime)
         {
-            double x = o.F * t + o.Theta / 360;
-            return cur ? (Get("RELA:MODE") == "OPEN" ? 0 : o.Dc / R + o.Ac * Wave.At(o.W.I, x)) : o.Dc + o.Ac * Wave.At(o.W.U, x);
+            double dPeriods = output.dFrequency * dTime + output.dStartAngle / 360;
+            return bCurrent ? (Get("RELA:MODE") == "OPEN" ? 0 : output.dDc / LoadResistance + output.dAc * Wave.At(output.wave.aCurrent, dPeriods)) : output.dDc + output.dAc * Wave.At(output.wave.aVoltage, dPeriods);
         }
 
         /// <summary>Time of the trigger: first crossing of the level with the set slope on the trigger phase; free-running without one.</summary>
         double TriggerTime()
         {
-            bool cur = Get("WAVE:TRIG:SOUR") == "CURR";
-            string slope = Get("WAVE:TRIG:SLOP");
-            double level = Num(cur ? "WAVE:TRIG:CURR" : "WAVE:TRIG:VOLT");
-            Out o = Eff(Math.Max(0, "ABC".IndexOf(Get("WAVE:PHAS"))));
-            for (int k = 0; o != null && o.F > 0 && k < Wave.N; k++)
+            bool bCurrent = Get("WAVE:TRIG:SOUR") == "CURR";
+            string sSlope = Get("WAVE:TRIG:SLOP");
+            double dLevel = Number(bCurrent ? "WAVE:TRIG:CURR" : "WAVE:TRIG:VOLT");
+            PhaseOutput output = OutputOf(Math.Max(0, "ABC".IndexOf(Get("WAVE:PHAS"))));
+            for (int iPoint = 0; output != null && output.dFrequency > 0 && iPoint < Wave.PointCount; iPoint++)
             {
-                double t1 = k / (Wave.N * o.F), t2 = (k + 1) / (Wave.N * o.F), a = Signal(o, cur, t1) - level, b = Signal(o, cur, t2) - level;
-                if ((a < 0 && b >= 0 && slope != "NEG") || (a > 0 && b <= 0 && slope != "POS"))
+                double dTime1 = iPoint / (Wave.PointCount * output.dFrequency), dTime2 = (iPoint + 1) / (Wave.PointCount * output.dFrequency);
+                double dBefore = Signal(output, bCurrent, dTime1) - dLevel, dAfter = Signal(output, bCurrent, dTime2) - dLevel;
+                if ((dBefore < 0 && dAfter >= 0 && sSlope != "NEG") || (dBefore > 0 && dAfter <= 0 && sSlope != "POS"))
                 {
-                    return t1 + (t2 - t1) * a / (a - b);
+                    return dTime1 + (dTime2 - dTime1) * dBefore / (dBefore - dAfter);
                 }
             }
             return Now;
         }
 
         /// <summary>WAVE:VOLT|CURR:DATA? for the WAVE:ADDR phase: 500 samples (±127 = ±5 div, trigger at 250, 50 per div), then +div, -div. Frozen after WAVE:STOP.</summary>
-        string Scope(bool cur)
+        string Scope(bool bCurrent)
         {
-            string addr = Get("WAVE:ADDR"), key = addr + cur, s;
-            if (!scopeRun && frames.TryGetValue(key, out s))
+            string sAddress = Get("WAVE:ADDR"), sKey = sAddress + bCurrent, sFrame;
+            if (!FbScopeRun && FlFrames.TryGetValue(sKey, out sFrame))
             {
-                return s;
+                return sFrame;
             }
-            Out o = Eff(Math.Max(0, "ABC".IndexOf(addr)));
-            double div = Num(cur ? "WAVE:CURR:RANG" : "WAVE:VOLT:RANG"), dt = Num("WAVE:SCOP:DIVT"), tt = TriggerTime() + Num("WAVE:TRIG:DEL:TIME");
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < 500; i++)
+            PhaseOutput output = OutputOf(Math.Max(0, "ABC".IndexOf(sAddress)));
+            double dDivision = Number(bCurrent ? "WAVE:CURR:RANG" : "WAVE:VOLT:RANG"), dTimePerDivision = Number("WAVE:SCOP:DIVT"), dTriggerTime = TriggerTime() + Number("WAVE:TRIG:DEL:TIME");
+            StringBuilder builder = new StringBuilder();
+            for (int iSample = 0; iSample < 500; iSample++)
             {
-                double v = o == null ? 0 : Signal(o, cur, tt + (i - 250) / 50.0 * dt);
-                sb.Append(Math.Max(-127, Math.Min(127, (int)Math.Round(127 * v / (5 * div))))).Append(',');
+                double dValue = output == null ? 0 : Signal(output, bCurrent, dTriggerTime + (iSample - 250) / 50.0 * dTimePerDivision);
+                builder.Append(Math.Max(-127, Math.Min(127, (int)Math.Round(127 * dValue / (5 * dDivision))))).Append(',');
             }
-            return frames[key] = sb.Append(F(div)).Append(',').Append(F(-div)).ToString();
+            return FlFrames[sKey] = builder.Append(Format(dDivision)).Append(',').Append(Format(-dDivision)).ToString();
         }
 
-        static double Pick(double[] steps, double v)
+        static double Pick(double[] aSteps, double dValue)
         {
-            foreach (double s in steps)
+            foreach (double dStep in aSteps)
             {
-                if (s >= v)
-                    return s;
+                if (dStep >= dValue)
+                {
+                    return dStep;
+                }
             }
-            return steps[steps.Length - 1];
+            return aSteps[aSteps.Length - 1];
         }
 
         /// <summary>WAVE:AUTO: smallest V/div and A/div that hold the peaks in 4 divisions, about 2.5 periods across the screen.</summary>
         void AutoScale()
         {
-            int p = Math.Max(0, "ABC".IndexOf(Get("WAVE:ADDR")));
-            double[] m = Measure();
-            Out o = Eff(p);
-            Set("WAVE:VOLT:RANG", "A", F(Pick(new double[] { 1, 2, 5, 10, 20, 50, 100 }, Math.Max(m[16 * p + 14], -m[16 * p + 15]) / 4)));
-            Set("WAVE:CURR:RANG", "A", F(Pick(new[] { 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5, 1, 2, 5, 10 }, m[16 * p + 8] / 4)));
-            Set("WAVE:SCOP:DIVT", "A", F(Pick(new[] { 0.001, 0.002, 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5 }, o != null && o.F > 0 ? 0.25 / o.F : 0.005)));
-            frames.Clear();
+            int iPhase = Math.Max(0, "ABC".IndexOf(Get("WAVE:ADDR")));
+            double[] aMeasured = Measure();
+            PhaseOutput output = OutputOf(iPhase);
+            Set("WAVE:VOLT:RANG", "A", Format(Pick(new double[] { 1, 2, 5, 10, 20, 50, 100 }, Math.Max(aMeasured[16 * iPhase + 14], -aMeasured[16 * iPhase + 15]) / 4)));
+            Set("WAVE:CURR:RANG", "A", Format(Pick(new[] { 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5, 1, 2, 5, 10 }, aMeasured[16 * iPhase + 8] / 4)));
+            Set("WAVE:SCOP:DIVT", "A", Format(Pick(new[] { 0.001, 0.002, 0.005, 0.01, 0.02, 0.05, 0.1, 0.2, 0.5 }, output != null && output.dFrequency > 0 ? 0.25 / output.dFrequency : 0.005)));
+            FlFrames.Clear();
         }
 
-        /// <summary>Rms amplitude and phase (0..360 deg, sine reference) of order n of a phase's voltage or current.</summary>
-        void Spectrum(Out o, bool cur, int n, out double amp, out double ph)
+        /// <summary>Rms amplitude and phase (0..360 deg, sine reference) of an order of a phase's voltage or current.</summary>
+        void Spectrum(PhaseOutput output, bool bCurrent, int iOrder, out double dAmplitude, out double dPhase)
         {
-            if (cur && Get("RELA:MODE") == "OPEN")
-                amp = 0;
-            else if (n == 0)
-                amp = Math.Abs(cur ? o.Dc / R + o.Ac * o.W.Ia[0] : o.Dc + o.Ac * o.W.Ua[0]);
+            if (bCurrent && Get("RELA:MODE") == "OPEN")
+            {
+                dAmplitude = 0;
+            }
+            else if (iOrder == 0)
+            {
+                dAmplitude = Math.Abs(bCurrent ? output.dDc / LoadResistance + output.dAc * output.wave.aCurrentAmplitude[0] : output.dDc + output.dAc * output.wave.aVoltageAmplitude[0]);
+            }
             else
-                amp = o.Ac * (cur ? o.W.Ia[n] : o.W.Ua[n]);
-            ph = n == 0 || amp < 1e-9 ? 0 : (((cur ? o.W.Ip[n] : o.W.Up[n]) * 180 / Math.PI + n * o.Theta) % 360 + 360) % 360;
+            {
+                dAmplitude = output.dAc * (bCurrent ? output.wave.aCurrentAmplitude[iOrder] : output.wave.aVoltageAmplitude[iOrder]);
+            }
+            dPhase = iOrder == 0 || dAmplitude < 1e-9 ? 0 : (((bCurrent ? output.wave.aCurrentPhase[iOrder] : output.wave.aVoltagePhase[iOrder]) * 180 / Math.PI + iOrder * output.dStartAngle) % 360 + 360) % 360;
         }
 
         /// <summary>MEAS:HARM? p,U|I: THD (%), THD (fraction), frequency, then amplitude, ratio (to order 1, or to rms with HARM:FORM R) and phase of orders 0..50.</summary>
-        string Harmonics(int p, bool cur)
+        string Harmonics(int iPhase, bool bCurrent)
         {
-            Out o = Eff(p);
-            double[] amp = new double[51], ph = new double[51];
-            for (int n = 0; o != null && n <= 50; n++)
+            PhaseOutput output = OutputOf(iPhase);
+            double[] aAmplitudes = new double[51], aPhases = new double[51];
+            for (int iOrder = 0; output != null && iOrder <= 50; iOrder++)
             {
-                Spectrum(o, cur, n, out amp[n], out ph[n]);
+                Spectrum(output, bCurrent, iOrder, out aAmplitudes[iOrder], out aPhases[iOrder]);
             }
-            double rms = Math.Sqrt(amp.Sum(a => a * a)), basis = Get("HARM:FORM") == "R" ? rms : amp[1];
-            double thdv = basis > 0 ? Math.Sqrt(amp.Skip(2).Sum(a => a * a)) / basis : 0;
-            return string.Join(",", new[] { thdv * 100, thdv, o == null ? 0 : o.F }.Concat(amp).Concat(amp.Select(a => basis > 0 ? a / basis : 0)).Concat(ph).Select(F));
+            double dRms = Math.Sqrt(aAmplitudes.Sum(dAmplitude => dAmplitude * dAmplitude)), dBasis = Get("HARM:FORM") == "R" ? dRms : aAmplitudes[1];
+            double dThd = dBasis > 0 ? Math.Sqrt(aAmplitudes.Skip(2).Sum(dAmplitude => dAmplitude * dAmplitude)) / dBasis : 0;
+            return string.Join(",", new[] { dThd * 100, dThd, output == null ? 0 : output.dFrequency }.Concat(aAmplitudes).Concat(aAmplitudes.Select(dAmplitude => dBasis > 0 ? dAmplitude / dBasis : 0)).Concat(aPhases).Select(Format));
         }
 
         /// <summary>VECT:DATA?: amplitude and angle of order VECT:ORDE for UA, UB, UC, then IA, IB, IC.</summary>
         string Vector()
         {
-            List<double> r = new List<double>();
-            foreach (bool cur in new[] { false, true })
+            List<double> lValues = new List<double>();
+            foreach (bool bCurrent in new[] { false, true })
             {
-                for (int p = 0; p < 3; p++)
+                for (int iPhase = 0; iPhase < 3; iPhase++)
                 {
-                    Out o = Eff(p);
-                    double a = 0, ph = 0;
-                    if (o != null)
-                        Spectrum(o, cur, (int)Num("VECT:ORDE"), out a, out ph);
-                    r.Add(a);
-                    r.Add(ph);
+                    PhaseOutput output = OutputOf(iPhase);
+                    double dAmplitude = 0, dPhase = 0;
+                    if (output != null)
+                    {
+                        Spectrum(output, bCurrent, (int)Number("VECT:ORDE"), out dAmplitude, out dPhase);
+                    }
+                    lValues.Add(dAmplitude);
+                    lValues.Add(dPhase);
                 }
             }
-            return string.Join(",", r.Select(F));
+            return string.Join(",", lValues.Select(Format));
         }
     }
 }

@@ -84,220 +84,235 @@ LIST:ENDS 0 0 1";
         /// <summary>A list: name, rows per phase (wave, freq, amplitude, time, Kac, start, stop, offset, Kfreq, type) and REPE/JUMP/ENDS.</summary>
         class ListData
         {
-            public string Name = "";
-            public List<double[]>[] Rows = { new List<double[]>(), new List<double[]>(), new List<double[]>() };
-            public string[] Opts;
+            public string sName = "";
+            public List<double[]>[] aRows = { new List<double[]>(), new List<double[]>(), new List<double[]>() };
+            public string[] aOptions;
 
             public ListData Copy()
             {
-                return new ListData { Name = Name, Opts = Opts, Rows = Rows.Select(r => r.Select(x => (double[])x.Clone()).ToList()).ToArray() };
+                return new ListData { sName = sName, aOptions = aOptions, aRows = aRows.Select(lRows => lRows.Select(aRow => (double[])aRow.Clone()).ToList()).ToArray() };
             }
         }
 
-        static readonly string[] ListOpts = { "LIST:REPE", "LIST:JUMP", "LIST:ENDS" };
-        ListData list = new ListData();
-        readonly List<ListData> lists = new List<ListData>();
-        ListData running;
+        static readonly string[] FaListOptions = { "LIST:REPE", "LIST:JUMP", "LIST:ENDS" };
+        ListData FList = new ListData();
+        readonly List<ListData> FlLists = new List<ListData>();
+        ListData FRunning;
 
-        readonly double[][] thd = new double[51][], thdOut = new double[51][];
-        string selfName = "";
-        double[] selfPts = new double[1024];
-        readonly List<KeyValuePair<string, double[]>> selfWaves = new List<KeyValuePair<string, double[]>>();
-        int selfSel = -1;
+        readonly double[][] FaThdTable = new double[51][], FaThdOutput = new double[51][];
+        string FsUserWaveName = "";
+        double[] FaUserWavePoints = new double[1024];
+        readonly List<KeyValuePair<string, double[]>> FlUserWaves = new List<KeyValuePair<string, double[]>>();
+        int FiUserWaveSelected = -1;
 
-        bool output;
-        int prot;
-        char run;
-        double t0;
+        bool FbOutput;
+        int FiProtection;
+        char FsRunKind;
+        double FdRunStart;
 
         internal AcSource() : base(Table)
         {
-            for (int n = 0; n < 51; n++)
+            for (int iOrder = 0; iOrder < 51; iOrder++)
             {
-                thd[n] = new double[2];
-                thdOut[n] = new double[2];
+                FaThdTable[iOrder] = new double[2];
+                FaThdOutput[iOrder] = new double[2];
             }
         }
 
-        protected override string Idn { get { return "SIMULATED,AC SOURCE,0,1.0"; } }
+        protected override string Identity { get { return "SIMULATED,AC SOURCE,0,1.0"; } }
 
         internal override string OutputState()
         {
-            return output ? "1" : "0";
+            return FbOutput ? "1" : "0";
         }
 
-        protected override double Limit(string h, bool max)
+        protected override double Limit(string sHeader, bool bMax)
         {
-            bool low = Get("RANG") == "LOW";
-            switch (h)
+            bool bLowRange = Get("RANG") == "LOW";
+            switch (sHeader)
             {
                 case "NORM:VOLT:AC":
-                    return max ? (low ? 150 : 300) : 0;
+                    return bMax ? (bLowRange ? 150 : 300) : 0;
                 case "NORM:VOLT:DC":
-                    return (max ? 1 : -1) * (low ? 212 : 424);
+                    return (bMax ? 1 : -1) * (bLowRange ? 212 : 424);
                 case "SURG:PERI":
-                    return max ? 100 : 1 / Num("SURG:FREQ");
+                    return bMax ? 100 : 1 / Number("SURG:FREQ");
                 case "SURG:WID":
-                    return max ? Num("SURG:PERI") : 0.0005;
+                    return bMax ? Number("SURG:PERI") : 0.0005;
                 case "SURG:PERC":
-                    return max ? 300 / Math.Max(Num("SURG:RMS"), 1) - 1 : -1;
+                    return bMax ? 300 / Math.Max(Number("SURG:RMS"), 1) - 1 : -1;
             }
-            return base.Limit(h, max);
+            return base.Limit(sHeader, bMax);
         }
 
-        int Find<T>(IEnumerable<T> items, Func<T, string> name, string n)
+        int Find<T>(IEnumerable<T> items, Func<T, string> nameOf, string sName)
         {
-            return items.Select(name).ToList().FindIndex(x => string.Equals(x, n, StringComparison.OrdinalIgnoreCase));
+            return items.Select(nameOf).ToList().FindIndex(sEach => string.Equals(sEach, sName, StringComparison.OrdinalIgnoreCase));
         }
 
-        static char Kind(string h)
+        static char RunKind(string sHeader)
         {
-            return h.StartsWith("LIST") ? 'L' : h.StartsWith("STEP") ? 'S' : 'U';
+            return sHeader.StartsWith("LIST") ? 'L' : sHeader.StartsWith("STEP") ? 'S' : 'U';
         }
 
-        void Start(char kind)
+        void Start(char cKind)
         {
-            run = kind;
-            t0 = Now;
-            output = prot == 0;
+            FsRunKind = cKind;
+            FdRunStart = Now;
+            FbOutput = FiProtection == 0;
         }
 
-        /// <summary>Row, loop and fraction of the row reached by the running list at time t; false once it is over.</summary>
-        bool ListPos(double t, out int row, out int loop, out double frac)
+        /// <summary>Row, loop and fraction of the row reached by the running list at the time; false once it is over.</summary>
+        bool ListPosition(double dTime, out int iRow, out int iLoop, out double dFraction)
         {
-            List<double[]> a = running.Rows[0];
-            double total = a.Sum(r => r[3]), repe = Val(running.Opts[0]);
-            row = loop = 0;
-            frac = 0;
-            if (total <= 0 || (repe > 0 && t >= total * repe))
+            List<double[]> lRows = FRunning.aRows[0];
+            double dTotal = lRows.Sum(aRow => aRow[3]), dRepeat = ParseNumber(FRunning.aOptions[0]);
+            iRow = iLoop = 0;
+            dFraction = 0;
+            if (dTotal <= 0 || (dRepeat > 0 && dTime >= dTotal * dRepeat))
             {
                 return false;
             }
-            loop = (int)(t / total);
-            t -= loop * total;
-            while (row < a.Count - 1 && t >= a[row][3])
+            iLoop = (int)(dTime / dTotal);
+            dTime -= iLoop * dTotal;
+            while (iRow < lRows.Count - 1 && dTime >= lRows[iRow][3])
             {
-                t -= a[row][3];
-                row++;
+                dTime -= lRows[iRow][3];
+                iRow++;
             }
-            frac = a[row][3] > 0 ? Math.Min(1, t / a[row][3]) : 1;
+            dFraction = lRows[iRow][3] > 0 ? Math.Min(1, dTime / lRows[iRow][3]) : 1;
             return true;
         }
 
-        static int Points(double start, double stop, double step)
+        static int Points(double dStart, double dStop, double dStep)
         {
-            return step > 0 ? (int)(Math.Abs(stop - start) / step + 1e-9) + 1 : 1;
+            return dStep > 0 ? (int)(Math.Abs(dStop - dStart) / dStep + 1e-9) + 1 : 1;
         }
 
-        /// <summary>Voltage and frequency of the step sweep at time t (priority quantity changes fastest); returns the run length.</summary>
-        double StepAt(double t, out double v, out double f)
+        /// <summary>Voltage and frequency of the step sweep at the time (priority quantity changes fastest); returns the run length.</summary>
+        double StepAt(double dTime, out double dVolts, out double dFrequency)
         {
-            double vs = Num("STEP:VOLT:STAR"), ve = Num("STEP:VOLT:STOP"), vi = Num("STEP:VOLT:INTE");
-            double fs = Num("STEP:FREQ:STAR"), fe = Num("STEP:FREQ:STOP"), fi = Num("STEP:FREQ:INTE"), dt = Num("STEP:TIME:INTE");
-            int nv = Points(vs, ve, vi), nf = Points(fs, fe, fi), k = (int)(t / dt) % (nv * nf);
-            bool voltFirst = Get("STEP:PRI") != "FREQ";
-            v = vs + Math.Sign(ve - vs) * vi * (voltFirst ? k % nv : k / nf);
-            f = fs + Math.Sign(fe - fs) * fi * (voltFirst ? k / nv : k % nf);
-            return nv * nf * dt * Num("STEP:REP");
+            double dVoltStart = Number("STEP:VOLT:STAR"), dVoltStop = Number("STEP:VOLT:STOP"), dVoltInterval = Number("STEP:VOLT:INTE");
+            double dFreqStart = Number("STEP:FREQ:STAR"), dFreqStop = Number("STEP:FREQ:STOP"), dFreqInterval = Number("STEP:FREQ:INTE"), dDwell = Number("STEP:TIME:INTE");
+            int iVoltPoints = Points(dVoltStart, dVoltStop, dVoltInterval), iFreqPoints = Points(dFreqStart, dFreqStop, dFreqInterval), iStep = (int)(dTime / dDwell) % (iVoltPoints * iFreqPoints);
+            bool bVoltFirst = Get("STEP:PRI") != "FREQ";
+            dVolts = dVoltStart + Math.Sign(dVoltStop - dVoltStart) * dVoltInterval * (bVoltFirst ? iStep % iVoltPoints : iStep / iFreqPoints);
+            dFrequency = dFreqStart + Math.Sign(dFreqStop - dFreqStart) * dFreqInterval * (bVoltFirst ? iStep / iVoltPoints : iStep % iFreqPoints);
+            return iVoltPoints * iFreqPoints * dDwell * Number("STEP:REP");
         }
 
         /// <summary>Surge/sag: one period at SURG:RMS with the level changed by PERC for WID seconds from the start angle; returns the run length.</summary>
-        double SurgeAt(double t, out double v)
+        double SurgeAt(double dTime, out double dVolts)
         {
-            double ts = Num("SURG:STAR") / 360 / Num("SURG:FREQ"), wid = Num("SURG:WID");
-            v = Num("SURG:RMS") * (t >= ts && t < ts + wid ? 1 + Num("SURG:PERC") : 1);
-            return Math.Max(Num("SURG:PERI"), ts + wid);
+            double dStartTime = Number("SURG:STAR") / 360 / Number("SURG:FREQ"), dWidth = Number("SURG:WID");
+            dVolts = Number("SURG:RMS") * (dTime >= dStartTime && dTime < dStartTime + dWidth ? 1 + Number("SURG:PERC") : 1);
+            return Math.Max(Number("SURG:PERI"), dStartTime + dWidth);
         }
 
         /// <summary>Ends a run whose time is up: a list then switches off (ENDS 0) or keeps its last row (ENDS 1).</summary>
         protected override void Tick()
         {
-            double t = Now - t0, v, f;
-            int row, loop;
-            bool over = run == 'L' ? !ListPos(t, out row, out loop, out v) : run == 'S' ? t >= StepAt(t, out v, out f) : run == 'U' && t >= SurgeAt(t, out v);
-            if (!over)
+            double dTime = Now - FdRunStart, dVolts, dFrequency;
+            int iRow, iLoop;
+            bool bOver = FsRunKind == 'L' ? !ListPosition(dTime, out iRow, out iLoop, out dVolts) : FsRunKind == 'S' ? dTime >= StepAt(dTime, out dVolts, out dFrequency) : FsRunKind == 'U' && dTime >= SurgeAt(dTime, out dVolts);
+            if (!bOver)
             {
                 return;
             }
-            if (run == 'L' && Val(running.Opts[2]) == 0)
+            if (FsRunKind == 'L' && ParseNumber(FRunning.aOptions[2]) == 0)
             {
-                output = false;
+                FbOutput = false;
             }
-            else if (run == 'L' && running.Rows[0].Count > 0)
+            else if (FsRunKind == 'L' && FRunning.aRows[0].Count > 0)
             {
-                for (int p = 0; p < 3; p++)
+                for (int iPhase = 0; iPhase < 3; iPhase++)
                 {
-                    List<double[]> rows = running.Rows[p].Count > 0 ? running.Rows[p] : running.Rows[0];
-                    double[] r = rows[rows.Count - 1];
-                    Set("NORM:VOLT:AC", "ABC".Substring(p, 1), F(r[2]));
-                    Set("NORM:FREQ", "A", F(r[1]));
-                    Set("NORM:WAVE", "A", F(r[0]));
+                    List<double[]> lRows = FRunning.aRows[iPhase].Count > 0 ? FRunning.aRows[iPhase] : FRunning.aRows[0];
+                    double[] aRow = lRows[lRows.Count - 1];
+                    Set("NORM:VOLT:AC", "ABC".Substring(iPhase, 1), Format(aRow[2]));
+                    Set("NORM:FREQ", "A", Format(aRow[1]));
+                    Set("NORM:WAVE", "A", Format(aRow[0]));
                 }
             }
-            run = '\0';
+            FsRunKind = '\0';
         }
 
-        internal override bool Write(Cmd c)
+        internal override bool Write(Command command)
         {
-            string a0 = c.A.Count > 0 ? c.A[0] : "", a1 = c.A.Count > 1 ? c.A[1] : "";
-            int i;
-            switch (c.H)
+            List<string> lArguments = command.lArguments;
+            string sFirst = lArguments.Count > 0 ? lArguments[0] : "", sSecond = lArguments.Count > 1 ? lArguments[1] : "";
+            int iIndex;
+            switch (command.sHeader)
             {
                 case "OUTP":
-                    output = Val(c.A.Count > 0 ? c.A[c.A.Count - 1] : "0") == 1 && prot == 0;
-                    if (!output)
-                        run = '\0';
+                    FbOutput = ParseNumber(lArguments.Count > 0 ? lArguments[lArguments.Count - 1] : "0") == 1 && FiProtection == 0;
+                    if (!FbOutput)
+                    {
+                        FsRunKind = '\0';
+                    }
                     return true;
                 case "SYST:PROT:CLEA":
-                    prot = 0;
+                    FiProtection = 0;
                     return true;
                 case "NORM:VOLT:AC":
-                    if (Get("NORM:SYNC") == "ENABLE" && c.A.Count > 1)
-                        c.A[0] = "ALL";
+                    if (Get("NORM:SYNC") == "ENABLE" && lArguments.Count > 1)
+                    {
+                        lArguments[0] = "ALL";
+                    }
                     break;
                 case "SURG:PERC":
-                    if (c.A.Count > 0)
-                        c.A[0] = F(Val(a0) / 100);
+                    if (lArguments.Count > 0)
+                    {
+                        lArguments[0] = Format(ParseNumber(sFirst) / 100);
+                    }
                     break;
                 case "METE:PEAK:HOLD":
-                    Array.Clear(holdPos, 0, 3);
-                    Array.Clear(holdNeg, 0, 3);
+                    Array.Clear(FaHoldPositive, 0, 3);
+                    Array.Clear(FaHoldNegative, 0, 3);
                     break;
                 case "LIST:CLE":
-                    list = new ListData { Name = list.Name };
+                    FList = new ListData { sName = FList.sName };
                     return true;
                 case "LIST:NAME":
-                    list.Name = a0;
+                    FList.sName = sFirst;
                     return true;
                 case "LIST:RECO":
-                    List<double[]> rows = list.Rows[Math.Max(0, "ABC".IndexOf(a0.ToUpperInvariant()))];
-                    double[] row = Split(c.A.Count > 2 ? c.A[2] : "", ',').Select(Val).Concat(new double[10]).Take(10).ToArray();
-                    for (i = (int)Val(a1); rows.Count <= i;)
-                        rows.Add(new double[10]);
-                    rows[i] = row;
+                    List<double[]> lRows = FList.aRows[Math.Max(0, "ABC".IndexOf(sFirst.ToUpperInvariant()))];
+                    double[] aRow = Split(lArguments.Count > 2 ? lArguments[2] : "", ',').Select(ParseNumber).Concat(new double[10]).Take(10).ToArray();
+                    for (iIndex = (int)ParseNumber(sSecond); lRows.Count <= iIndex;)
+                    {
+                        lRows.Add(new double[10]);
+                    }
+                    lRows[iIndex] = aRow;
                     return true;
                 case "LIST:SAVE":
-                    list.Opts = ListOpts.Select(o => Get(o)).ToArray();
-                    i = Find(lists, l => l.Name, list.Name);
-                    if (i >= 0)
-                        lists[i] = list.Copy();
+                    FList.aOptions = FaListOptions.Select(sOption => Get(sOption)).ToArray();
+                    iIndex = Find(FlLists, listData => listData.sName, FList.sName);
+                    if (iIndex >= 0)
+                    {
+                        FlLists[iIndex] = FList.Copy();
+                    }
                     else
-                        lists.Add(list.Copy());
+                    {
+                        FlLists.Add(FList.Copy());
+                    }
                     return true;
                 case "LIST:CONF":
                     return true;
                 case "LIST:RECA":
-                    i = Find(lists, l => l.Name, a0);
-                    if (i >= 0)
+                    iIndex = Find(FlLists, listData => listData.sName, sFirst);
+                    if (iIndex >= 0)
                     {
-                        list = lists[i].Copy();
-                        for (int k = 0; k < 3; k++)
-                            Set(ListOpts[k], "A", list.Opts[k]);
+                        FList = FlLists[iIndex].Copy();
+                        for (int iOption = 0; iOption < 3; iOption++)
+                        {
+                            Set(FaListOptions[iOption], "A", FList.aOptions[iOption]);
+                        }
                     }
                     return true;
                 case "LIST:RUN":
-                    running = list.Copy();
-                    running.Opts = ListOpts.Select(o => Get(o)).ToArray();
+                    FRunning = FList.Copy();
+                    FRunning.aOptions = FaListOptions.Select(sOption => Get(sOption)).ToArray();
                     Start('L');
                     return true;
                 case "STEP:RUN":
@@ -309,110 +324,125 @@ LIST:ENDS 0 0 1";
                 case "LIST:STOP":
                 case "STEP:STOP":
                 case "SURG:STOP":
-                    if (run == Kind(c.H))
-                        run = '\0';
+                    if (FsRunKind == RunKind(command.sHeader))
+                    {
+                        FsRunKind = '\0';
+                    }
                     return true;
                 case "WAVE:RUN":
                 case "WAVE:STOP":
                 case "WAVE:SING":
-                    scopeRun = c.H == "WAVE:RUN";
-                    frames.Clear();
+                    FbScopeRun = command.sHeader == "WAVE:RUN";
+                    FlFrames.Clear();
                     return true;
                 case "WAVE:AUTO":
                     AutoScale();
                     return true;
                 case "NORM:THD:ORD:DATA":
-                    double[] d = Split(a1, ',').Select(Val).ToArray();
-                    if (d.Length >= 3 && d[0] >= 2 && d[0] <= 50)
-                        thd[(int)d[0]] = new[] { d[1], d[2] };
+                    double[] aOrder = Split(sSecond, ',').Select(ParseNumber).ToArray();
+                    if (aOrder.Length >= 3 && aOrder[0] >= 2 && aOrder[0] <= 50)
+                    {
+                        FaThdTable[(int)aOrder[0]] = new[] { aOrder[1], aOrder[2] };
+                    }
                     return true;
                 case "NORM:THD:CLE":
-                    for (i = 0; i < 51; i++)
-                        thd[i] = new double[2];
+                    for (iIndex = 0; iIndex < 51; iIndex++)
+                    {
+                        FaThdTable[iIndex] = new double[2];
+                    }
                     return true;
                 case "NORM:THD:DOWN":
-                    Array.Copy(thd, thdOut, 51);
-                    waves.Clear();
+                    Array.Copy(FaThdTable, FaThdOutput, 51);
+                    FlWaves.Clear();
                     return true;
                 case "SELF:NAME":
-                    selfName = a0;
-                    selfPts = new double[1024];
+                    FsUserWaveName = sFirst;
+                    FaUserWavePoints = new double[1024];
                     return true;
                 case "SELF:GROU:DATA":
-                    List<string> v = Split(a1, ',');
-                    for (i = 0; i < 16 && i < v.Count && Val(a0) * 16 + i < 1024; i++)
-                        selfPts[(int)Val(a0) * 16 + i] = Val(v[i]);
+                    List<string> lPoints = Split(sSecond, ',');
+                    for (iIndex = 0; iIndex < 16 && iIndex < lPoints.Count && ParseNumber(sFirst) * 16 + iIndex < 1024; iIndex++)
+                    {
+                        FaUserWavePoints[(int)ParseNumber(sFirst) * 16 + iIndex] = ParseNumber(lPoints[iIndex]);
+                    }
                     return true;
                 case "SELF:SAVE":
                 case "SELF:SAVE:EXIS":
-                    i = c.H == "SELF:SAVE" ? Find(selfWaves, w => w.Key, selfName) : (int)Val(a0);
-                    if (i >= 0 && i < selfWaves.Count)
-                        selfWaves[i] = new KeyValuePair<string, double[]>(selfName, selfPts);
-                    else if (selfWaves.Count < 5)
-                        selfWaves.Add(new KeyValuePair<string, double[]>(selfName, selfPts));
-                    selfPts = (double[])selfPts.Clone();
-                    waves.Clear();
+                    iIndex = command.sHeader == "SELF:SAVE" ? Find(FlUserWaves, wave => wave.Key, FsUserWaveName) : (int)ParseNumber(sFirst);
+                    if (iIndex >= 0 && iIndex < FlUserWaves.Count)
+                    {
+                        FlUserWaves[iIndex] = new KeyValuePair<string, double[]>(FsUserWaveName, FaUserWavePoints);
+                    }
+                    else if (FlUserWaves.Count < 5)
+                    {
+                        FlUserWaves.Add(new KeyValuePair<string, double[]>(FsUserWaveName, FaUserWavePoints));
+                    }
+                    FaUserWavePoints = (double[])FaUserWavePoints.Clone();
+                    FlWaves.Clear();
                     return true;
                 case "SELF:RECA":
-                    selfSel = Find(selfWaves, w => w.Key, a0);
+                    FiUserWaveSelected = Find(FlUserWaves, wave => wave.Key, sFirst);
                     return true;
             }
-            return base.Write(c);
+            return base.Write(command);
         }
 
-        internal override string Query(Cmd c)
+        internal override string Query(Command command)
         {
-            string a0 = c.A.Count > 0 ? c.A[0].ToUpperInvariant() : "", a1 = c.A.Count > 1 ? c.A[1].ToUpperInvariant() : "";
-            int i = (int)Val(a1 == "" ? a0 : a1), row, loop;
-            double frac;
-            List<double[]> rows = list.Rows[Math.Max(0, "ABC".IndexOf(a0))];
-            switch (c.H)
+            List<string> lArguments = command.lArguments;
+            string sFirst = lArguments.Count > 0 ? lArguments[0].ToUpperInvariant() : "", sSecond = lArguments.Count > 1 ? lArguments[1].ToUpperInvariant() : "";
+            int iIndex = (int)ParseNumber(sSecond == "" ? sFirst : sSecond), iRow, iLoop;
+            double dFraction;
+            List<double[]> lRows = FList.aRows[Math.Max(0, "ABC".IndexOf(sFirst))];
+            switch (command.sHeader)
             {
                 case "FETC":
-                    return string.Join(",", Measure().Select(F));
+                    return string.Join(",", Measure().Select(Format));
                 case "PROT":
                     Measure();
-                    return prot.ToString();
+                    return FiProtection.ToString();
                 case "OUTP":
                     return OutputState();
                 case "LIST:RUN:STAT":
                 case "STEP:STAT":
                 case "SURG:STAT":
-                    return run == Kind(c.H) ? "1" : "0";
+                    return FsRunKind == RunKind(command.sHeader) ? "1" : "0";
                 case "LIST:RUN:RECO":
-                    return run == 'L' && ListPos(Now - t0, out row, out loop, out frac) ? row.ToString() : "0";
+                    return FsRunKind == 'L' && ListPosition(Now - FdRunStart, out iRow, out iLoop, out dFraction) ? iRow.ToString() : "0";
                 case "LIST:RUN:REPE":
-                    return run == 'L' && ListPos(Now - t0, out row, out loop, out frac) ? (loop + 1).ToString() : "0";
+                    return FsRunKind == 'L' && ListPosition(Now - FdRunStart, out iRow, out iLoop, out dFraction) ? (iLoop + 1).ToString() : "0";
                 case "LIST:RECA:NUM":
-                    return lists.Count.ToString();
+                    return FlLists.Count.ToString();
                 case "LIST:RECA:NAME":
-                    return i >= 0 && i < lists.Count ? lists[i].Name : "";
+                    return iIndex >= 0 && iIndex < FlLists.Count ? FlLists[iIndex].sName : "";
                 case "LIST:RECO:NUM":
-                    return list.Rows[0].Count.ToString();
+                    return FList.aRows[0].Count.ToString();
                 case "LIST:RECO":
-                    return i >= 0 && i < rows.Count ? string.Join(",", rows[i].Select(F)) : null;
+                    return iIndex >= 0 && iIndex < lRows.Count ? string.Join(",", lRows[iIndex].Select(Format)) : null;
                 case "SELF:RECA:NUM":
-                    return selfWaves.Count.ToString();
+                    return FlUserWaves.Count.ToString();
                 case "SELF:RECA:NAME":
-                    return i >= 0 && i < selfWaves.Count ? selfWaves[i].Key : "";
+                    return iIndex >= 0 && iIndex < FlUserWaves.Count ? FlUserWaves[iIndex].Key : "";
                 case "SELF:GROU:DATA":
-                    double[] pts = selfSel >= 0 && selfSel < selfWaves.Count ? selfWaves[selfSel].Value : new double[1024];
-                    return i >= 0 && i < 64 ? string.Join(",", pts.Skip(i * 16).Take(16).Select(v => F(Math.Round(v, 4)))) : null;
+                    double[] aPoints = FiUserWaveSelected >= 0 && FiUserWaveSelected < FlUserWaves.Count ? FlUserWaves[FiUserWaveSelected].Value : new double[1024];
+                    return iIndex >= 0 && iIndex < 64 ? string.Join(",", aPoints.Skip(iIndex * 16).Take(16).Select(dPoint => Format(Math.Round(dPoint, 4)))) : null;
                 case "NORM:THD:ORD:DATA":
-                    return i >= 2 && i <= 50 ? F(thd[i][0]) + "," + F(thd[i][1]) : null;
+                    return iIndex >= 2 && iIndex <= 50 ? Format(FaThdTable[iIndex][0]) + "," + Format(FaThdTable[iIndex][1]) : null;
                 case "NORM:VOLT:AC":
-                    if (a0 == "ALL" && c.A.Count == 1)
-                        return F(Num(c.H, "A")) + "," + F(Num(c.H, "B")) + "," + F(Num(c.H, "C"));
+                    if (sFirst == "ALL" && lArguments.Count == 1)
+                    {
+                        return Format(Number(command.sHeader, "A")) + "," + Format(Number(command.sHeader, "B")) + "," + Format(Number(command.sHeader, "C"));
+                    }
                     break;
                 case "WAVE:VOLT:DATA":
                 case "WAVE:CURR:DATA":
-                    return Scope(c.H == "WAVE:CURR:DATA");
+                    return Scope(command.sHeader == "WAVE:CURR:DATA");
                 case "MEAS:HARM":
-                    return Harmonics(Math.Max(0, "ABC".IndexOf(a0)), a1 == "I");
+                    return Harmonics(Math.Max(0, "ABC".IndexOf(sFirst)), sSecond == "I");
                 case "VECT:DATA":
                     return Vector();
             }
-            return base.Query(c);
+            return base.Query(command);
         }
     }
 }

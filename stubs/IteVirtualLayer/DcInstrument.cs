@@ -7,46 +7,46 @@ namespace IteVirtualLayer
     /// <summary>Holds the channels; "CHAN n" selects the one later commands go to.</summary>
     internal class DcInstrument : Device
     {
-        readonly Dictionary<int, DcChannel> chans = new Dictionary<int, DcChannel>();
-        int chan = 1;
+        readonly Dictionary<int, DcChannel> FlChannels = new Dictionary<int, DcChannel>();
+        int FiChannel = 1;
 
         internal DcInstrument() : base("LINK 0 0 1\nLINK:MODE NONE")
         {
         }
 
-        DcChannel Ch
+        DcChannel Channel
         {
             get
             {
-                DcChannel c;
-                if (!chans.TryGetValue(chan, out c))
+                DcChannel channel;
+                if (!FlChannels.TryGetValue(FiChannel, out channel))
                 {
-                    chans[chan] = c = new DcChannel();
+                    FlChannels[FiChannel] = channel = new DcChannel();
                 }
-                return c;
+                return channel;
             }
         }
 
-        protected override string Idn { get { return "SIMULATED,DC SOURCE/LOAD,0,1.0"; } }
+        protected override string Identity { get { return "SIMULATED,DC SOURCE/LOAD,0,1.0"; } }
 
         internal override string OutputState()
         {
-            return Ch.OutputState();
+            return Channel.OutputState();
         }
 
-        internal override bool Write(Cmd c)
+        internal override bool Write(Command command)
         {
-            if (c.H == "CHAN" && c.A.Count > 0)
+            if (command.sHeader == "CHAN" && command.lArguments.Count > 0)
             {
-                chan = (int)Val(c.A[0]);
+                FiChannel = (int)ParseNumber(command.lArguments[0]);
                 return true;
             }
-            return base.Write(c) || Ch.Write(c);
+            return base.Write(command) || Channel.Write(command);
         }
 
-        internal override string Query(Cmd c)
+        internal override string Query(Command command)
         {
-            return c.H == "CHAN" ? chan.ToString() : base.Query(c) ?? Ch.Query(c);
+            return command.sHeader == "CHAN" ? FiChannel.ToString() : base.Query(command) ?? Channel.Query(command);
         }
     }
 
@@ -58,7 +58,7 @@ namespace IteVirtualLayer
     /// </summary>
     internal class DcChannel : Device
     {
-        const double Rext = 20, E = 24, Rint = 2;
+        const double ResistorOhms = 20, SupplyVolts = 24, SupplyOhms = 2;
 
         internal DcChannel() : base(@"
 SYST:FUNC SOURCE SOUR=SOURCE
@@ -84,73 +84,75 @@ INP 0 0 1 ON=1 OFF=0")
         }
 
         // The source current is limited by its 300 W rating.
-        protected override double Limit(string h, bool max)
+        protected override double Limit(string sHeader, bool bMax)
         {
-            return max && (h == "CURR" || h == "CURR:LIM") ? Math.Min(10, 300 / Math.Max(Num("VOLT"), 1)) : base.Limit(h, max);
+            return bMax && (sHeader == "CURR" || sHeader == "CURR:LIM") ? Math.Min(10, 300 / Math.Max(Number("VOLT"), 1)) : base.Limit(sHeader, bMax);
         }
 
-        /// <summary>Measured volts and amps; oper gets the STAT:OPER bits (0x400 on, 0x10 CV, 0x20 CC), ques 0x2 when the load cannot regulate.</summary>
-        double[] Measure(out int oper, out int ques)
+        /// <summary>Measured volts and amps; iOperation gets the STAT:OPER bits (0x400 on, 0x10 CV, 0x20 CC), iQuestionable 0x2 when the load cannot regulate.</summary>
+        double[] Measure(out int iOperation, out int iQuestionable)
         {
-            double v, i;
-            oper = ques = 0;
+            double dVolts, dAmps;
+            iOperation = iQuestionable = 0;
             if (Load)
             {
-                string f = Get("L:FUNC");
-                double p = Num("POW"), d = E * E - 4 * Rint * p;
-                i = Num("INP") == 0 ? 0 : f == "VOLTAGE" ? (E - Math.Min(E, Num("L:VOLT"))) / Rint : f == "CURRENT" ? Num("L:CURR")
-                    : f == "POWER" ? (d >= 0 ? (E - Math.Sqrt(d)) / (2 * Rint) : E / (2 * Rint)) : E / (Num("RES") + Rint);
-                if (i > Limit("L:CURR", true))
+                string sFunction = Get("L:FUNC");
+                double dPower = Number("POW"), dDiscriminant = SupplyVolts * SupplyVolts - 4 * SupplyOhms * dPower;
+                dAmps = Number("INP") == 0 ? 0 : sFunction == "VOLTAGE" ? (SupplyVolts - Math.Min(SupplyVolts, Number("L:VOLT"))) / SupplyOhms : sFunction == "CURRENT" ? Number("L:CURR")
+                    : sFunction == "POWER" ? (dDiscriminant >= 0 ? (SupplyVolts - Math.Sqrt(dDiscriminant)) / (2 * SupplyOhms) : SupplyVolts / (2 * SupplyOhms)) : SupplyVolts / (Number("RES") + SupplyOhms);
+                if (dAmps > Limit("L:CURR", true))
                 {
-                    i = Limit("L:CURR", true);
-                    ques = 0x2;
+                    dAmps = Limit("L:CURR", true);
+                    iQuestionable = 0x2;
                 }
-                v = E - i * Rint;
-                if (Num("INP") == 1)
-                    oper = 0x400 | (f == "VOLTAGE" ? 0x10 : 0x20);
-                return new[] { v, i };
+                dVolts = SupplyVolts - dAmps * SupplyOhms;
+                if (Number("INP") == 1)
+                {
+                    iOperation = 0x400 | (sFunction == "VOLTAGE" ? 0x10 : 0x20);
+                }
+                return new[] { dVolts, dAmps };
             }
-            if (Num("OUTP") == 0)
+            if (Number("OUTP") == 0)
             {
                 return new double[] { 0, 0 };
             }
-            double held = Get("FUNC") == "CURRENT" ? Num("CURR") : Math.Min(Num("CURR"), Num("CURR:LIM"));
-            v = Math.Min(Num("VOLT"), held * Rext);
-            oper = 0x400 | (Num("VOLT") <= held * Rext ? 0x10 : 0x20);
-            return new[] { v, v / Rext };
+            double dHeldAmps = Get("FUNC") == "CURRENT" ? Number("CURR") : Math.Min(Number("CURR"), Number("CURR:LIM"));
+            dVolts = Math.Min(Number("VOLT"), dHeldAmps * ResistorOhms);
+            iOperation = 0x400 | (Number("VOLT") <= dHeldAmps * ResistorOhms ? 0x10 : 0x20);
+            return new[] { dVolts, dVolts / ResistorOhms };
         }
 
-        internal override bool Write(Cmd c)
+        internal override bool Write(Command command)
         {
-            if (Load && (c.H == "VOLT" || c.H == "CURR" || c.H == "FUNC"))
+            if (Load && (command.sHeader == "VOLT" || command.sHeader == "CURR" || command.sHeader == "FUNC"))
             {
-                c.H = "L:" + c.H;
+                command.sHeader = "L:" + command.sHeader;
             }
-            return base.Write(c);
+            return base.Write(command);
         }
 
-        internal override string Query(Cmd c)
+        internal override string Query(Command command)
         {
-            int oper, ques;
-            double[] m = Measure(out oper, out ques);
-            switch (c.H)
+            int iOperation, iQuestionable;
+            double[] aMeasured = Measure(out iOperation, out iQuestionable);
+            switch (command.sHeader)
             {
                 case "FETC":
-                    return F(m[0]) + "," + F(m[1]) + "," + F(m[0] * m[1]) + ",0,0";
+                    return Format(aMeasured[0]) + "," + Format(aMeasured[1]) + "," + Format(aMeasured[0] * aMeasured[1]) + ",0,0";
                 case "FETC:VOLT":
-                    return F(m[0]);
+                    return Format(aMeasured[0]);
                 case "FETC:CURR":
-                    return F(m[1]);
+                    return Format(aMeasured[1]);
                 case "STAT:OPER:COND":
-                    return oper.ToString();
+                    return iOperation.ToString();
                 case "STAT:QUES:COND":
-                    return ques.ToString();
+                    return iQuestionable.ToString();
             }
-            if (Load && (c.H == "VOLT" || c.H == "CURR" || c.H == "FUNC"))
+            if (Load && (command.sHeader == "VOLT" || command.sHeader == "CURR" || command.sHeader == "FUNC"))
             {
-                c.H = "L:" + c.H;
+                command.sHeader = "L:" + command.sHeader;
             }
-            return base.Query(c);
+            return base.Query(command);
         }
     }
 }

@@ -9,32 +9,32 @@ using System.Linq;
 namespace IteVirtualLayer
 {
     /// <summary>One SCPI command: header in upper-case short form (each node cut to 4 letters), query flag, arguments (quotes removed).</summary>
-    internal class Cmd
+    internal class Command
     {
-        internal string H;
-        internal bool Q;
-        internal List<string> A = new List<string>();
+        internal string sHeader;
+        internal bool bQuery;
+        internal List<string> lArguments = new List<string>();
 
-        internal static Cmd Parse(string s)
+        internal static Command Parse(string sText)
         {
-            s = s.Trim().TrimStart(':');
-            if (s == "")
+            sText = sText.Trim().TrimStart(':');
+            if (sText == "")
             {
                 return null;
             }
-            int sp = s.IndexOf(' ');
-            string head = sp < 0 ? s : s.Substring(0, sp);
-            Cmd c = new Cmd { Q = head.EndsWith("?") };
-            c.H = string.Join(":", head.TrimEnd('?').ToUpperInvariant().Split(':').Select(n => n.Length > 4 ? n.Substring(0, 4) : n));
-            if (sp >= 0)
+            int iSpace = sText.IndexOf(' ');
+            string sHead = iSpace < 0 ? sText : sText.Substring(0, iSpace);
+            Command command = new Command { bQuery = sHead.EndsWith("?") };
+            command.sHeader = string.Join(":", sHead.TrimEnd('?').ToUpperInvariant().Split(':').Select(sNode => sNode.Length > 4 ? sNode.Substring(0, 4) : sNode));
+            if (iSpace >= 0)
             {
-                foreach (string a in Device.Split(s.Substring(sp + 1), ','))
+                foreach (string sArgument in Device.Split(sText.Substring(iSpace + 1), ','))
                 {
-                    string t = a.Trim();
-                    c.A.Add(t.Length > 1 && t[0] == '\'' && t[t.Length - 1] == '\'' ? t.Substring(1, t.Length - 2).Replace("''", "'") : t);
+                    string sTrimmed = sArgument.Trim();
+                    command.lArguments.Add(sTrimmed.Length > 1 && sTrimmed[0] == '\'' && sTrimmed[sTrimmed.Length - 1] == '\'' ? sTrimmed.Substring(1, sTrimmed.Length - 2).Replace("''", "'") : sTrimmed);
                 }
             }
-            return c;
+            return command;
         }
     }
 
@@ -45,154 +45,162 @@ namespace IteVirtualLayer
     /// </summary>
     internal abstract class Device
     {
-        static readonly Stopwatch clock = Stopwatch.StartNew();
+        static readonly Stopwatch FClock = Stopwatch.StartNew();
 
-        class Def
+        class Definition
         {
-            public bool Text;
-            public double Min, Max;
-            public string[] Sel;
-            public Dictionary<string, string> Map = new Dictionary<string, string>();
+            public bool bText;
+            public double dMin, dMax;
+            public string[] aSelectors;
+            public Dictionary<string, string> lAnswers = new Dictionary<string, string>();
         }
 
-        readonly Dictionary<string, Def> defs = new Dictionary<string, Def>();
-        readonly Dictionary<string, string> alias = new Dictionary<string, string>();
-        readonly Dictionary<string, string> vals = new Dictionary<string, string>();
+        readonly Dictionary<string, Definition> FlDefinitions = new Dictionary<string, Definition>();
+        readonly Dictionary<string, string> FlAliases = new Dictionary<string, string>();
+        readonly Dictionary<string, string> FlValues = new Dictionary<string, string>();
 
-        protected Device(string table)
+        protected Device(string sTable)
         {
-            foreach (string line in table.Split('\n'))
+            foreach (string sLine in sTable.Split('\n'))
             {
-                string[] f = line.Trim().Split(' ');
-                if (f[0].Contains("="))
+                string[] aFields = sLine.Trim().Split(' ');
+                if (aFields[0].Contains("="))
                 {
-                    alias[f[0].Split('=')[0]] = f[0].Split('=')[1];
+                    FlAliases[aFields[0].Split('=')[0]] = aFields[0].Split('=')[1];
                     continue;
                 }
-                if (f.Length < 2)
+                if (aFields.Length < 2)
                 {
                     continue;
                 }
-                string[] init = f[1].Split('/');
-                Def d = new Def { Text = double.IsNaN(Val(init[0])) };
-                int i = 2;
-                if (!d.Text)
+                string[] aDefaults = aFields[1].Split('/');
+                Definition definition = new Definition { bText = double.IsNaN(ParseNumber(aDefaults[0])) };
+                int iField = 2;
+                if (!definition.bText)
                 {
-                    d.Min = Val(f[2]);
-                    d.Max = Val(f[3]);
-                    i = 4;
+                    definition.dMin = ParseNumber(aFields[2]);
+                    definition.dMax = ParseNumber(aFields[3]);
+                    iField = 4;
                 }
-                for (; i < f.Length; i++)
+                for (; iField < aFields.Length; iField++)
                 {
-                    if (f[i] == "P")
-                        d.Sel = new[] { "A", "B", "C" };
-                    else if (f[i] == "G")
-                        d.Sel = new[] { "PARA", "THRE" };
+                    if (aFields[iField] == "P")
+                    {
+                        definition.aSelectors = new[] { "A", "B", "C" };
+                    }
+                    else if (aFields[iField] == "G")
+                    {
+                        definition.aSelectors = new[] { "PARA", "THRE" };
+                    }
                     else
-                        d.Map[f[i].Split('=')[0]] = f[i].Split('=')[1];
+                    {
+                        definition.lAnswers[aFields[iField].Split('=')[0]] = aFields[iField].Split('=')[1];
+                    }
                 }
-                defs[f[0]] = d;
-                for (int k = 0; k < (d.Sel == null ? 1 : d.Sel.Length); k++)
+                FlDefinitions[aFields[0]] = definition;
+                for (int iSelector = 0; iSelector < (definition.aSelectors == null ? 1 : definition.aSelectors.Length); iSelector++)
                 {
-                    vals[Key(f[0], d.Sel == null ? null : d.Sel[k])] = init[Math.Min(k, init.Length - 1)];
+                    FlValues[Key(aFields[0], definition.aSelectors == null ? null : definition.aSelectors[iSelector])] = aDefaults[Math.Min(iSelector, aDefaults.Length - 1)];
                 }
             }
         }
 
-        internal static double Now { get { return clock.Elapsed.TotalSeconds; } }
+        internal static double Now { get { return FClock.Elapsed.TotalSeconds; } }
 
-        internal static string F(double v)
+        internal static string Format(double dValue)
         {
-            return (Math.Round(v, 5) + 0.0).ToString("0.#####", CultureInfo.InvariantCulture);
+            return (Math.Round(dValue, 5) + 0.0).ToString("0.#####", CultureInfo.InvariantCulture);
         }
 
-        internal static double Val(string s)
+        internal static double ParseNumber(string sText)
         {
-            double v;
-            return double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : double.NaN;
+            double dValue;
+            return double.TryParse(sText, NumberStyles.Float, CultureInfo.InvariantCulture, out dValue) ? dValue : double.NaN;
         }
 
-        /// <summary>Splits on sep outside single-quoted strings.</summary>
-        internal static List<string> Split(string s, char sep)
+        /// <summary>Splits on the separator outside single-quoted strings.</summary>
+        internal static List<string> Split(string sText, char cSeparator)
         {
-            List<string> r = new List<string>();
-            bool quoted = false;
-            int start = 0;
-            for (int i = 0; i < s.Length; i++)
+            List<string> lParts = new List<string>();
+            bool bQuoted = false;
+            int iStart = 0;
+            for (int iChar = 0; iChar < sText.Length; iChar++)
             {
-                if (s[i] == '\'')
-                    quoted = !quoted;
-                else if (s[i] == sep && !quoted)
+                if (sText[iChar] == '\'')
                 {
-                    r.Add(s.Substring(start, i - start));
-                    start = i + 1;
+                    bQuoted = !bQuoted;
+                }
+                else if (sText[iChar] == cSeparator && !bQuoted)
+                {
+                    lParts.Add(sText.Substring(iStart, iChar - iStart));
+                    iStart = iChar + 1;
                 }
             }
-            r.Add(s.Substring(start));
-            return r;
+            lParts.Add(sText.Substring(iStart));
+            return lParts;
         }
 
-        string Key(string h, string sel)
+        string Key(string sHeader, string sSelector)
         {
-            string[] s = defs[h].Sel;
-            return s == null ? h : h + "|" + (s.Contains(sel) ? sel : s[0]);
+            string[] aSelectors = FlDefinitions[sHeader].aSelectors;
+            return aSelectors == null ? sHeader : sHeader + "|" + (aSelectors.Contains(sSelector) ? sSelector : aSelectors[0]);
         }
 
-        protected string Resolve(string h)
+        protected string Resolve(string sHeader)
         {
-            string a;
-            return alias.TryGetValue(h, out a) ? a : h;
+            string sTarget;
+            return FlAliases.TryGetValue(sHeader, out sTarget) ? sTarget : sHeader;
         }
 
-        protected bool Has(string h)
+        protected bool Has(string sHeader)
         {
-            return defs.ContainsKey(h);
+            return FlDefinitions.ContainsKey(sHeader);
         }
 
-        internal string Get(string h, string sel = "A")
+        internal string Get(string sHeader, string sSelector = "A")
         {
-            return vals[Key(h, sel)];
+            return FlValues[Key(sHeader, sSelector)];
         }
 
-        internal double Num(string h, string sel = "A")
+        internal double Number(string sHeader, string sSelector = "A")
         {
-            return Val(Get(h, sel));
+            return ParseNumber(Get(sHeader, sSelector));
         }
 
         /// <summary>Stores a written value ("ALL" sets every phase), then keeps every number inside its (possibly changed) limits.</summary>
-        protected void Set(string h, string sel, string v)
+        protected void Set(string sHeader, string sSelector, string sValue)
         {
-            Def d = defs[h];
-            string m;
-            v = v.Trim().ToUpperInvariant();
-            if (d.Map.TryGetValue(v, out m))
+            Definition definition = FlDefinitions[sHeader];
+            string sAnswer;
+            sValue = sValue.Trim().ToUpperInvariant();
+            if (definition.lAnswers.TryGetValue(sValue, out sAnswer))
             {
-                v = m;
+                sValue = sAnswer;
             }
-            if (!d.Text && double.IsNaN(Val(v)))
+            if (!definition.bText && double.IsNaN(ParseNumber(sValue)))
             {
                 return;
             }
-            foreach (string s in sel == "ALL" && d.Sel != null ? d.Sel : new[] { sel })
+            foreach (string sEach in sSelector == "ALL" && definition.aSelectors != null ? definition.aSelectors : new[] { sSelector })
             {
-                vals[Key(h, s)] = v;
+                FlValues[Key(sHeader, sEach)] = sValue;
             }
-            foreach (string k in vals.Keys.ToList())
+            foreach (string sKey in FlValues.Keys.ToList())
             {
-                string b = k.Split('|')[0];
-                if (!defs[b].Text)
+                string sBase = sKey.Split('|')[0];
+                if (!FlDefinitions[sBase].bText)
                 {
-                    vals[k] = F(Math.Max(Limit(b, false), Math.Min(Limit(b, true), Val(vals[k]))));
+                    FlValues[sKey] = Format(Math.Max(Limit(sBase, false), Math.Min(Limit(sBase, true), ParseNumber(FlValues[sKey]))));
                 }
             }
         }
 
-        protected virtual double Limit(string h, bool max)
+        protected virtual double Limit(string sHeader, bool bMax)
         {
-            return max ? defs[h].Max : defs[h].Min;
+            return bMax ? FlDefinitions[sHeader].dMax : FlDefinitions[sHeader].dMin;
         }
 
-        protected virtual string Idn { get { return "SIMULATED,INSTRUMENT,0,1.0"; } }
+        protected virtual string Identity { get { return "SIMULATED,INSTRUMENT,0,1.0"; } }
 
         protected virtual void Tick()
         {
@@ -204,70 +212,74 @@ namespace IteVirtualLayer
         }
 
         /// <summary>Runs every ';'-separated command of a message; returns the reply of its query, or null.</summary>
-        internal string Run(string msg)
+        internal string Run(string sMessage)
         {
-            string reply = null;
-            foreach (string part in Split(msg, ';'))
+            string sReply = null;
+            foreach (string sPart in Split(sMessage, ';'))
             {
-                Cmd c = Cmd.Parse(part);
-                if (c == null)
+                Command command = Command.Parse(sPart);
+                if (command == null)
                 {
                     continue;
                 }
                 Tick();
-                if (c.Q)
+                if (command.bQuery)
                 {
-                    reply = Query(c);
-                    if (reply == null)
-                        Console.Error.WriteLine("IteVirtualLayer: unknown query " + part);
+                    sReply = Query(command);
+                    if (sReply == null)
+                    {
+                        Console.Error.WriteLine("IteVirtualLayer: unknown query " + sPart);
+                    }
                 }
-                else if (!Write(c))
+                else if (!Write(command))
                 {
-                    Console.Error.WriteLine("IteVirtualLayer: unknown command " + part);
+                    Console.Error.WriteLine("IteVirtualLayer: unknown command " + sPart);
                 }
             }
-            return reply;
+            return sReply;
         }
 
-        internal virtual bool Write(Cmd c)
+        internal virtual bool Write(Command command)
         {
-            if (c.H == "SYST:REM" || c.H == "SYST:LOC")
+            if (command.sHeader == "SYST:REM" || command.sHeader == "SYST:LOC")
             {
                 return true;
             }
-            string h = Resolve(c.H);
-            if (!Has(h) || c.A.Count == 0)
+            string sHeader = Resolve(command.sHeader);
+            if (!Has(sHeader) || command.lArguments.Count == 0)
             {
                 return false;
             }
-            Set(h, c.A.Count > 1 ? c.A[0].ToUpperInvariant() : "A", c.A[c.A.Count - 1]);
+            Set(sHeader, command.lArguments.Count > 1 ? command.lArguments[0].ToUpperInvariant() : "A", command.lArguments[command.lArguments.Count - 1]);
             return true;
         }
 
-        internal virtual string Query(Cmd c)
+        internal virtual string Query(Command command)
         {
-            string h = c.H;
-            string mm = c.A.Count > 0 ? c.A[c.A.Count - 1].ToUpperInvariant() : "";
-            if (h == "*IDN")
+            string sHeader = command.sHeader;
+            string sMaxMin = command.lArguments.Count > 0 ? command.lArguments[command.lArguments.Count - 1].ToUpperInvariant() : "";
+            if (sHeader == "*IDN")
             {
-                return Idn;
+                return Identity;
             }
-            if (!Has(Resolve(h)) && (h.EndsWith(":LIM") || h.EndsWith(":MAX") || h.EndsWith(":MIN")))
+            if (!Has(Resolve(sHeader)) && (sHeader.EndsWith(":LIM") || sHeader.EndsWith(":MAX") || sHeader.EndsWith(":MIN")))
             {
-                if (!h.EndsWith(":LIM"))
-                    mm = h.Substring(h.Length - 3);
-                h = h.Substring(0, h.Length - 4);
+                if (!sHeader.EndsWith(":LIM"))
+                {
+                    sMaxMin = sHeader.Substring(sHeader.Length - 3);
+                }
+                sHeader = sHeader.Substring(0, sHeader.Length - 4);
             }
-            h = Resolve(h);
-            if (!Has(h))
+            sHeader = Resolve(sHeader);
+            if (!Has(sHeader))
             {
                 return null;
             }
-            if (mm == "MAX" || mm == "MIN")
+            if (sMaxMin == "MAX" || sMaxMin == "MIN")
             {
-                return F(Limit(h, mm == "MAX"));
+                return Format(Limit(sHeader, sMaxMin == "MAX"));
             }
-            return Get(h, c.A.Count > 0 ? c.A[0].ToUpperInvariant() : "A");
+            return Get(sHeader, command.lArguments.Count > 0 ? command.lArguments[0].ToUpperInvariant() : "A");
         }
     }
 }

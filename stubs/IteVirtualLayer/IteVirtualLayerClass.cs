@@ -8,36 +8,36 @@ using IteVirtualLayer;
 
 public static class IteVirtualLayerClass
 {
-    static readonly object sync = new object();
-    static readonly Dictionary<int, Device> devices = new Dictionary<int, Device>();
+    static readonly object FLock = new object();
+    static readonly Dictionary<int, Device> FlDevices = new Dictionary<int, Device>();
 
     // A DC channel instrument is addressed with "CHAN n" from its first message on; anything else
     // is the three-phase AC source.
-    static Device Find(int addr, string msg)
+    static Device Find(int iAddress, string sMessage)
     {
-        Device d;
-        if (addr <= 0)
+        Device device;
+        if (iAddress <= 0)
         {
             return null;
         }
-        if (!devices.TryGetValue(addr, out d))
+        if (!FlDevices.TryGetValue(iAddress, out device))
         {
-            bool dc = msg.TrimStart(':').StartsWith("CHAN", StringComparison.OrdinalIgnoreCase);
-            devices[addr] = d = dc ? (Device)new DcInstrument() : new AcSource();
+            bool bDcChannels = sMessage.TrimStart(':').StartsWith("CHAN", StringComparison.OrdinalIgnoreCase);
+            FlDevices[iAddress] = device = bDcChannels ? (Device)new DcInstrument() : new AcSource();
         }
-        return d;
+        return device;
     }
 
     // Zero-fills the caller's buffer and copies the ASCII reply to its start (no line end).
-    static int Put(byte[] buf, string reply)
+    static int Put(byte[] aBuffer, string sReply)
     {
-        if (reply == null)
+        if (sReply == null)
         {
             return 0;
         }
-        Array.Clear(buf, 0, buf.Length);
-        byte[] b = Encoding.ASCII.GetBytes(reply);
-        Array.Copy(b, buf, Math.Min(b.Length, buf.Length));
+        Array.Clear(aBuffer, 0, aBuffer.Length);
+        byte[] aReply = Encoding.ASCII.GetBytes(sReply);
+        Array.Copy(aReply, aBuffer, Math.Min(aReply.Length, aBuffer.Length));
         return 1;
     }
 
@@ -48,58 +48,58 @@ public static class IteVirtualLayerClass
         Thread.Sleep(1);
     }
 
-    static int Send(int addr, string msg)
+    static int Send(int iAddress, string sMessage)
     {
         Transfer();
-        lock (sync)
+        lock (FLock)
         {
-            Device d = Find(addr, msg);
-            if (d == null)
+            Device device = Find(iAddress, sMessage);
+            if (device == null)
             {
                 return 0;
             }
-            d.Run(msg);
+            device.Run(sMessage);
             return 1;
         }
     }
 
-    public static int IteDC_WriteCmd(int addr, string cmd)
+    public static int IteDC_WriteCmd(int iAddress, string sCommand)
     {
-        return Send(addr, cmd);
+        return Send(iAddress, sCommand);
     }
 
-    public static ushort IteDC_ReadCmd(int addr, string cmd, byte[] reply)
+    public static ushort IteDC_ReadCmd(int iAddress, string sCommand, byte[] aReply)
     {
         Transfer();
-        lock (sync)
+        lock (FLock)
         {
-            Device d = Find(addr, cmd);
-            return (ushort)(d == null ? 0 : Put(reply, d.Run(cmd)));
+            Device device = Find(iAddress, sCommand);
+            return (ushort)(device == null ? 0 : Put(aReply, device.Run(sCommand)));
         }
     }
 
-    public static int ItePow_GetOutputState(int addr, byte[] reply)
+    public static int ItePow_GetOutputState(int iAddress, byte[] aReply)
     {
         Transfer();
-        lock (sync)
+        lock (FLock)
         {
-            Device d = Find(addr, "");
-            return d == null ? 0 : Put(reply, d.OutputState());
+            Device device = Find(iAddress, "");
+            return device == null ? 0 : Put(aReply, device.OutputState());
         }
     }
 
-    public static int ItePow_RemoteMode(int addr)
+    public static int ItePow_RemoteMode(int iAddress)
     {
-        return Send(addr, "SYST:REM");
+        return Send(iAddress, "SYST:REM");
     }
 
-    public static int ItePow_LocalMode(int addr)
+    public static int ItePow_LocalMode(int iAddress)
     {
-        return Send(addr, "SYST:LOC");
+        return Send(iAddress, "SYST:LOC");
     }
 
-    public static int ItePow_SetFrequency(int addr, string value)
+    public static int ItePow_SetFrequency(int iAddress, string sValue)
     {
-        return Send(addr, "NORM:FREQ " + value);
+        return Send(iAddress, "NORM:FREQ " + sValue);
     }
 }
