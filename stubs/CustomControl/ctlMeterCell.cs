@@ -6,11 +6,11 @@ namespace CustomControl
 {
     public class ctlMeterCell : UserControl
     {
-        private string caption = "";
-        private double currentValue;
-        private Color cellBackColor = Color.White;
-        private int price = 2;
-        private string units = "";
+        private string FsCaption = "";
+        private double FdCurrentValue;
+        private Color FCellBackColor = Color.White;
+        private int FiPrice = 2;
+        private string FsUnits = "";
 
         public ctlMeterCell()
         {
@@ -19,34 +19,34 @@ namespace CustomControl
 
         public string Caption
         {
-            get { return caption; }
+            get { return FsCaption; }
             set
             {
-                caption = value;
+                FsCaption = value;
                 Invalidate();
             }
         }
 
         public double CurrentValue
         {
-            get { return currentValue; }
+            get { return FdCurrentValue; }
             set
             {
-                if (currentValue == value)
+                if (FdCurrentValue == value)
                 {
                     return;
                 }
-                currentValue = value;
+                FdCurrentValue = value;
                 Invalidate();
             }
         }
 
         public Color CellBackColor
         {
-            get { return cellBackColor; }
+            get { return FCellBackColor; }
             set
             {
-                cellBackColor = value;
+                FCellBackColor = value;
                 Invalidate();
             }
         }
@@ -54,20 +54,20 @@ namespace CustomControl
         // Decimals shown.
         public int Price
         {
-            get { return price; }
+            get { return FiPrice; }
             set
             {
-                price = value;
+                FiPrice = value;
                 Invalidate();
             }
         }
 
         public string Units
         {
-            get { return units; }
+            get { return FsUnits; }
             set
             {
-                units = value;
+                FsUnits = value;
                 Invalidate();
             }
         }
@@ -79,7 +79,7 @@ namespace CustomControl
             if (r.Width < 4 || r.Height < 4)
                 return;
             Graphics g = e.Graphics;
-            using (SolidBrush brush = new SolidBrush(cellBackColor))
+            using (SolidBrush brush = new SolidBrush(FCellBackColor))
             {
                 g.FillRectangle(brush, r);
             }
@@ -91,12 +91,12 @@ namespace CustomControl
             Rectangle valueRect = new Rectangle(captionWidth, 0, r.Width - captionWidth - unitsWidth, Height);
             Rectangle unitsRect = new Rectangle(r.Width - unitsWidth, 0, unitsWidth - 2, Height);
             TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine;
-            TextRenderer.DrawText(g, caption, Font, captionRect, ForeColor, flags | TextFormatFlags.Left);
+            TextRenderer.DrawText(g, FsCaption, Font, captionRect, ForeColor, flags | TextFormatFlags.Left);
             using (Font valueFont = new Font(Font.FontFamily, System.Math.Max(8f, Height * 0.45f), FontStyle.Bold, GraphicsUnit.Pixel))
             {
-                TextRenderer.DrawText(g, currentValue.ToString("F" + price), valueFont, valueRect, ForeColor, flags | TextFormatFlags.Right);
+                TextRenderer.DrawText(g, FdCurrentValue.ToString("F" + FiPrice), valueFont, valueRect, ForeColor, flags | TextFormatFlags.Right);
             }
-            TextRenderer.DrawText(g, units, Font, unitsRect, ForeColor, flags | TextFormatFlags.HorizontalCenter);
+            TextRenderer.DrawText(g, FsUnits, Font, unitsRect, ForeColor, flags | TextFormatFlags.HorizontalCenter);
         }
     }
 }

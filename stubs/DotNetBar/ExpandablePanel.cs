@@ -7,31 +7,31 @@ namespace DevComponents.DotNetBar
 {
     public class ExpandablePanel : Panel
     {
-        private readonly ItemStyle style = new ItemStyle();
-        private readonly ItemStyle titleStyle = new ItemStyle();
-        private string titleText = "";
-        private int titleHeight = 26;
-        private bool expandButtonVisible = true;
-        private bool expanded = true;
-        private int expandedHeight;
+        private readonly ItemStyle FStyle = new ItemStyle();
+        private readonly ItemStyle FTitleStyle = new ItemStyle();
+        private string FsTitleText = "";
+        private int FiTitleHeight = 26;
+        private bool FbExpandButtonVisible = true;
+        private bool FbExpanded = true;
+        private int FiExpandedHeight;
 
         public ExpandablePanel()
         {
             SetStyle(ControlStyles.ResizeRedraw, true);
-            Padding = new Padding(0, titleHeight, 0, 0);
+            Padding = new Padding(0, FiTitleHeight, 0, 0);
         }
 
-        public ItemStyle Style { get { return style; } }
-        public ItemStyle TitleStyle { get { return titleStyle; } }
+        public ItemStyle Style { get { return FStyle; } }
+        public ItemStyle TitleStyle { get { return FTitleStyle; } }
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
 
         public string TitleText
         {
-            get { return titleText; }
+            get { return FsTitleText; }
             set
             {
-                titleText = value;
+                FsTitleText = value;
                 Invalidate();
             }
         }
@@ -39,10 +39,10 @@ namespace DevComponents.DotNetBar
         // Docked children go below the title; placed ones may sit on it.
         public int TitleHeight
         {
-            get { return titleHeight; }
+            get { return FiTitleHeight; }
             set
             {
-                titleHeight = value;
+                FiTitleHeight = value;
                 Padding = new Padding(0, value, 0, 0);
                 Invalidate();
             }
@@ -50,30 +50,30 @@ namespace DevComponents.DotNetBar
 
         public bool ExpandButtonVisible
         {
-            get { return expandButtonVisible; }
+            get { return FbExpandButtonVisible; }
             set
             {
-                expandButtonVisible = value;
+                FbExpandButtonVisible = value;
                 Invalidate();
             }
         }
 
         private Rectangle ExpandButtonBounds
         {
-            get { return new Rectangle(Width - titleHeight, 0, titleHeight, titleHeight); }
+            get { return new Rectangle(Width - FiTitleHeight, 0, FiTitleHeight, FiTitleHeight); }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (expandButtonVisible && e.Button == MouseButtons.Left && ExpandButtonBounds.Contains(e.Location))
+            if (FbExpandButtonVisible && e.Button == MouseButtons.Left && ExpandButtonBounds.Contains(e.Location))
             {
-                expanded = !expanded;
-                if (expanded)
-                    Height = expandedHeight;
+                FbExpanded = !FbExpanded;
+                if (FbExpanded)
+                    Height = FiExpandedHeight;
                 else
                 {
-                    expandedHeight = Height;
-                    Height = titleHeight;
+                    FiExpandedHeight = Height;
+                    Height = FiTitleHeight;
                 }
                 Invalidate();
             }
@@ -83,41 +83,41 @@ namespace DevComponents.DotNetBar
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle title = new Rectangle(0, 0, Width, titleHeight);
+            Rectangle title = new Rectangle(0, 0, Width, FiTitleHeight);
             if (title.Width <= 0 || title.Height <= 0)
                 return;
             Graphics g = e.Graphics;
             using (LinearGradientBrush brush = new LinearGradientBrush(title,
-                titleStyle.BackColor1.Resolve(Color.FromArgb(227, 239, 255)),
-                titleStyle.BackColor2.Resolve(Color.FromArgb(175, 210, 255)), titleStyle.GradientAngle))
+                FTitleStyle.BackColor1.Resolve(Color.FromArgb(227, 239, 255)),
+                FTitleStyle.BackColor2.Resolve(Color.FromArgb(175, 210, 255)), FTitleStyle.GradientAngle))
             {
                 g.FillRectangle(brush, title);
             }
-            using (Pen pen = new Pen(titleStyle.BorderColor.Resolve(Color.FromArgb(101, 147, 207))))
+            using (Pen pen = new Pen(FTitleStyle.BorderColor.Resolve(Color.FromArgb(101, 147, 207))))
             {
-                g.DrawLine(pen, 0, titleHeight - 1, Width, titleHeight - 1);
+                g.DrawLine(pen, 0, FiTitleHeight - 1, Width, FiTitleHeight - 1);
             }
             Rectangle text = title;
-            if (expandButtonVisible)
+            if (FbExpandButtonVisible)
             {
-                text.Width -= titleHeight;
+                text.Width -= FiTitleHeight;
                 Rectangle b = ExpandButtonBounds;
                 int cx = b.X + b.Width / 2;
                 int cy = b.Y + b.Height / 2;
-                Point[] arrow = expanded
+                Point[] arrow = FbExpanded
                     ? new[] { new Point(cx - 4, cy + 2), new Point(cx + 4, cy + 2), new Point(cx, cy - 2) }
                     : new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) };
                 g.FillPolygon(Brushes.DimGray, arrow);
             }
             TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis;
-            if (titleStyle.Alignment == StringAlignment.Center)
+            if (FTitleStyle.Alignment == StringAlignment.Center)
                 flags |= TextFormatFlags.HorizontalCenter;
-            else if (titleStyle.Alignment == StringAlignment.Far)
+            else if (FTitleStyle.Alignment == StringAlignment.Far)
                 flags |= TextFormatFlags.Right;
-            TextRenderer.DrawText(g, titleText, Font, text, titleStyle.ForeColor.Resolve(ForeColor), flags);
-            if (style.Border != eBorderType.None)
+            TextRenderer.DrawText(g, FsTitleText, Font, text, FTitleStyle.ForeColor.Resolve(ForeColor), flags);
+            if (FStyle.Border != eBorderType.None)
             {
-                using (Pen pen = new Pen(style.BorderColor.Resolve(Color.FromArgb(101, 147, 207))))
+                using (Pen pen = new Pen(FStyle.BorderColor.Resolve(Color.FromArgb(101, 147, 207))))
                 {
                     g.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
                 }

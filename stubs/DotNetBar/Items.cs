@@ -30,13 +30,13 @@ namespace DevComponents.DotNetBar
 
     public class SwitchButtonItem : BaseItem
     {
-        private string onText = "ON";
-        private string offText = "OFF";
+        private string FsOnText = "ON";
+        private string FsOffText = "OFF";
 
         public SwitchButtonItem()
         {
             CheckOnClick = true;
-            Text = offText;
+            Text = FsOffText;
         }
 
         public event EventHandler ValueChanged;
@@ -49,28 +49,28 @@ namespace DevComponents.DotNetBar
 
         public string OnText
         {
-            get { return onText; }
+            get { return FsOnText; }
             set
             {
-                onText = value;
-                Text = Checked ? onText : offText;
+                FsOnText = value;
+                Text = Checked ? FsOnText : FsOffText;
             }
         }
 
         public string OffText
         {
-            get { return offText; }
+            get { return FsOffText; }
             set
             {
-                offText = value;
-                Text = Checked ? onText : offText;
+                FsOffText = value;
+                Text = Checked ? FsOnText : FsOffText;
             }
         }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
-            Text = Checked ? onText : offText;
+            Text = Checked ? FsOnText : FsOffText;
             if (ValueChanged != null)
                 ValueChanged(this, e);
         }

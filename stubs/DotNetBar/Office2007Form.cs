@@ -6,14 +6,14 @@ namespace DevComponents.DotNetBar
     public class Office2007Form : Form
     {
         // Set when code assigns DialogResult; ButtonX then leaves its own result unapplied.
-        internal bool ResultAssigned;
+        internal bool FbResultAssigned;
 
         public new DialogResult DialogResult
         {
             get { return base.DialogResult; }
             set
             {
-                ResultAssigned = true;
+                FbResultAssigned = true;
                 base.DialogResult = value;
             }
         }

@@ -39,10 +39,10 @@ namespace DevComponents.DotNetBar
 
     public class ItemStyle
     {
-        private readonly ColorEx backColor1 = new ColorEx();
-        private readonly ColorEx backColor2 = new ColorEx();
-        private readonly ColorEx borderColor = new ColorEx();
-        private readonly ColorEx foreColor = new ColorEx();
+        private readonly ColorEx FBackColor1 = new ColorEx();
+        private readonly ColorEx FBackColor2 = new ColorEx();
+        private readonly ColorEx FBorderColor = new ColorEx();
+        private readonly ColorEx FForeColor = new ColorEx();
 
         public ItemStyle()
         {
@@ -50,10 +50,10 @@ namespace DevComponents.DotNetBar
         }
 
         public StringAlignment Alignment { get; set; }
-        public ColorEx BackColor1 { get { return backColor1; } }
-        public ColorEx BackColor2 { get { return backColor2; } }
-        public ColorEx BorderColor { get { return borderColor; } }
-        public ColorEx ForeColor { get { return foreColor; } }
+        public ColorEx BackColor1 { get { return FBackColor1; } }
+        public ColorEx BackColor2 { get { return FBackColor2; } }
+        public ColorEx BorderColor { get { return FBorderColor; } }
+        public ColorEx ForeColor { get { return FForeColor; } }
         public eBorderType Border { get; set; }
         public int GradientAngle { get; set; }
     }

@@ -10,13 +10,13 @@ namespace DevComponents.DotNetBar
 {
     public class SubItemsCollection : Collection<BaseItem>
     {
-        private bool adding;
+        private bool FbAdding;
 
         internal event EventHandler Changed;
 
         public void AddRange(BaseItem[] items)
         {
-            adding = true;
+            FbAdding = true;
             try
             {
                 foreach (BaseItem item in items)
@@ -24,7 +24,7 @@ namespace DevComponents.DotNetBar
             }
             finally
             {
-                adding = false;
+                FbAdding = false;
             }
             OnChanged();
         }
@@ -55,20 +55,20 @@ namespace DevComponents.DotNetBar
 
         private void OnChanged()
         {
-            if (!adding && Changed != null)
+            if (!FbAdding && Changed != null)
                 Changed(this, EventArgs.Empty);
         }
     }
 
     public class SuperTabControlBox : BaseItem
     {
-        private readonly SubItemsCollection subItems = new SubItemsCollection();
-        private readonly BaseItem menuBox = new BaseItem();
-        private readonly BaseItem closeBox = new BaseItem();
+        private readonly SubItemsCollection FSubItems = new SubItemsCollection();
+        private readonly BaseItem FMenuBox = new BaseItem();
+        private readonly BaseItem FCloseBox = new BaseItem();
 
-        public SubItemsCollection SubItems { get { return subItems; } }
-        public BaseItem MenuBox { get { return menuBox; } }
-        public BaseItem CloseBox { get { return closeBox; } }
+        public SubItemsCollection SubItems { get { return FSubItems; } }
+        public BaseItem MenuBox { get { return FMenuBox; } }
+        public BaseItem CloseBox { get { return FCloseBox; } }
     }
 
     public class SuperTabStripSelectedTabChangedEventArgs : EventArgs
@@ -83,28 +83,28 @@ namespace DevComponents.DotNetBar
     // A tab: owns the TabPage that shows its AttachedControl.
     public class SuperTabItem : BaseItem
     {
-        private readonly TabPage page = new TabPage();
-        private Control attachedControl;
-        private bool visible = true;
+        private readonly TabPage FPage = new TabPage();
+        private Control FAttachedControl;
+        private bool FbVisible = true;
 
-        internal SuperTabControl OwnerControl;
+        internal SuperTabControl FOwnerControl;
 
-        internal TabPage Page { get { return page; } }
+        internal TabPage Page { get { return FPage; } }
 
         public bool GlobalItem { get; set; }
 
         public Control AttachedControl
         {
-            get { return attachedControl; }
+            get { return FAttachedControl; }
             set
             {
-                if (attachedControl != null)
-                    page.Controls.Remove(attachedControl);
-                attachedControl = value;
+                if (FAttachedControl != null)
+                    FPage.Controls.Remove(FAttachedControl);
+                FAttachedControl = value;
                 if (value != null)
                 {
                     value.Dock = DockStyle.Fill;
-                    page.Controls.Add(value);
+                    FPage.Controls.Add(value);
                 }
             }
         }
@@ -115,27 +115,27 @@ namespace DevComponents.DotNetBar
             set
             {
                 base.Text = value;
-                page.Text = value;
+                FPage.Text = value;
             }
         }
 
         public new bool Visible
         {
-            get { return visible; }
+            get { return FbVisible; }
             set
             {
-                if (visible == value)
+                if (FbVisible == value)
                     return;
-                visible = value;
-                if (OwnerControl != null)
-                    OwnerControl.SyncTabs();
+                FbVisible = value;
+                if (FOwnerControl != null)
+                    FOwnerControl.SyncTabs();
             }
         }
 
         protected override void Dispose(bool disposing)
         {
             if (disposing)
-                page.Dispose();
+                FPage.Dispose();
             base.Dispose(disposing);
         }
     }
@@ -143,44 +143,44 @@ namespace DevComponents.DotNetBar
     // Pages follow the order of Tabs; SelectedTabIndex counts every item of Tabs, hidden ones too.
     public class SuperTabControl : TabControl, ISupportInitialize
     {
-        private readonly SubItemsCollection tabs = new SubItemsCollection();
-        private readonly SuperTabControlBox controlBox = new SuperTabControlBox();
-        private int selectedTabIndex = -1;
-        private BaseItem selectedItem;
-        private bool initializing;
-        private bool syncing;
+        private readonly SubItemsCollection FTabs = new SubItemsCollection();
+        private readonly SuperTabControlBox FControlBox = new SuperTabControlBox();
+        private int FiSelectedTabIndex = -1;
+        private BaseItem FSelectedItem;
+        private bool FbInitializing;
+        private bool FbSyncing;
 
         public SuperTabControl()
         {
-            tabs.Changed += delegate { SyncTabs(); };
+            FTabs.Changed += delegate { SyncTabs(); };
         }
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
 
-        public SubItemsCollection Tabs { get { return tabs; } }
-        public SuperTabControlBox ControlBox { get { return controlBox; } }
+        public SubItemsCollection Tabs { get { return FTabs; } }
+        public SuperTabControlBox ControlBox { get { return FControlBox; } }
         public Font SelectedTabFont { get; set; }
         public Font TabFont { get; set; }
         public bool ReorderTabsEnabled { get; set; }
 
         public int SelectedTabIndex
         {
-            get { return selectedTabIndex; }
+            get { return FiSelectedTabIndex; }
             set
             {
-                selectedTabIndex = value;
+                FiSelectedTabIndex = value;
                 SyncTabs();
             }
         }
 
         public void BeginInit()
         {
-            initializing = true;
+            FbInitializing = true;
         }
 
         public void EndInit()
         {
-            initializing = false;
+            FbInitializing = false;
             SyncTabs();
         }
 
@@ -191,14 +191,14 @@ namespace DevComponents.DotNetBar
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
-            if (!syncing)
+            if (!FbSyncing)
             {
-                for (int i = 0; i < tabs.Count; i++)
+                for (int i = 0; i < FTabs.Count; i++)
                 {
-                    SuperTabItem tab = tabs[i] as SuperTabItem;
+                    SuperTabItem tab = FTabs[i] as SuperTabItem;
                     if (tab != null && tab.Page == SelectedTab)
                     {
-                        selectedTabIndex = i;
+                        FiSelectedTabIndex = i;
                         SyncTabs();
                         break;
                     }
@@ -209,21 +209,21 @@ namespace DevComponents.DotNetBar
 
         internal void SyncTabs()
         {
-            if (initializing)
+            if (FbInitializing)
                 return;
             List<TabPage> pages = new List<TabPage>();
-            foreach (BaseItem item in tabs)
+            foreach (BaseItem item in FTabs)
             {
                 SuperTabItem tab = item as SuperTabItem;
                 if (tab == null)
                     continue;
-                tab.OwnerControl = this;
+                tab.FOwnerControl = this;
                 if (tab.Visible)
                     pages.Add(tab.Page);
             }
 
             BaseItem now = null;
-            syncing = true;
+            FbSyncing = true;
             try
             {
                 for (int i = 0; i < pages.Count; i++)
@@ -237,21 +237,21 @@ namespace DevComponents.DotNetBar
                 while (TabPages.Count > pages.Count)
                     TabPages.RemoveAt(pages.Count);
 
-                int index = NearestVisible(selectedTabIndex);
+                int index = NearestVisible(FiSelectedTabIndex);
                 if (index >= 0)
                 {
-                    selectedTabIndex = index;
-                    now = tabs[index];
+                    FiSelectedTabIndex = index;
+                    now = FTabs[index];
                     SelectedTab = ((SuperTabItem)now).Page;
                 }
             }
             finally
             {
-                syncing = false;
+                FbSyncing = false;
             }
 
-            BaseItem old = selectedItem;
-            selectedItem = now;
+            BaseItem old = FSelectedItem;
+            FSelectedItem = now;
             if (now != null && now != old && SelectedTabChanged != null)
                 SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs());
         }
@@ -259,7 +259,7 @@ namespace DevComponents.DotNetBar
         // The index itself if it is a shown tab, else the closest shown tab (the next one first); -1 if none.
         private int NearestVisible(int index)
         {
-            for (int d = 0; d <= tabs.Count + Math.Abs(index); d++)
+            for (int d = 0; d <= FTabs.Count + Math.Abs(index); d++)
             {
                 if (IsShownTab(index + d))
                     return index + d;
@@ -271,9 +271,9 @@ namespace DevComponents.DotNetBar
 
         private bool IsShownTab(int index)
         {
-            if (index < 0 || index >= tabs.Count)
+            if (index < 0 || index >= FTabs.Count)
                 return false;
-            SuperTabItem tab = tabs[index] as SuperTabItem;
+            SuperTabItem tab = FTabs[index] as SuperTabItem;
             return tab != null && tab.Visible;
         }
 

@@ -6,23 +6,23 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class GroupPanel : GroupBox
     {
-        private readonly ElementStyle style = new ElementStyle();
-        private readonly ElementStyle styleMouseDown = new ElementStyle();
-        private readonly ElementStyle styleMouseOver = new ElementStyle();
-        private bool shifted;
+        private readonly ElementStyle FStyle = new ElementStyle();
+        private readonly ElementStyle FStyleMouseDown = new ElementStyle();
+        private readonly ElementStyle FStyleMouseOver = new ElementStyle();
+        private bool FbShifted;
 
-        public ElementStyle Style { get { return style; } }
-        public ElementStyle StyleMouseDown { get { return styleMouseDown; } }
-        public ElementStyle StyleMouseOver { get { return styleMouseOver; } }
+        public ElementStyle Style { get { return FStyle; } }
+        public ElementStyle StyleMouseDown { get { return FStyleMouseDown; } }
+        public ElementStyle StyleMouseOver { get { return FStyleMouseOver; } }
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
 
         // The designer places children relative to the area under the caption: move them down once.
         protected override void OnCreateControl()
         {
-            if (!shifted)
+            if (!FbShifted)
             {
-                shifted = true;
+                FbShifted = true;
                 foreach (Control c in Controls)
                     c.Top += Font.Height;
             }

@@ -8,7 +8,7 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class DataGridViewDoubleInputColumn : DataGridViewTextBoxColumn
     {
-        private readonly ElementStyle backgroundStyle = new ElementStyle();
+        private readonly ElementStyle FBackgroundStyle = new ElementStyle();
 
         public DataGridViewDoubleInputColumn()
         {
@@ -26,12 +26,12 @@ namespace DevComponents.DotNetBar.Controls
         // Number format of the cells; wins over DefaultCellStyle.Format.
         public string DisplayFormat { get; set; }
 
-        public ElementStyle BackgroundStyle { get { return backgroundStyle; } }
+        public ElementStyle BackgroundStyle { get { return FBackgroundStyle; } }
     }
 
     public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
     {
-        private readonly ElementStyle backgroundStyle = new ElementStyle();
+        private readonly ElementStyle FBackgroundStyle = new ElementStyle();
 
         public DataGridViewIntegerInputColumn()
         {
@@ -43,7 +43,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public int MinValue { get; set; }
         public int MaxValue { get; set; }
-        public ElementStyle BackgroundStyle { get { return backgroundStyle; } }
+        public ElementStyle BackgroundStyle { get { return FBackgroundStyle; } }
     }
 
     internal class NumericInputCell : DataGridViewTextBoxCell

@@ -7,14 +7,14 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class SwitchButton : CheckBox
     {
-        private readonly ElementStyle backgroundStyle = new ElementStyle();
-        private string onText = "ON";
-        private string offText = "OFF";
+        private readonly ElementStyle FBackgroundStyle = new ElementStyle();
+        private string FsOnText = "ON";
+        private string FsOffText = "OFF";
 
         public SwitchButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
-            Text = offText;
+            Text = FsOffText;
         }
 
         public event EventHandler ValueChanged;
@@ -27,31 +27,31 @@ namespace DevComponents.DotNetBar.Controls
 
         public string OnText
         {
-            get { return onText; }
+            get { return FsOnText; }
             set
             {
-                onText = value;
-                Text = Checked ? onText : offText;
+                FsOnText = value;
+                Text = Checked ? FsOnText : FsOffText;
             }
         }
 
         public string OffText
         {
-            get { return offText; }
+            get { return FsOffText; }
             set
             {
-                offText = value;
-                Text = Checked ? onText : offText;
+                FsOffText = value;
+                Text = Checked ? FsOnText : FsOffText;
             }
         }
 
         public eDotNetBarStyle Style { get; set; }
-        public ElementStyle BackgroundStyle { get { return backgroundStyle; } }
+        public ElementStyle BackgroundStyle { get { return FBackgroundStyle; } }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
-            Text = Checked ? onText : offText;
+            Text = Checked ? FsOnText : FsOffText;
             Invalidate();
             if (ValueChanged != null)
                 ValueChanged(this, e);
