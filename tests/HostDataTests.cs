@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IT9000;
 using IT9000.窗体;
@@ -14,25 +13,9 @@ using Xunit;
 /// </summary>
 public class HostDataTests
 {
-    private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    private static T Find<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true)[0];
-    }
-
-    private static ToolStripItem Menu(Form host, string menuText)
-    {
-        foreach (ToolStripMenuItem menu in host.MainMenuStrip.Items)
-            foreach (ToolStripItem item in menu.DropDownItems)
-                if (item.Text == menuText)
-                    return item;
-        return null;
-    }
-
     private static void Click(Form host, string menuText)
     {
-        Menu(host, menuText).PerformClick();
+        Ui.MenuItem(host, menuText).PerformClick();
     }
 
     private static void WithHost(Action<IT9000.IT9000> job)
@@ -59,12 +42,12 @@ public class HostDataTests
         {
             frmSaveDataFieldSetting fm = (frmSaveDataFieldSetting)f;
             fm.lstDeviceAlias.SelectedItem = "PV7600@1";
-            CheckedListBox fields = Find<CheckedListBox>(fm, "lstDataField");
+            CheckedListBox fields = Ui.Find<CheckedListBox>(fm, "lstDataField");
             fields.SetItemChecked(fields.Items.IndexOf("U_A"), true);
             fields.SetItemChecked(fields.Items.IndexOf("F_A"), true);
-            Find<Button>(fm, "btnAdd").PerformClick();
+            Ui.Find<Button>(fm, "btnAdd").PerformClick();
             fm.edtSaveIntervalTime.Value = 500;
-            Find<Button>(fm, "tbnSave").PerformClick();
+            Ui.Find<Button>(fm, "tbnSave").PerformClick();
         });
     }
 
@@ -75,7 +58,7 @@ public class HostDataTests
         Ui.InDialog(() => Click(host, "Save Data"), f =>
         {
             ((frmInputBox)f).edtTableName.Text = table;
-            Find<Button>(f, "btnOK").PerformClick();
+            Ui.Find<Button>(f, "btnOK").PerformClick();
         });
         Ui.Wait(ms);
         Click(host, "Stop Save");
@@ -104,26 +87,29 @@ public class HostDataTests
         {
             // Online with the output on, the meter reads the simulated source's voltage.
             Form pv = host.OwnedForms.Single();
-            ((DevComponents.DotNetBar.ButtonItem)pv.GetType().GetField("btnOnLine", Hidden).GetValue(pv)).PerformClick();
-            ((AxisDigitalLibrary.AxiSwitchToggleX)pv.GetType().GetField("switchOutputOnOff", Hidden).GetValue(pv)).Active = true;
+            ((DevComponents.DotNetBar.ButtonItem)pv.GetType().GetField("btnOnLine", Ui.Hidden).GetValue(pv)).PerformClick();
+            ((AxisDigitalLibrary.AxiSwitchToggleX)pv.GetType().GetField("switchOutputOnOff", Ui.Hidden).GetValue(pv)).Active = true;
             IT9000InterfaceDll.IIT9000Data data = (IT9000InterfaceDll.IIT9000Data)GlobalVariable.g_DeviceInstanceList[0].IT9000Data;
             object u = 0.0;
             Assert.True(Ui.WaitFor(() => { data.GetData("U_A", ref u); return (double)u > 100; }));
+            Assert.Equal(36, data.GetDataNameList().Count);
 
             ChooseFields(host);
             Record(host, "TableRecorded", 1800);
 
             string csv = Path.Combine(Path.GetTempPath(), "HostDataTests.csv");
+            File.Delete(csv);
             DataTable shown = null;
             string[] left = null;
             Ui.InDialog(() => Click(host, "Query Data"), f =>
             {
-                ListBox tables = Find<ListBox>(f, "lstTableName");
+                ListBox tables = Ui.Find<ListBox>(f, "lstTableName");
                 tables.SelectedItem = "TableRecorded";
-                DataGridView grid = Find<DataGridView>(f, "dataGridView1");
+                DataGridView grid = Ui.Find<DataGridView>(f, "dataGridView1");
                 shown = ((DataView)grid.DataSource).ToTable();
-                f.GetType().GetMethod("ExportCSV", Hidden).Invoke(f, new object[] { grid, csv });
-                Find<Button>(f, "tbnDelete").PerformClick();
+                Ui.ChooseFile(csv);
+                Ui.Find<Button>(f, "tbnExport").PerformClick();
+                Ui.Find<Button>(f, "tbnDelete").PerformClick();
                 left = tables.Items.Cast<string>().ToArray();
             });
 
@@ -149,13 +135,13 @@ public class HostDataTests
             Ui.InDialog(() => Click(host, "Save Data"), f =>
             {
                 ((frmInputBox)f).edtTableName.Text = "";
-                Find<Button>(f, "btnOK").PerformClick();
+                Ui.Find<Button>(f, "btnOK").PerformClick();
                 Ui.Wait(200);
                 stayedOpen = f.Visible;
             });
             Assert.True(stayedOpen);
             Assert.Equal("The table name cannot be empty!", Ui.Messages.Single());
-            Assert.NotNull(Menu(host, "Save Data"));
+            Assert.NotNull(Ui.MenuItem(host, "Save Data"));
 
             // A table dropped after the query window listed it is refused when selected.
             GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, "TableGone", "ID AUTOINCREMENT PRIMARY KEY");
@@ -163,7 +149,7 @@ public class HostDataTests
             Ui.InDialog(() => Click(host, "Query Data"), f =>
             {
                 GlobalVariable.DetelteTableName(GlobalVariable.g_cnDatabaseLink, "TableGone");
-                Find<ListBox>(f, "lstTableName").SelectedItem = "TableGone";
+                Ui.Find<ListBox>(f, "lstTableName").SelectedItem = "TableGone";
             });
             Assert.Equal("Table Error!", Ui.Messages.Single());
         });

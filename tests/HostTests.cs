@@ -4,15 +4,6 @@ using Xunit;
 
 public class HostTests
 {
-    private static ToolStripMenuItem MenuItem(Form form, string text)
-    {
-        foreach (ToolStripMenuItem menu in form.MainMenuStrip.Items)
-            foreach (ToolStripItem item in menu.DropDownItems)
-                if (item.Text == text)
-                    return (ToolStripMenuItem)item;
-        return null;
-    }
-
     [Fact]
     public void MainFormListsConfiguredDevicesAndSwitchesLanguage()
     {
@@ -26,7 +17,7 @@ public class HostTests
                 Assert.Equal(new[] { "PV7600@1|PV7600", "PV3100@1|PV3100", "PV3100@2|PV3100", "PV3600@1|PV3600" }, rows);
                 Assert.Equal("Device Alias", list.Columns[0].Text);
 
-                MenuItem(host, "Chinese").PerformClick();
+                Ui.MenuItem(host, "Chinese").PerformClick();
 
                 Assert.Equal("设备别名", list.Columns[0].Text);
                 Assert.Equal("正在初始化，请稍候...", host.FlanguageList["Initializing"]);
@@ -78,7 +69,7 @@ public class HostTests
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    Ui.InDialog(() => MenuItem(host, "Use Device").PerformClick(), f =>
+                    Ui.InDialog(() => Ui.MenuItem(host, "Use Device").PerformClick(), f =>
                     {
                         CheckedListBox list = (CheckedListBox)f.Controls.Find("lstSelectDevice", true)[0];
                         list.SetItemChecked(list.Items.IndexOf("PV3100@1"), true);

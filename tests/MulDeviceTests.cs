@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using AxisAnalogLibrary;
 using AxisDigitalLibrary;
@@ -19,8 +17,6 @@ using ZedGraph;
 /// </summary>
 public class MulDeviceTests
 {
-    private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-
     private static MulDeviceForm Open(MulDevice.MulDevice plug, params CMulDeviceBaseInformation[] devices)
     {
         MulDeviceForm form = (MulDeviceForm)plug.Initialize(new List<CMulDeviceBaseInformation>(devices));
@@ -45,26 +41,8 @@ public class MulDeviceTests
     {
         ListBox list = Selection().lstDeviceList;
         list.SelectedItem = alias;
-        typeof(Control).GetMethod("OnDoubleClick", Hidden).Invoke(list, new object[] { EventArgs.Empty });
+        typeof(Control).GetMethod("OnDoubleClick", Ui.Hidden).Invoke(list, new object[] { EventArgs.Empty });
         return (T)PublicClass.DeviceControlList.Last().obj;
-    }
-
-    private static T Find<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true)[0];
-    }
-
-    private static string Query(int addr, string cmd)
-    {
-        byte[] buf = new byte[255];
-        Assert.Equal(1, IteVirtualLayerClass.IteDC_ReadCmd(addr, cmd, buf));
-        return Encoding.ASCII.GetString(buf).TrimEnd('\0');
-    }
-
-    private static void Write(int addr, params string[] cmds)
-    {
-        foreach (string cmd in cmds)
-            IteVirtualLayerClass.IteDC_WriteCmd(addr, cmd);
     }
 
     /// <summary>Clicks Save Data and answers the table-name dialog with name and one second.</summary>
@@ -74,16 +52,9 @@ public class MulDeviceTests
         {
             ((frmInputBox)f).edtTableName.Text = name;
             ((frmInputBox)f).edtSaveIntervalTime.Value = 1;
-            Find<Button>(f, "btnOK").PerformClick();
+            Ui.Find<Button>(f, "btnOK").PerformClick();
         };
         form.btnSaveData.PerformClick();
-    }
-
-    private static void Close(MulDevice.MulDevice plug, Form form)
-    {
-        Ui.OnDialog = null;
-        plug.DisposePlug();
-        form.Close();
     }
 
     [Fact]
@@ -96,7 +67,7 @@ public class MulDeviceTests
             try
             {
                 Assert.Equal(new[] { "A@1", "A@2", "B@1" }, Selection().lstDeviceList.Items.Cast<string>());
-                Find<CheckBox>(Selection(), "ckxSynchronization").Checked = true;
+                Ui.Find<CheckBox>(Selection(), "ckxSynchronization").Checked = true;
 
                 PV3100 a = Add<PV3100>("A@2");
                 PV3600 b = Add<PV3600>("B@1");
@@ -104,12 +75,12 @@ public class MulDeviceTests
                 Assert.Equal("A@2", a.panTitle.TitleText);
                 Assert.Equal(new Control[] { a, b }, form.panMain.Controls.Cast<Control>());
                 Assert.Equal(new[] { "A@1" }, Selection().lstDeviceList.Items.Cast<string>());
-                Assert.Equal("1", Query(21, "LINK?"));
-                Assert.Equal("DUPL", Query(21, "LINK:MODE?"));
+                Assert.Equal("1", Ui.Query(21, "LINK?"));
+                Assert.Equal("DUPL", Ui.Query(21, "LINK:MODE?"));
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -125,7 +96,7 @@ public class MulDeviceTests
             {
                 PV3100 c = Add<PV3100>("C@1");
                 PV3600 d = Add<PV3600>("D@1");
-                Button more = Find<Button>(c, "btnMore");
+                Button more = Ui.Find<Button>(c, "btnMore");
 
                 Assert.True(c.Height < 100);
                 more.PerformClick();
@@ -133,18 +104,18 @@ public class MulDeviceTests
                 more.PerformClick();
                 Assert.Equal(55, c.Height);
 
-                Find<Button>(c, "btnClose").PerformClick();
+                Ui.Find<Button>(c, "btnClose").PerformClick();
                 Assert.False(form.panMain.Controls.Contains(c));
-                Assert.False(((Timer)typeof(PV3100).GetField("timerReadData", Hidden).GetValue(c)).Enabled);
+                Assert.False(((Timer)typeof(PV3100).GetField("timerReadData", Ui.Hidden).GetValue(c)).Enabled);
                 Assert.Contains("C@1", Selection().lstDeviceList.Items.Cast<string>());
 
                 plug.DisposePlug();
                 Assert.Empty(form.panMain.Controls);
-                Assert.Null(typeof(PV3600).GetField("FReadPowerDataThread", Hidden).GetValue(d));
+                Assert.Null(typeof(PV3600).GetField("FReadPowerDataThread", Ui.Hidden).GetValue(d));
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -160,17 +131,17 @@ public class MulDeviceTests
             {
                 PV3100 p = Add<PV3100>("E@2");
 
-                Find<AxiSwitchToggleX>(p, "switchOutputOnOff").Active = true;
+                Ui.Find<AxiSwitchToggleX>(p, "switchOutputOnOff").Active = true;
                 p.edtVSet.Value = 5;
                 p.edtASet.Value = 2;
 
-                Assert.Equal("1", Query(25, "CHAN 2;:OUTP?"));
-                Assert.Equal("5", Query(25, "CHAN 2;:VOLT?"));
-                Assert.Equal("2", Query(25, "CHAN 2;:CURR?"));
+                Assert.Equal("1", Ui.Query(25, "CHAN 2;:OUTP?"));
+                Assert.Equal("5", Ui.Query(25, "CHAN 2;:VOLT?"));
+                Assert.Equal("2", Ui.Query(25, "CHAN 2;:CURR?"));
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -185,20 +156,20 @@ public class MulDeviceTests
             try
             {
                 PV3100 p = Add<PV3100>("F@1");
-                Write(26, "CHAN 1;:VOLT 30", "CHAN 1;:CURR 0.5", "CHAN 1;:OUTP 1");
+                Ui.Write(26, "CHAN 1;:VOLT 30", "CHAN 1;:CURR 0.5", "CHAN 1;:OUTP 1");
 
                 // Into the 20 ohm load the channel limits at 0.5 A, so it runs in CC at 10 V.
-                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value == 10));
-                Assert.Equal(0.5, Find<AxiSevenSegmentAnalogX>(p, "edtMeasureA").Value);
-                Assert.True(Find<AxiLedRectangleX>(p, "ledCC").Active);
-                Assert.False(Find<AxiLedRectangleX>(p, "ledCV").Active);
-                Assert.True(Find<AxiSwitchToggleX>(p, "switchOutputOnOff").Active);
+                Assert.True(Ui.WaitFor(() => Ui.Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value == 10));
+                Assert.Equal(0.5, Ui.Find<AxiSevenSegmentAnalogX>(p, "edtMeasureA").Value);
+                Assert.True(Ui.Find<AxiLedRectangleX>(p, "ledCC").Active);
+                Assert.False(Ui.Find<AxiLedRectangleX>(p, "ledCV").Active);
+                Assert.True(Ui.Find<AxiSwitchToggleX>(p, "switchOutputOnOff").Active);
                 Assert.Equal(30, p.edtVSet.Value);
 
-                ZedGraphControl graph = (ZedGraphControl)Find<AxiPlotLibrary.AxiPlotX>(p, "pltVA").Controls[0];
+                ZedGraphControl graph = (ZedGraphControl)Ui.Find<AxiPlotLibrary.AxiPlotX>(p, "pltVA").Controls[0];
                 Assert.Equal(10, graph.GraphPane.CurveList[0].Points[graph.GraphPane.CurveList[0].Points.Count - 1].Y);
-                typeof(Control).GetMethod("OnMouseDown", Hidden).Invoke(graph, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0) });
-                ContextMenuStrip menu = (ContextMenuStrip)typeof(PV3100).GetField("popVoltageMenu", Hidden).GetValue(p);
+                typeof(Control).GetMethod("OnMouseDown", Ui.Hidden).Invoke(graph, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0) });
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(PV3100).GetField("popVoltageMenu", Ui.Hidden).GetValue(p);
                 Assert.True(menu.Visible);
                 Scale x = graph.GraphPane.XAxis.Scale;
                 double span = x.Max - x.Min;
@@ -208,7 +179,7 @@ public class MulDeviceTests
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -224,25 +195,25 @@ public class MulDeviceTests
             {
                 PV3600 d = Add<PV3600>("G@1");
 
-                Find<AxiSwitchToggleX>(d, "switchPowerOutputOnOff").Active = true;
+                Ui.Find<AxiSwitchToggleX>(d, "switchPowerOutputOnOff").Active = true;
                 d.edtPowerVSet.Value = 10;
                 d.edtPowerASet.Value = 3;
-                Assert.Equal("3", Query(27, "CHAN 1;:CURR:LIM?"));
-                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(d, "edtMeasureA").Value == 0.5));
-                Assert.Equal(10, Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value);
-                Assert.True(Find<AxiLedRectangleX>(d, "ledCV").Active);
+                Assert.Equal("3", Ui.Query(27, "CHAN 1;:CURR:LIM?"));
+                Assert.True(Ui.WaitFor(() => Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureA").Value == 0.5));
+                Assert.Equal(10, Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value);
+                Assert.True(Ui.Find<AxiLedRectangleX>(d, "ledCV").Active);
 
-                Find<RadioButton>(d, "rdbPowerConfigCC").PerformClick();
+                Ui.Find<RadioButton>(d, "rdbPowerConfigCC").PerformClick();
                 d.edtPowerASet.Value = 0.2;
 
-                Assert.Equal("CURRENT", Query(27, "CHAN 1;:FUNC?"));
-                Assert.Equal("0.2", Query(27, "CHAN 1;:CURR?"));
-                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value == 4));
-                Assert.True(Find<AxiLedRectangleX>(d, "ledCC").Active);
+                Assert.Equal("CURRENT", Ui.Query(27, "CHAN 1;:FUNC?"));
+                Assert.Equal("0.2", Ui.Query(27, "CHAN 1;:CURR?"));
+                Assert.True(Ui.WaitFor(() => Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value == 4));
+                Assert.True(Ui.Find<AxiLedRectangleX>(d, "ledCC").Active);
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -252,22 +223,22 @@ public class MulDeviceTests
     {
         Ui.Run(() =>
         {
-            Write(28, "CHAN 1;:CURR:LIM 4", "CHAN 1;:SYST:FUNC Load");
+            Ui.Write(28, "CHAN 1;:CURR:LIM 4", "CHAN 1;:SYST:FUNC Load");
             MulDevice.MulDevice plug = new MulDevice.MulDevice();
             MulDeviceForm form = Open(plug, Dev("H@1", "PV3600", 28));
             try
             {
                 PV3600 d = Add<PV3600>("H@1");
-                Find<SwitchButton>(d, "switchPowerOrLoad").Value = true;
-                Find<RadioButton>(d, "rdbPowerConfigCV").PerformClick();
+                Ui.Find<SwitchButton>(d, "switchPowerOrLoad").Value = true;
+                Ui.Find<RadioButton>(d, "rdbPowerConfigCV").PerformClick();
 
-                Assert.Equal("SOURCE", Query(28, "CHAN 1;:SYST:FUNC?"));
-                Assert.Equal("4", Query(28, "CHAN 1;:CURR:LIM?"));
+                Assert.Equal("SOURCE", Ui.Query(28, "CHAN 1;:SYST:FUNC?"));
+                Assert.Equal("4", Ui.Query(28, "CHAN 1;:CURR:LIM?"));
                 Assert.Equal(4, d.edtPowerASet.Value);
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -282,23 +253,23 @@ public class MulDeviceTests
             try
             {
                 PV3600 d = Add<PV3600>("K@1");
-                Find<SwitchButton>(d, "switchPowerOrLoad").Value = false;
-                Find<Button>(d, "btnCW").PerformClick();
+                Ui.Find<SwitchButton>(d, "switchPowerOrLoad").Value = false;
+                Ui.Find<Button>(d, "btnCW").PerformClick();
                 // Typed by the user: the entry is held to the CW range, 0 to 300 W.
                 TextBox entry = (TextBox)d.edtLoadSet.Controls[0];
                 entry.Text = "50";
-                typeof(Control).GetMethod("OnLeave", Hidden).Invoke(entry, new object[] { EventArgs.Empty });
-                Find<AxiSwitchToggleX>(d, "switchLoadOutputOnOff").Active = true;
+                typeof(Control).GetMethod("OnLeave", Ui.Hidden).Invoke(entry, new object[] { EventArgs.Empty });
+                Ui.Find<AxiSwitchToggleX>(d, "switchLoadOutputOnOff").Active = true;
 
-                Assert.Equal("LOAD", Query(29, "CHAN 1;:SYST:FUNC?"));
-                Assert.Equal("POWER", Query(29, "CHAN 1;:FUNC?"));
-                Assert.Equal("50", Query(29, "CHAN 1;:POW?"));
-                Assert.Equal("1", Query(29, "CHAN 1;:INP?"));
-                Assert.True(Ui.WaitFor(() => Math.Abs(Find<AxiSevenSegmentAnalogX>(d, "edtMeasureValue").Value - 50) < 1e-6));
+                Assert.Equal("LOAD", Ui.Query(29, "CHAN 1;:SYST:FUNC?"));
+                Assert.Equal("POWER", Ui.Query(29, "CHAN 1;:FUNC?"));
+                Assert.Equal("50", Ui.Query(29, "CHAN 1;:POW?"));
+                Assert.Equal("1", Ui.Query(29, "CHAN 1;:INP?"));
+                Assert.True(Ui.WaitFor(() => Math.Abs(Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureValue").Value - 50) < 1e-6));
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -314,8 +285,8 @@ public class MulDeviceTests
             try
             {
                 PV3100 p = Add<PV3100>("L@1");
-                Write(30, "CHAN 1;:VOLT 6", "CHAN 1;:OUTP 1");
-                Assert.True(Ui.WaitFor(() => Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value == 6));
+                Ui.Write(30, "CHAN 1;:VOLT 6", "CHAN 1;:OUTP 1");
+                Assert.True(Ui.WaitFor(() => Ui.Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value == 6));
 
                 StartSave(form, "Run1");
                 Assert.Equal("Stop Save", form.btnSaveData.Text);
@@ -327,17 +298,18 @@ public class MulDeviceTests
                 int rows = 0;
                 Ui.OnDialog = f =>
                 {
-                    ListBox tables = Find<ListBox>(f, "lstTableName");
+                    ListBox tables = Ui.Find<ListBox>(f, "lstTableName");
                     listed = tables.Items.Cast<string>().ToArray();
                     tables.SelectedItem = "Run1";
-                    DataGridView grid = Find<DataGridView>(f, "dataGridView1");
+                    DataGridView grid = Ui.Find<DataGridView>(f, "dataGridView1");
                     rows = grid.Rows.Count;
-                    typeof(frmQueryData).GetMethod("ExportCSV", Hidden).Invoke(f, new object[] { grid, csv });
-                    Find<Button>(f, "tbnDelete").PerformClick();
+                    Ui.ChooseFile(csv);
+                    Ui.Find<Button>(f, "tbnExport").PerformClick();
+                    Ui.Find<Button>(f, "tbnDelete").PerformClick();
                     left = tables.Items.Cast<string>().ToArray();
                     f.Close();
                 };
-                ((ToolStrip)Find<Control>(form, "bar1")).Items["btnDataQuery"].PerformClick();
+                ((ToolStrip)Ui.Find<Control>(form, "bar1")).Items["btnDataQuery"].PerformClick();
 
                 Assert.Contains("Run1", listed);
                 Assert.True(rows >= 2);
@@ -351,7 +323,7 @@ public class MulDeviceTests
             finally
             {
                 File.Delete(csv);
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -370,7 +342,7 @@ public class MulDeviceTests
                 {
                     ((frmInputBox)f).edtTableName.Text = "";
                     Ui.OnDialog = g => g.Close();
-                    Find<Button>(f, "btnOK").PerformClick();
+                    Ui.Find<Button>(f, "btnOK").PerformClick();
                 };
                 form.btnSaveData.PerformClick();
 
@@ -379,7 +351,7 @@ public class MulDeviceTests
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -398,8 +370,8 @@ public class MulDeviceTests
                 plug.UpdateUILanguage("Chinese");
 
                 Assert.Equal("停止保存", form.btnSaveData.Text);
-                Assert.Equal("设备列表", ((ToolStrip)Find<Control>(form, "bar1")).Items["btnSelectDevice"].Text);
-                Assert.Equal("开", Find<System.Windows.Forms.Label>(Add<PV3100>("M@1"), "lblOn").Text);
+                Assert.Equal("设备列表", ((ToolStrip)Ui.Find<Control>(form, "bar1")).Items["btnSelectDevice"].Text);
+                Assert.Equal("开", Ui.Find<System.Windows.Forms.Label>(Add<PV3100>("M@1"), "lblOn").Text);
 
                 form.btnSaveData.PerformClick();
                 Assert.Equal("保存数据", form.btnSaveData.Text);
@@ -407,7 +379,7 @@ public class MulDeviceTests
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }
@@ -424,18 +396,18 @@ public class MulDeviceTests
                 Ui.Messages.Clear();
                 PV3100 n = Add<PV3100>("N@1");
                 PV3600 p = Add<PV3600>("P@1");
-                Find<AxiSwitchToggleX>(n, "switchOutputOnOff").Active = true;
-                Find<AxiSwitchToggleX>(p, "switchPowerOutputOnOff").Active = true;
+                Ui.Find<AxiSwitchToggleX>(n, "switchOutputOnOff").Active = true;
+                Ui.Find<AxiSwitchToggleX>(p, "switchPowerOutputOnOff").Active = true;
                 Ui.Wait(1500);
 
                 Assert.Equal(2, form.panMain.Controls.Count);
-                Assert.Equal(0, Find<AxiSevenSegmentAnalogX>(n, "edtMeasureV").Value);
-                Assert.Equal(0, Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value);
+                Assert.Equal(0, Ui.Find<AxiSevenSegmentAnalogX>(n, "edtMeasureV").Value);
+                Assert.Equal(0, Ui.Find<AxiSevenSegmentAnalogX>(p, "edtMeasureV").Value);
                 Assert.Empty(Ui.Messages);
             }
             finally
             {
-                Close(plug, form);
+                Ui.Close(plug.DisposePlug, form);
             }
         });
     }

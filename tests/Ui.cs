@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -10,7 +12,8 @@ using System.Windows.Forms;
 /// <summary>
 /// Runs test bodies on one UI thread with a message loop, as the program does, and answers the
 /// modal dialogs the code opens: message boxes get <see cref="Answer"/> and their text is kept in
-/// <see cref="Messages"/>; any other modal form is handed to <see cref="OnDialog"/>.
+/// <see cref="Messages"/>; any other modal form is handed to <see cref="OnDialog"/>. Also the helpers
+/// the test classes share: controls, menus, file dialogs and the simulated instruments.
 /// </summary>
 public static class Ui
 {
@@ -114,11 +117,62 @@ public static class Ui
         return condition();
     }
 
+    public const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true)[0];
+    }
+
+    /// <summary>The item with the given text in any of the form's main menus.</summary>
+    public static ToolStripItem MenuItem(Form form, string text)
+    {
+        foreach (ToolStripMenuItem menu in form.MainMenuStrip.Items)
+            foreach (ToolStripItem item in menu.DropDownItems)
+                if (item.Text == text)
+                    return item;
+        return null;
+    }
+
+    /// <summary>Answers the next file dialog with path.</summary>
+    public static void ChooseFile(string path)
+    {
+        OnDialog = f =>
+        {
+            f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        };
+    }
+
+    /// <summary>The simulated instrument's reply to a query.</summary>
+    public static string Query(int addr, string cmd)
+    {
+        byte[] buf = new byte[4000];
+        Xunit.Assert.Equal(1, IteVirtualLayerClass.IteDC_ReadCmd(addr, cmd, buf));
+        return Encoding.ASCII.GetString(buf).TrimEnd('\0');
+    }
+
+    public static void Write(int addr, params string[] cmds)
+    {
+        foreach (string cmd in cmds)
+            IteVirtualLayerClass.IteDC_WriteCmd(addr, cmd);
+    }
+
+    /// <summary>Ends a plug-in (disposePlug is its DisposePlug) and closes its window.</summary>
+    public static void Close(Action disposePlug, Form form)
+    {
+        OnDialog = null;
+        disposePlug();
+        form.Close();
+    }
+
     private static void AnswerDialogs()
     {
         List<Form> forms = new List<Form>();
         foreach (Form f in Application.OpenForms)
             forms.Add(f);
+        // Newest first: of a dialog and the dialog it opened, the latter waits for the answer.
+        forms.Reverse();
         foreach (Form f in forms)
         {
             if (!f.Modal || !f.Visible)

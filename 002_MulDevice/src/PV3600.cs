@@ -1096,21 +1096,36 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MAX", buf) == 1)
                     {
-                        FcMaxMinValue.fSetMaxHighCurrent = Convert.ToDouble(Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Replace(".", PublicClass.DecimalPoint));
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
+                        FcMaxMinValue.fSetMaxHighCurrent = Convert.ToDouble(sMaxCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MIN", buf) == 1)
                     {
-                        FcMaxMinValue.fSetMinHighCurrent = Convert.ToDouble(Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Replace(".", PublicClass.DecimalPoint));
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
+                        FcMaxMinValue.fSetMinHighCurrent = Convert.ToDouble(sMinCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM?", buf) == 1)
                     {
-                        FcMaxMinValue.fSetHighCurrent = Convert.ToDouble(Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Replace(".", PublicClass.DecimalPoint));
+                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
+                        FcMaxMinValue.fSetHighCurrent = Convert.ToDouble(sCurr);
                     }
-                    edtPowerASet.ValueMax = rdbPowerConfigCV.Checked ? FcMaxMinValue.fSetMaxHighCurrent : FcMaxMinValue.fSetPowerMaxCurrent;
-                    edtPowerASet.ValueMin = rdbPowerConfigCV.Checked ? FcMaxMinValue.fSetMinHighCurrent : FcMaxMinValue.fSetPowerMinCurrent;
-                    edtPowerASet.Value = rdbPowerConfigCV.Checked ? FcMaxMinValue.fSetHighCurrent : FcMaxMinValue.fSetPowerCurrent;
+                    if (rdbPowerConfigCV.Checked)
+                    {
+                        edtPowerASet.ValueMax = FcMaxMinValue.fSetMaxHighCurrent;
+                        edtPowerASet.ValueMin = FcMaxMinValue.fSetMinHighCurrent;
+                        edtPowerASet.Value = FcMaxMinValue.fSetHighCurrent;
+                    }
+                    else
+                    {
+                        edtPowerASet.ValueMax = FcMaxMinValue.fSetPowerMaxCurrent;
+                        edtPowerASet.ValueMin = FcMaxMinValue.fSetPowerMinCurrent;
+                        edtPowerASet.Value = FcMaxMinValue.fSetPowerCurrent;
+                    }
                     //
                     //АбЩшБИЧаЛЛЕНИКдиФЃЪН
                     //
