@@ -71,10 +71,10 @@ public class HostTests
                 {
                     Ui.InDialog(() => Ui.MenuItem(host, "Use Device").PerformClick(), f =>
                     {
-                        CheckedListBox list = (CheckedListBox)f.Controls.Find("lstSelectDevice", true)[0];
+                        CheckedListBox list = Ui.Find<CheckedListBox>(f, "lstSelectDevice");
                         list.SetItemChecked(list.Items.IndexOf("PV3100@1"), true);
                         list.SetItemChecked(list.Items.IndexOf("PV3600@1"), true);
-                        ((Button)f.Controls.Find("tbnOK", true)[0]).PerformClick();
+                        Ui.Find<Button>(f, "tbnOK").PerformClick();
                     });
                 }
 
