@@ -122,12 +122,18 @@ INP 0 0 1 ON=1 OFF=0")
             return new[] { dVolts, dVolts / ResistorOhms };
         }
 
-        internal override bool Write(Command command)
+        // As a load, VOLT, CURR and FUNC address the load's own setpoints (L:VOLT, L:CURR, L:FUNC).
+        void ToLoadSetting(Command command)
         {
             if (Load && (command.sHeader == "VOLT" || command.sHeader == "CURR" || command.sHeader == "FUNC"))
             {
                 command.sHeader = "L:" + command.sHeader;
             }
+        }
+
+        internal override bool Write(Command command)
+        {
+            ToLoadSetting(command);
             return base.Write(command);
         }
 
@@ -148,10 +154,7 @@ INP 0 0 1 ON=1 OFF=0")
                 case "STAT:QUES:COND":
                     return iQuestionable.ToString();
             }
-            if (Load && (command.sHeader == "VOLT" || command.sHeader == "CURR" || command.sHeader == "FUNC"))
-            {
-                command.sHeader = "L:" + command.sHeader;
-            }
+            ToLoadSetting(command);
             return base.Query(command);
         }
     }
