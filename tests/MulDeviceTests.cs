@@ -196,11 +196,11 @@ public class MulDeviceTests
                 PV3600 d = Add<PV3600>("G@1");
 
                 Ui.Find<AxiSwitchToggleX>(d, "switchPowerOutputOnOff").Active = true;
-                d.edtPowerVSet.Value = 10;
+                d.edtPowerVSet.Value = 30;
                 d.edtPowerASet.Value = 3;
                 Assert.Equal("3", Ui.Query(27, "CHAN 1;:CURR:LIM?"));
-                Assert.True(Ui.WaitFor(() => Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureA").Value == 0.5));
-                Assert.Equal(10, Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value);
+                Assert.True(Ui.WaitFor(() => Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureA").Value == 1.5));
+                Assert.Equal(30, Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureV").Value);
                 Assert.True(Ui.Find<AxiLedRectangleX>(d, "ledCV").Active);
 
                 Ui.Find<RadioButton>(d, "rdbPowerConfigCC").PerformClick();

@@ -53,8 +53,8 @@ namespace IteVirtualLayer
     /// <summary>
     /// One channel, working as a source (SYST:FUNC SOURCE) into a 20 Ω resistor, or as a load
     /// (SYST:FUNC LOAD) on a 24 V supply with 2 Ω inside. Source and load keep their own setpoints.
-    /// In voltage priority the source current is held at CURR and at the current limit CURR:LIM
-    /// (at its maximum until written, for supplies that only set CURR); in current priority at CURR.
+    /// In voltage priority the source current is held at the current limit CURR:LIM, which a CURR
+    /// write in voltage priority sets as well (for supplies that only set CURR); in current priority at CURR.
     /// </summary>
     internal class DcChannel : Device
     {
@@ -116,7 +116,7 @@ INP 0 0 1 ON=1 OFF=0")
             {
                 return new double[] { 0, 0 };
             }
-            double dHeldAmps = Get("FUNC") == "CURRENT" ? Number("CURR") : Math.Min(Number("CURR"), Number("CURR:LIM"));
+            double dHeldAmps = Get("FUNC") == "CURRENT" ? Number("CURR") : Number("CURR:LIM");
             dVolts = Math.Min(Number("VOLT"), dHeldAmps * ResistorOhms);
             iOperation = 0x400 | (Number("VOLT") <= dHeldAmps * ResistorOhms ? 0x10 : 0x20);
             return new[] { dVolts, dVolts / ResistorOhms };
@@ -134,6 +134,10 @@ INP 0 0 1 ON=1 OFF=0")
         internal override bool Write(Command command)
         {
             ToLoadSetting(command);
+            if (command.sHeader == "CURR" && Get("FUNC") == "VOLTAGE")
+            {
+                base.Write(new Command { sHeader = "CURR:LIM", lArguments = command.lArguments });
+            }
             return base.Write(command);
         }
 
