@@ -48,7 +48,7 @@ public class HostTests
                 pv.Close();
                 ListView list = (ListView)host.Controls.Find("lstDevice", true)[0];
                 list.Items[0].Selected = true;
-                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { System.EventArgs.Empty });
+                typeof(Control).GetMethod("OnDoubleClick", Ui.Hidden).Invoke(list, new object[] { System.EventArgs.Empty });
                 Assert.True(host.OwnedForms.Single().Visible);
             }
             finally

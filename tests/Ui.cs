@@ -179,7 +179,7 @@ public static class Ui
                 continue;
             if (f.GetType().Name == "MessageBoxForm")
             {
-                Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                Messages.Add((string)f.GetType().GetField("msgbox_text", Hidden).GetValue(f));
                 f.DialogResult = Answer;
             }
             else if (OnDialog != null)
