@@ -73,10 +73,12 @@ public class HostDataTests
             Assert.Equal(new[] { "PV7600@1::U_A", "PV7600@1::F_A" }, GlobalVariable.g_DeviceInstanceList[0].lDataField);
 
             // Opened again, the dialog shows the chosen fields and interval.
-            frmSaveDataFieldSetting seen = null;
-            Ui.InDialog(() => Click(host, "Save Data Setting"), f => seen = (frmSaveDataFieldSetting)f);
-            Assert.Equal(new[] { "PV7600@1::U_A", "PV7600@1::F_A" }, seen.lstSaveFiled.Items.Cast<string>());
-            Assert.Equal(500, seen.edtSaveIntervalTime.Value);
+            Ui.InDialog(() => Click(host, "Save Data Setting"), f =>
+            {
+                frmSaveDataFieldSetting seen = (frmSaveDataFieldSetting)f;
+                Assert.Equal(new[] { "PV7600@1::U_A", "PV7600@1::F_A" }, seen.lstSaveFiled.Items.Cast<string>());
+                Assert.Equal(500, seen.edtSaveIntervalTime.Value);
+            });
         });
     }
 

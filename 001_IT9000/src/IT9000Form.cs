@@ -234,9 +234,9 @@ namespace IT9000
         //选择多设备窗体要显示的设备
         private void mnuUseDevice_Click(object sender, EventArgs e)
         {
-            frmSelectMultiDevice fm = new frmSelectMultiDevice(this);
-            if (fm.ShowDialog() != DialogResult.OK || FMulDevicePluginList.Count == 0)
-                return;
+            using (frmSelectMultiDevice fm = new frmSelectMultiDevice(this))
+                if (fm.ShowDialog() != DialogResult.OK || FMulDevicePluginList.Count == 0)
+                    return;
 
             List<CMulDeviceBaseInformation> lst = new List<CMulDeviceBaseInformation>();
             foreach (CVirtualDevice vd in GlobalVariable.g_lDisplayMultiVirtualDeviceList)
@@ -277,6 +277,7 @@ namespace IT9000
             fm.edtSaveIntervalTime.Value = FiSaveInterval;
             if (fm.ShowDialog() == DialogResult.OK)
                 FiSaveInterval = (int)fm.edtSaveIntervalTime.Value;
+            fm.Dispose();
         }
 
         //开始或停止保存数据
@@ -291,11 +292,14 @@ namespace IT9000
             if (GlobalVariable.g_cnDatabaseLink == null)
                 return;
 
-            frmInputBox fm = new frmInputBox(FlanguageList);
-            fm.edtTableName.Text = "Table" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
-            if (fm.ShowDialog() != DialogResult.OK || fm.edtTableName.Text == "")
-                return;
-            string sTableName = fm.edtTableName.Text;
+            string sTableName;
+            using (frmInputBox fm = new frmInputBox(FlanguageList))
+            {
+                fm.edtTableName.Text = "Table" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
+                if (fm.ShowDialog() != DialogResult.OK || fm.edtTableName.Text == "")
+                    return;
+                sTableName = fm.edtTableName.Text;
+            }
 
             if (GlobalVariable.isTableExists(GlobalVariable.g_cnDatabaseLink, sTableName))
             {
@@ -363,7 +367,8 @@ namespace IT9000
         private void mnuDataQuery_Click(object sender, EventArgs e)
         {
             if (GlobalVariable.g_cnDatabaseLink == null) return;
-            new frmQueryData(this).ShowDialog();
+            using (frmQueryData fm = new frmQueryData(this))
+                fm.ShowDialog();
         }
 
         private void IT9000_FormClosing(object sender, FormClosingEventArgs e)
