@@ -110,7 +110,13 @@ public class HostDataTests
                 DataGridView grid = Ui.Find<DataGridView>(f, "dataGridView1");
                 shown = ((DataView)grid.DataSource).ToTable();
                 Ui.ChooseFile(csv);
+                // Started without a language table, the export still ends with its message.
+                var languageList = host.FlanguageList;
+                host.FlanguageList = null;
+                Ui.Messages.Clear();
                 Ui.Find<Button>(f, "tbnExport").PerformClick();
+                Assert.Equal("Export finished!", Ui.Messages.Single());
+                host.FlanguageList = languageList;
                 Ui.Find<Button>(f, "tbnDelete").PerformClick();
                 left = tables.Items.Cast<string>().ToArray();
             });
@@ -154,6 +160,17 @@ public class HostDataTests
                 Ui.Find<ListBox>(f, "lstTableName").SelectedItem = "TableGone";
             });
             Assert.Equal("Table Error!", Ui.Messages.Single());
+
+            // Without a language table the empty name is refused in English.
+            host.FlanguageList = null;
+            Ui.Messages.Clear();
+            Ui.InDialog(() => Click(host, "Save Data"), f =>
+            {
+                ((frmInputBox)f).edtTableName.Text = "";
+                Ui.Find<Button>(f, "btnOK").PerformClick();
+                Ui.Wait(200);
+            });
+            Assert.Equal("The table name cannot be empty!", Ui.Messages.Single());
         });
     }
 }

@@ -45,7 +45,10 @@ namespace IT9000.窗体
         {
             if (edtTableName.Text == "")
             {
-                MessageBox.Show(FlanguageList["TableNameCannotEmpty"]);
+                if (FlanguageList != null && FlanguageList.ContainsKey("TableNameCannotEmpty"))
+                    MessageBox.Show(FlanguageList["TableNameCannotEmpty"]);
+                else
+                    MessageBox.Show("The table name cannot be empty!");
                 DialogResult = DialogResult.None;
                 return;
             }

@@ -57,8 +57,8 @@ namespace IT9000.窗体
         //获取数据库的所有表名
         private List<string> GetTableNameList()
         {
-            // Returns null on any failure, and the Shown handler then leaves the list empty with
-            // no message. The finally leaves the shared connection closed on every path.
+            // Returns null on any failure after showing the error, and the Shown handler then leaves
+            // the list empty. The finally leaves the shared connection closed on every path.
             List<string> lTableName = new List<string>();
             try
             {
@@ -75,8 +75,9 @@ namespace IT9000.窗体
                 }
                 return lTableName;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 return null;
             }
             finally
@@ -251,10 +252,15 @@ namespace IT9000.窗体
                         {
                             if (dv.Columns[j].Visible == true)
                             {
+                                // A value holding the separator, a quote or a line break is quoted,
+                                // its quotes doubled.
+                                string sValue = dv.Rows[i].Cells[j].Value.ToString();
+                                if (sValue.IndexOfAny(new char[] { FsCSV, '"', '\r', '\n' }) >= 0)
+                                    sValue = "\"" + sValue.Replace("\"", "\"\"") + "\"";
                                 if (builder.Length == 0)
-                                    builder.Append(dv.Rows[i].Cells[j].Value.ToString());
+                                    builder.Append(sValue);
                                 else
-                                    builder.Append(FsCSV + dv.Rows[i].Cells[j].Value.ToString());
+                                    builder.Append(FsCSV + sValue);
                             }
                         }
                         sr.WriteLine(builder.ToString());
@@ -269,7 +275,10 @@ namespace IT9000.窗体
                 return;
             }
             // Reached only when the file was written and closed without an exception.
-            MessageBox.Show(FIT9000.FlanguageList["ExportFinished"]);
+            if (FIT9000.FlanguageList != null)
+                MessageBox.Show(FIT9000.FlanguageList["ExportFinished"]);
+            else
+                MessageBox.Show("Export finished!");
         }
 
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)

@@ -133,6 +133,7 @@ namespace IT9000.窗体
             this.lstDataField.Size = new System.Drawing.Size(154, 327);
             this.lstDataField.TabIndex = 10;
             this.lstDataField.SelectedValueChanged += new System.EventHandler(this.lstDataField_SelectedValueChanged);
+            this.lstDataField.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lstDataField_SelectedValueChanged);
             // 
             // lstSaveFiled
             // 
@@ -142,6 +143,7 @@ namespace IT9000.窗体
             this.lstSaveFiled.Size = new System.Drawing.Size(154, 327);
             this.lstSaveFiled.TabIndex = 13;
             this.lstSaveFiled.SelectedValueChanged += new System.EventHandler(this.lstSaveFiled_SelectedValueChanged);
+            this.lstSaveFiled.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lstSaveFiled_SelectedValueChanged);
             // 
             // lblSaveInterval
             // 

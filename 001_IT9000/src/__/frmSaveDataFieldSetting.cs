@@ -323,16 +323,17 @@ namespace IT9000.窗体
         #endregion
         /// <summary>
         /// Keeps the "All" box in step with the list after the operator checks or unchecks single
-        /// items.
+        /// items. Also called on ItemCheck, which comes before the item changes, so the box is set
+        /// once the change is done.
         /// </summary>
         private void lstDataField_SelectedValueChanged(object sender, EventArgs e)
         {
-            ckxAllDataField.Checked = IsSelectAllItem(lstDataField);
+            BeginInvoke(new MethodInvoker(delegate { ckxAllDataField.Checked = IsSelectAllItem(lstDataField); }));
         }
 
         private void lstSaveFiled_SelectedValueChanged(object sender, EventArgs e)
         {
-            ckxAllSaveField.Checked = IsSelectAllItem(lstSaveFiled);
+            BeginInvoke(new MethodInvoker(delegate { ckxAllSaveField.Checked = IsSelectAllItem(lstSaveFiled); }));
         }
 
     }

@@ -7,9 +7,9 @@ namespace IT9000.窗体
         public frmSplash(IT9000 frmMain)
         {
             InitializeComponent();
-            // Unlike the data field dialog, this has no null check, so it needs a main window with
-            // a language table that holds the "Initializing" key.
-            lblText.Text = frmMain.FlanguageList["Initializing"]; 
+            // Without a language table the label keeps its designer text.
+            if (frmMain.FlanguageList != null)
+                lblText.Text = frmMain.FlanguageList["Initializing"]; 
         }
     }
 }
