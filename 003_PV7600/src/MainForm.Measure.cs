@@ -29,12 +29,13 @@ namespace PV7600
 			{
                 if (GlobalVariable.g_iHarmonicPhase == 0)
                 {
+                    // LockSession serialises access to the instrument session across threads;
+                    // every WaitOne here is paired with Set in a finally block so an exception
+                    // during the read cannot leave the session blocked for other threads. It is
+                    // taken before the try, so a thread aborted while waiting releases nothing.
+                    GlobalVariable.LockSession.WaitOne();
                     try
                     {
-                        // LockSession serialises access to the instrument session across threads;
-                        // every WaitOne here is paired with Set in a finally block so an exception
-                        // during the read cannot leave the session blocked for other threads.
-                        GlobalVariable.LockSession.WaitOne();
                         // Fresh 8192-byte buffer per query; the reply is read as a null-padded
                         // string, so the buffer must be large enough for the whole comma-separated
                         // reply or the field count check below will fail.
@@ -148,9 +149,9 @@ namespace PV7600
                 }
                 else if (GlobalVariable.g_iHarmonicPhase == 1)
                 {
+                    GlobalVariable.LockSession.WaitOne();
                     try
                     {
-                        GlobalVariable.LockSession.WaitOne();
                         bytes = new Byte[8192];
                         Array.Clear(bytes, 0, bytes.Length);
                         if ((GlobalVariable.g_iHarmonicType) == 0)
@@ -241,9 +242,9 @@ namespace PV7600
                 }
                 else if (GlobalVariable.g_iHarmonicPhase == 2)
                 {
+                    GlobalVariable.LockSession.WaitOne();
                     try
                     {
-                        GlobalVariable.LockSession.WaitOne();
                         bytes = new Byte[8192];
                         Array.Clear(bytes, 0, bytes.Length);
                         if ((GlobalVariable.g_iHarmonicType) == 0)
@@ -339,9 +340,9 @@ namespace PV7600
                 // shared arrayData object.
                 if (GlobalVariable.g_bReadVector)
                 {
+                    GlobalVariable.LockSession.WaitOne();
                     try
                     {
-                        GlobalVariable.LockSession.WaitOne();
                         bytes = new Byte[8192];
                         Array.Clear(bytes, 0, bytes.Length);
                         iRet = IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VECT:DATA?", bytes);
@@ -458,7 +459,8 @@ namespace PV7600
 
         /// <summary>
         /// Abort raises ThreadAbortException inside the poll thread; its finally block still
-        /// releases LockSession.
+        /// releases LockSession if the thread holds it, and a thread still waiting for the
+        /// lock releases nothing.
         /// </summary>
         private void CloseListRunThread()
         {
@@ -532,11 +534,11 @@ namespace PV7600
             string ret = "";
             while (true)
             {
+                // Both queries are made under a single lock so the loop count and step index
+                // come from the same session turn.
+                GlobalVariable.LockSession.WaitOne();
                 try
                 {
-                    // Both queries are made under a single lock so the loop count and step index
-                    // come from the same session turn.
-                    GlobalVariable.LockSession.WaitOne();
                     // 255 bytes is enough for the single integer returned by each of these
                     // queries.
                     bytes = new Byte[255];

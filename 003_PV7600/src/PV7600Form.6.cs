@@ -363,13 +363,12 @@ namespace PV7600
             Byte[] bReadArray = new Byte[4000];
             while (true)
             {
+                // The shared session lock is held for the whole batch of queries, so no other
+                // thread can talk to the instrument between them. The finally block always
+                // releases it, including on break, continue and exceptions.
+                GlobalVariable.LockSession.WaitOne();
                 try
                 {
-
-                    // The shared session lock is held for the whole batch of queries, so no other
-                    // thread can talk to the instrument between them. The finally block always
-                    // releases it, including on break, continue and exceptions.
-                    GlobalVariable.LockSession.WaitOne();
                     Array.Clear(bReadArray, 0, bReadArray.Length);
                     if (1 == IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "FETC? ALL", bReadArray))
                     {

@@ -348,12 +348,12 @@ namespace PV7600
             {
                 try
                 {
+                    // The instrument session is shared with other threads. It is held for the
+                    // whole read sequence so that the phase select and the queries that follow
+                    // it are not interleaved.
+                    GlobalVariable.LockSession.WaitOne();
                     try
                     {
-                        // The instrument session is shared with other threads. It is held for the
-                        // whole read sequence so that the phase select and the queries that follow
-                        // it are not interleaved.
-                        GlobalVariable.LockSession.WaitOne();
                         if (FiScopeCurveType < 3)
                         {
                             // The buffer is cleared before each query so that bytes left from a

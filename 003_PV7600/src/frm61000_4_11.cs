@@ -325,9 +325,9 @@ namespace PV7600
             {
                 byte[] result = new byte[255];
                 string strsOut = "";
+                GlobalVariable.LockSession.WaitOne();
                 try
                 {
-                    GlobalVariable.LockSession.WaitOne();
                     Array.Clear(result, 0, result.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RUN:STAT?", result) == 1)
                     {
