@@ -749,10 +749,9 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                // FbFirstRun is cleared after the lock is released, also when a read failed.
+                FbFirstRun = false;
             }
-            // FbFirstRun is cleared only after the lock is released and the method returns
-            // normally.
-            FbFirstRun = false;
             FcMaxMinValue.fMaxVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMaxDCVoltage : FcMaxMinValue.fMaxACVoltage;
             FcMaxMinValue.fMinVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMinDCVoltage : FcMaxMinValue.fMinACVoltage;
             SetMaxMinRange();
@@ -826,8 +825,8 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbFirstRun = false;
             }
-            FbFirstRun = false;
         }
 
         private void edtListRMS_OnChange(object sender, EventArgs e)
@@ -889,9 +888,8 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbFirstRun = false;
             }
-
-            FbFirstRun = false;
         }
 
         private void edtListFrequency_OnChange(object sender, EventArgs e)
@@ -992,8 +990,8 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbFirstRun = false;
             }
-            FbFirstRun = false;
         }
         #endregion
     }

@@ -677,10 +677,10 @@ namespace PV7600
                 // The lock is released before FbFirstRun is lowered, so any handler that becomes
                 // live again can take the lock at once.
                 GlobalVariable.LockSession.Set();
+                // Cleared after the whole re-read, or after a failed one, so the user's later
+                // changes go to the instrument again.
+                FbFirstRun = false;
             }
-            // Cleared only after the whole re-read, so the user's later changes go to the
-            // instrument again.
-            FbFirstRun = false;
             FcMaxMinValue.fMaxVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMaxDCVoltage : FcMaxMinValue.fMaxACVoltage;
             FcMaxMinValue.fMinVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMinDCVoltage : FcMaxMinValue.fMinACVoltage;
             SetMaxMinRange();
