@@ -371,26 +371,26 @@ namespace PV7600
                 }
                 // Step 0 holds Vnom for 0.1 s before the change, and step 4 does the same after
                 // it.
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + edtVnomVar.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnomVar.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,0,'" + ListRowCmd + "'");
                 // The step voltage is Rate percent of Vnom: 70 % of 230 V gives 161 V.
                 double dVoltage = (double)(edtRateVar.Value / 100 * edtVnomVar.Value);
                 // Cycles are turned into seconds by dividing by the frequency: 25 cycles at 50 Hz
                 // is 0.5 s.
                 double dTimer = (double)(1 / edtFreqVar.Value * edttd.Value);
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + dVoltage.ToString() + "," + dTimer.ToString() + "," + dTimer.ToString() + ",0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dVoltage.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0";
                 // Rows 1 to 3 use td, ts and ti, which the form labels as fall time, time at
                 // reduced voltage and rise time. Rows 1 and 3 also repeat their time in the fifth
                 // field.
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,1,'" + ListRowCmd + "'");
                 dTimer = (double)(1 / edtFreqVar.Value * edtts.Value);
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + dVoltage.ToString() + "," + dTimer.ToString() + ",0,0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dVoltage.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,2,'" + ListRowCmd + "'");
                 dTimer = (double)(1 / edtFreqVar.Value * edtti.Value);
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + edtVnomVar.Value.ToString() + "," + dTimer.ToString() + "," + dTimer.ToString() + ",0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnomVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,3,'" + ListRowCmd + "'");
 
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + edtVnomVar.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnomVar.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,4,'" + ListRowCmd + "'");
                 if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:SAVE") == 0)
                 {
@@ -449,14 +449,14 @@ namespace PV7600
                     return;
                 }
                 // Vnom is held for 0.1 s before and after the single dip step.
-                ListRowCmd = "0," + edtFreq.Value.ToString() + "," + edtVnom.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreq.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnom.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,0,'" + ListRowCmd +"'");
                 double dVoltage = (double)(edtRate.Value / 100 * edtVnom.Value);
                 // The dip lasts edtCycle cycles: 0.5 cycle at 50 Hz gives 0.01 s.
                 double dTimer = (double)(1 / edtFreq.Value * edtCycle.Value);
-                ListRowCmd = "0," + edtFreq.Value.ToString() + "," + dVoltage.ToString() + "," + dTimer.ToString() + ",0,0,0,0,0";
+                ListRowCmd = "0," + edtFreq.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dVoltage.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,1,'" + ListRowCmd + "'");
-                ListRowCmd = "0," + edtFreq.Value.ToString() + "," + edtVnom.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreq.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnom.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,2,'" + ListRowCmd + "'");
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:SAVE");
                 // Waits 1 s after LIST:SAVE before LIST:RUN, and the session stays locked during
