@@ -562,7 +562,7 @@ namespace PV7600
         //獲得可執行動作的名稱及所需要的參數名稱
         public List<CActionField> GetActionList()
         {
-            // Two parameterless actions are advertised, SetInputOn and SetInputOff.
+            // Two parameterless actions are advertised, SetOutputOn and SetOutputOff.
             List<CActionField> wActionList = null;
 
             try
@@ -571,7 +571,7 @@ namespace PV7600
                 CActionField wAction;
 
                 wAction = new CActionField();
-                wAction.ActionFunctionName = "SetInputOn";
+                wAction.ActionFunctionName = "SetOutputOn";
                 wAction.ActionParamterCount = 0;
 
                 wAction.ParamTypeList = new int[0];
@@ -579,7 +579,7 @@ namespace PV7600
                 wActionList.Add(wAction);
 
                 wAction = new CActionField();
-                wAction.ActionFunctionName = "SetInputOff";
+                wAction.ActionFunctionName = "SetOutputOff";
                 wAction.ActionParamterCount = 0;
 
                 wAction.ParamTypeList = new int[0];
