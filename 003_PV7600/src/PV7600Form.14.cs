@@ -214,29 +214,26 @@ namespace PV7600
                     
                     //查詢儀器狀態
                     Array.Clear(DataValueList, 0, DataValueList.Length);
-                    // This branch reads the current trigger level back, not the current base. The
-                    // reply therefore updates fA_Trig and lblTrigA, while lblBaseA keeps the
-                    // written value.
-                    if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "WAVE:TRIG:CURR?", DataValueList) == 1)
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "WAVE:CURR:BASE?", DataValueList) == 1)
                     {
                         sConvertValue = System.Text.ASCIIEncoding.Default.GetString(DataValueList, 0, 255);
                         sConvertValue = sConvertValue.Trim('\0').Trim().ToLower();
                         sConvertValue = sConvertValue.Replace(".", this.FsDecimalPoint);
                         fActual = Convert.ToDouble(sConvertValue);
-                        this.FScopeBaseParamter.fA_Trig = fActual;
+                        this.FScopeBaseParamter.fA_Base = fActual;
 
                         sTemp = "";
                         if (Math.Abs(fActual) < 1.0)
                         {
-                            sTemp = String.Format("{0:#####0.###}mA", fActual * 1000.0);
-                            if (sTemp.Equals("mA")) lblTrigA.Text = "0.000mA";
-                            else lblTrigA.Text = sTemp;
+                            sTemp = String.Format("{0:####0.##}mA", fActual * 1000.0);
+                            if (sTemp.Equals("mA")) lblBaseA.Text = "0.00mA";
+                            else lblBaseA.Text = sTemp;
                         }
                         else
                         {
-                            sTemp = String.Format("{0:#####0.###}A", fActual);
-                            if (sTemp.Equals("A")) lblTrigA.Text = "0.000A";
-                            else lblTrigA.Text = sTemp; 
+                            sTemp = String.Format("{0:####0.##}A", fActual);
+                            if (sTemp.Equals("A")) lblBaseA.Text = "0.00A";
+                            else lblBaseA.Text = sTemp; 
                         }
                     }
                     else
