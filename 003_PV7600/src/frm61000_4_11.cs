@@ -224,22 +224,22 @@ namespace PV7600
 
         /// <summary>
         /// Disables every dip setting while the run is triggered and enables them again when it is
-        /// not.
+        /// not, except those the operation mode or the test level holds fixed.
         /// </summary>
         private void SetTrigEnabled(bool bTrig)
         {
-            lblVnom.Enabled = !bTrig;
-            axiKnobVnom.Enabled = !bTrig;
-            edtVnom.Enabled = !bTrig;
-            lblFreq.Enabled = !bTrig;
-            axiKnobFreq.Enabled = !bTrig;
-            edtFreq.Enabled = !bTrig;
+            lblVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
+            axiKnobVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
+            edtVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
+            lblFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
+            axiKnobFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
+            edtFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
             lblOperationMode.Enabled = !bTrig;
             swtOperationMode.Enabled = !bTrig;
             lblTestLevel.Enabled = !bTrig;
             swtTestLevel.Enabled = !bTrig;
             lblRate.Enabled = !bTrig;
-            edtRate.Enabled = !bTrig;
+            edtRate.Enabled = !bTrig && (swtTestLevel.Position < 1 || swtTestLevel.Position > 4);
             lblCycle.Enabled = !bTrig;
             edtCycle.Enabled = !bTrig;
             lblCount.Enabled = !bTrig;
@@ -248,16 +248,16 @@ namespace PV7600
 
         private void SetTrigVarEnabled(bool bTrig)
         {
-            lblVnomVar.Enabled = !bTrig;
-            axiKnobVnomVar.Enabled = !bTrig;
-            edtVnomVar.Enabled = !bTrig;
-            lblFreqVar.Enabled = !bTrig;
-            axiKnobFreqVar.Enabled = !bTrig;
-            edtFreqVar.Enabled = !bTrig;
+            lblVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            axiKnobVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            edtVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            lblFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            axiKnobFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            edtFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
             lblOperationModeVar.Enabled = !bTrig;
             swtOperationModeVar.Enabled = !bTrig;
             lblRateVar.Enabled = !bTrig;
-            edtRateVar.Enabled = !bTrig;
+            edtRateVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
             lblCountVar.Enabled = !bTrig;
             edtCountVar.Enabled = !bTrig;
             lbltd.Enabled = !bTrig;
