@@ -929,7 +929,8 @@ namespace PV7600
         /// </summary>
         private void rdbCurveVisibleVA_CheckedChanged(object sender, EventArgs e)
         {
-            if (FbFirstRun )
+            // Also raised when another curve button unchecks this one; only a check is sent.
+            if (FbFirstRun || !rdbCurveVisibleVA.Checked)
                 return;
 
             try
