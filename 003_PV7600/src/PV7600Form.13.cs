@@ -340,6 +340,7 @@ namespace PV7600
         {
             frm61000_4_11 f61000_4_11 = new frm61000_4_11(FiHardwareAddr, FsDecimalPoint, FlanguageList,FcMaxMinValue);
             f61000_4_11.ShowDialog();
+            f61000_4_11.Dispose();
         }
 
         private void grd3PhaseList_Resize(object sender, EventArgs e)

@@ -460,6 +460,7 @@ namespace PV7600
             frmSetup wfrma = new frmSetup(FiHardwareAddr, ref FcMaxMinValue, this.FsDecimalPoint,
                                           switchParallelOr3Phase.Value, switchBalance.Active, cbxOutputMode.SelectedIndex, this.FlanguageList);
             wfrma.ShowDialog();
+            wfrma.Dispose();
             tabControlMain.SelectedTabIndex = 0;
             if (switchParallelOr3Phase.Value)
             {

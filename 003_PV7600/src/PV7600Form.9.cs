@@ -67,6 +67,7 @@ namespace PV7600
             frmConfig cFrmConfig = new frmConfig(FiHardwareAddr, FcConfigParamter, FsDecimalPoint,
                      switchParallelOr3Phase.Value, switchBalance.Active, FlanguageList);
             cFrmConfig.ShowDialog();
+            cFrmConfig.Dispose();
         }
 
         /// <summary>
