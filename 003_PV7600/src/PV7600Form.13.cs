@@ -340,6 +340,7 @@ namespace PV7600
         {
             frm61000_4_11 f61000_4_11 = new frm61000_4_11(FiHardwareAddr, FsDecimalPoint, FlanguageList,FcMaxMinValue);
             f61000_4_11.ShowDialog();
+            f61000_4_11.Dispose();
         }
 
         private void grd3PhaseList_Resize(object sender, EventArgs e)
@@ -749,10 +750,9 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                // FbFirstRun is cleared after the lock is released, also when a read failed.
+                FbFirstRun = false;
             }
-            // FbFirstRun is cleared only after the lock is released and the method returns
-            // normally.
-            FbFirstRun = false;
             FcMaxMinValue.fMaxVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMaxDCVoltage : FcMaxMinValue.fMaxACVoltage;
             FcMaxMinValue.fMinVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMinDCVoltage : FcMaxMinValue.fMinACVoltage;
             SetMaxMinRange();
@@ -826,8 +826,8 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbFirstRun = false;
             }
-            FbFirstRun = false;
         }
 
         private void edtListRMS_OnChange(object sender, EventArgs e)
@@ -889,9 +889,8 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbFirstRun = false;
             }
-
-            FbFirstRun = false;
         }
 
         private void edtListFrequency_OnChange(object sender, EventArgs e)
@@ -992,8 +991,8 @@ namespace PV7600
             finally
             {
                 GlobalVariable.LockSession.Set();
+                FbFirstRun = false;
             }
-            FbFirstRun = false;
         }
         #endregion
     }

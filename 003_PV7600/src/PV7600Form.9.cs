@@ -67,6 +67,7 @@ namespace PV7600
             frmConfig cFrmConfig = new frmConfig(FiHardwareAddr, FcConfigParamter, FsDecimalPoint,
                      switchParallelOr3Phase.Value, switchBalance.Active, FlanguageList);
             cFrmConfig.ShowDialog();
+            cFrmConfig.Dispose();
         }
 
         /// <summary>
@@ -677,10 +678,10 @@ namespace PV7600
                 // The lock is released before FbFirstRun is lowered, so any handler that becomes
                 // live again can take the lock at once.
                 GlobalVariable.LockSession.Set();
+                // Cleared after the whole re-read, or after a failed one, so the user's later
+                // changes go to the instrument again.
+                FbFirstRun = false;
             }
-            // Cleared only after the whole re-read, so the user's later changes go to the
-            // instrument again.
-            FbFirstRun = false;
             FcMaxMinValue.fMaxVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMaxDCVoltage : FcMaxMinValue.fMaxACVoltage;
             FcMaxMinValue.fMinVoltage = cbxOutputMode.SelectedIndex == 1 ? FcMaxMinValue.fMinDCVoltage : FcMaxMinValue.fMinACVoltage;
             SetMaxMinRange();
@@ -929,7 +930,8 @@ namespace PV7600
         /// </summary>
         private void rdbCurveVisibleVA_CheckedChanged(object sender, EventArgs e)
         {
-            if (FbFirstRun )
+            // Also raised when another curve button unchecks this one; only a check is sent.
+            if (FbFirstRun || !rdbCurveVisibleVA.Checked)
                 return;
 
             try

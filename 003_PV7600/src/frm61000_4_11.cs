@@ -224,22 +224,22 @@ namespace PV7600
 
         /// <summary>
         /// Disables every dip setting while the run is triggered and enables them again when it is
-        /// not.
+        /// not, except those the operation mode or the test level holds fixed.
         /// </summary>
         private void SetTrigEnabled(bool bTrig)
         {
-            lblVnom.Enabled = !bTrig;
-            axiKnobVnom.Enabled = !bTrig;
-            edtVnom.Enabled = !bTrig;
-            lblFreq.Enabled = !bTrig;
-            axiKnobFreq.Enabled = !bTrig;
-            edtFreq.Enabled = !bTrig;
+            lblVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
+            axiKnobVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
+            edtVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
+            lblFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
+            axiKnobFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
+            edtFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
             lblOperationMode.Enabled = !bTrig;
             swtOperationMode.Enabled = !bTrig;
             lblTestLevel.Enabled = !bTrig;
             swtTestLevel.Enabled = !bTrig;
             lblRate.Enabled = !bTrig;
-            edtRate.Enabled = !bTrig;
+            edtRate.Enabled = !bTrig && (swtTestLevel.Position < 1 || swtTestLevel.Position > 4);
             lblCycle.Enabled = !bTrig;
             edtCycle.Enabled = !bTrig;
             lblCount.Enabled = !bTrig;
@@ -248,16 +248,16 @@ namespace PV7600
 
         private void SetTrigVarEnabled(bool bTrig)
         {
-            lblVnomVar.Enabled = !bTrig;
-            axiKnobVnomVar.Enabled = !bTrig;
-            edtVnomVar.Enabled = !bTrig;
-            lblFreqVar.Enabled = !bTrig;
-            axiKnobFreqVar.Enabled = !bTrig;
-            edtFreqVar.Enabled = !bTrig;
+            lblVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            axiKnobVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            edtVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            lblFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            axiKnobFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            edtFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
             lblOperationModeVar.Enabled = !bTrig;
             swtOperationModeVar.Enabled = !bTrig;
             lblRateVar.Enabled = !bTrig;
-            edtRateVar.Enabled = !bTrig;
+            edtRateVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
             lblCountVar.Enabled = !bTrig;
             edtCountVar.Enabled = !bTrig;
             lbltd.Enabled = !bTrig;
@@ -325,9 +325,9 @@ namespace PV7600
             {
                 byte[] result = new byte[255];
                 string strsOut = "";
+                GlobalVariable.LockSession.WaitOne();
                 try
                 {
-                    GlobalVariable.LockSession.WaitOne();
                     Array.Clear(result, 0, result.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RUN:STAT?", result) == 1)
                     {
@@ -371,26 +371,26 @@ namespace PV7600
                 }
                 // Step 0 holds Vnom for 0.1 s before the change, and step 4 does the same after
                 // it.
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + edtVnomVar.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnomVar.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,0,'" + ListRowCmd + "'");
                 // The step voltage is Rate percent of Vnom: 70 % of 230 V gives 161 V.
                 double dVoltage = (double)(edtRateVar.Value / 100 * edtVnomVar.Value);
                 // Cycles are turned into seconds by dividing by the frequency: 25 cycles at 50 Hz
                 // is 0.5 s.
                 double dTimer = (double)(1 / edtFreqVar.Value * edttd.Value);
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + dVoltage.ToString() + "," + dTimer.ToString() + "," + dTimer.ToString() + ",0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dVoltage.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0";
                 // Rows 1 to 3 use td, ts and ti, which the form labels as fall time, time at
                 // reduced voltage and rise time. Rows 1 and 3 also repeat their time in the fifth
                 // field.
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,1,'" + ListRowCmd + "'");
                 dTimer = (double)(1 / edtFreqVar.Value * edtts.Value);
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + dVoltage.ToString() + "," + dTimer.ToString() + ",0,0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dVoltage.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,2,'" + ListRowCmd + "'");
                 dTimer = (double)(1 / edtFreqVar.Value * edtti.Value);
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + edtVnomVar.Value.ToString() + "," + dTimer.ToString() + "," + dTimer.ToString() + ",0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnomVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,3,'" + ListRowCmd + "'");
 
-                ListRowCmd = "0," + edtFreqVar.Value.ToString() + "," + edtVnomVar.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreqVar.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnomVar.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,4,'" + ListRowCmd + "'");
                 if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:SAVE") == 0)
                 {
@@ -449,14 +449,14 @@ namespace PV7600
                     return;
                 }
                 // Vnom is held for 0.1 s before and after the single dip step.
-                ListRowCmd = "0," + edtFreq.Value.ToString() + "," + edtVnom.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreq.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnom.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,0,'" + ListRowCmd +"'");
                 double dVoltage = (double)(edtRate.Value / 100 * edtVnom.Value);
                 // The dip lasts edtCycle cycles: 0.5 cycle at 50 Hz gives 0.01 s.
                 double dTimer = (double)(1 / edtFreq.Value * edtCycle.Value);
-                ListRowCmd = "0," + edtFreq.Value.ToString() + "," + dVoltage.ToString() + "," + dTimer.ToString() + ",0,0,0,0,0";
+                ListRowCmd = "0," + edtFreq.Value.ToString().Replace(FsDecimalPoint, ".") + "," + dVoltage.ToString().Replace(FsDecimalPoint, ".") + "," + dTimer.ToString().Replace(FsDecimalPoint, ".") + ",0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,1,'" + ListRowCmd + "'");
-                ListRowCmd = "0," + edtFreq.Value.ToString() + "," + edtVnom.Value.ToString() + ",0.1,0,0,0,0,0";
+                ListRowCmd = "0," + edtFreq.Value.ToString().Replace(FsDecimalPoint, ".") + "," + edtVnom.Value.ToString().Replace(FsDecimalPoint, ".") + ",0.1,0,0,0,0,0";
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A,2,'" + ListRowCmd + "'");
                 IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:SAVE");
                 // Waits 1 s after LIST:SAVE before LIST:RUN, and the session stays locked during
