@@ -42,23 +42,22 @@ namespace PV7600
             try
             {
                 int x = 0, y = 0;
-                using (Pen pen = new Pen(Color.White))
+                Pen pen = new Pen(Color.White);
+                if (rectangle.Height > rectangle.Width)
                 {
-                    if (rectangle.Height > rectangle.Width)
-                    {
-                        x = iInterval;
-                        // The circle is centred along the longer side: half the leftover space
-                        // beyond ten intervals, plus one interval of margin.
-                        y = ((rectangle.Height - iInterval * 10) / 2) + iInterval; ;
-                        grp.DrawEllipse(pen, x, y, iDiameter, iDiameter);
-                    }
-                    else
-                    {
-                        x = ((rectangle.Width - iInterval * 10) / 2) + iInterval;
-                        y = iInterval;
-                        grp.DrawEllipse(pen, x, y, iDiameter, iDiameter);
-                    }
+                    x = iInterval;
+                    // The circle is centred along the longer side: half the leftover space beyond
+                    // ten intervals, plus one interval of margin.
+                    y = ((rectangle.Height - iInterval * 10) / 2) + iInterval; ;
+                    grp.DrawEllipse(pen, x, y, iDiameter, iDiameter);
                 }
+                else
+                {
+                    x = ((rectangle.Width - iInterval * 10) / 2) + iInterval;
+                    y = iInterval;
+                    grp.DrawEllipse(pen, x, y, iDiameter, iDiameter);
+                }
+                pen.Dispose();
             }
             catch
             {
@@ -69,26 +68,25 @@ namespace PV7600
         {
             try
             {
-                using (Pen pen = new Pen(Color.DimGray))
-                using (Font font = new Font("Calibri", 9.0f))
-                using (SolidBrush brush = new SolidBrush(Color.DimGray))
+                Pen pen = new Pen(Color.DimGray);
+                Font font = new Font("Calibri", 9.0f);
+                SolidBrush brush = new SolidBrush(Color.DimGray);
+                if (rectangle.Height > rectangle.Width)
                 {
-                    if (rectangle.Height > rectangle.Width)
-                    {
-                        int iX, iY;
-                        iX = iY = ((rectangle.Height - iInterval * 10) / 2) + iInterval;
-                        int iY2 = rectangle.Height - ((rectangle.Height - iInterval * 10) / 2) - iInterval;
-                        grp.DrawLine(pen, ptCenterPoint.X, iX, ptCenterPoint.X, iY2);
-                        grp.DrawString("90", font, brush, ptCenterPoint.X - 5, iX - iInterval);
-                        grp.DrawString("270", font, brush, ptCenterPoint.X - 5, iY2 + 15);
-                    }
-                    else
-                    {
-                        grp.DrawLine(pen, ptCenterPoint.X, iInterval, ptCenterPoint.X, rectangle.Height - iInterval);
-                        grp.DrawString("90", font, brush, ptCenterPoint.X - 5, iInterval - 15);
-                        grp.DrawString("270", font, brush, ptCenterPoint.X - 5, rectangle.Height - iInterval + 1);
-                    }
+                    int iX, iY;
+                    iX = iY = ((rectangle.Height - iInterval * 10) / 2) + iInterval;
+                    int iY2 = rectangle.Height - ((rectangle.Height - iInterval * 10) / 2) - iInterval;
+                    grp.DrawLine(pen, ptCenterPoint.X, iX, ptCenterPoint.X, iY2);
+                    grp.DrawString("90", font, brush, ptCenterPoint.X - 5, iX - iInterval);
+                    grp.DrawString("270", font, brush, ptCenterPoint.X - 5, iY2 + 15);
                 }
+                else
+                {
+                    grp.DrawLine(pen, ptCenterPoint.X, iInterval, ptCenterPoint.X, rectangle.Height - iInterval);
+                    grp.DrawString("90", font, brush, ptCenterPoint.X - 5, iInterval - 15);
+                    grp.DrawString("270", font, brush, ptCenterPoint.X - 5, rectangle.Height - iInterval + 1);
+                }
+                pen.Dispose(); font.Dispose(); brush.Dispose();
             }
             catch
             {
@@ -99,26 +97,25 @@ namespace PV7600
         {
             try
             {
-                using (Pen pen = new Pen(Color.DimGray))
-                using (Font font = new Font("Calibri", 9.0f))
-                using (SolidBrush brush = new SolidBrush(Color.DimGray))
+                Pen pen = new Pen(Color.DimGray);
+                Font font = new Font("Calibri", 9.0f);
+                SolidBrush brush = new SolidBrush(Color.DimGray);
+                if (rectangle.Height > rectangle.Width)
                 {
-                    if (rectangle.Height > rectangle.Width)
-                    {
-                        grp.DrawLine(pen, iInterval, ptCenterPoint.Y, rectangle.Width - iInterval, ptCenterPoint.Y);
-                        grp.DrawString("180", font, brush, iInterval-15, ptCenterPoint.Y);
-                        grp.DrawString("0", font, brush, rectangle.Width - iInterval + 5, ptCenterPoint.Y);
-                    }
-                    else
-                    {
-                        int iX = ((rectangle.Width - iInterval * 10) / 2) + iInterval;
-                        int iX2 = rectangle.Width - ((rectangle.Width - iInterval * 10) / 2) - iInterval;
-                        grp.DrawLine(pen, iX, ptCenterPoint.Y, iX2, ptCenterPoint.Y);
-                        grp.DrawString("180", font, brush, iX - 25, ptCenterPoint.Y - 5);
-                        grp.DrawString("0", font, brush, iX2 + 5, ptCenterPoint.Y - 5);
-
-                    }
+                    grp.DrawLine(pen, iInterval, ptCenterPoint.Y, rectangle.Width - iInterval, ptCenterPoint.Y);
+                    grp.DrawString("180", font, brush, iInterval-15, ptCenterPoint.Y);
+                    grp.DrawString("0", font, brush, rectangle.Width - iInterval + 5, ptCenterPoint.Y);
                 }
+                else
+                {
+                    int iX = ((rectangle.Width - iInterval * 10) / 2) + iInterval;
+                    int iX2 = rectangle.Width - ((rectangle.Width - iInterval * 10) / 2) - iInterval;
+                    grp.DrawLine(pen, iX, ptCenterPoint.Y, iX2, ptCenterPoint.Y);
+                    grp.DrawString("180", font, brush, iX - 25, ptCenterPoint.Y - 5);
+                    grp.DrawString("0", font, brush, iX2 + 5, ptCenterPoint.Y - 5);
+
+                }
+                pen.Dispose(); font.Dispose(); brush.Dispose();
             }
             catch
             {
@@ -128,23 +125,22 @@ namespace PV7600
         {
             try
             {
-                using (Pen pen = new Pen(Color.DimGray))
-                using (Font font = new Font("Calibri", 9.0f))
-                using (SolidBrush brush = new SolidBrush(Color.DimGray))
-                {
-                    pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-                    Point p = new Point(0,0), p1 = new Point(0,0);
-                    // The diagonals go from the centre out to the radius at 45 and 225 degrees, in
-                    // screen coordinates where +Y is down. The 45 degree point therefore lands
-                    // bottom-right, which is why it carries the "315" label.
-                    p.X = (int)(Math.Cos(45 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
-                    p.Y = (int)(Math.Sin(45 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
-                    p1.X = (int)(Math.Cos(225 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
-                    p1.Y = (int)(Math.Sin(225 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
-                    grp.DrawLine(pen, p.X, p.Y, p1.X, p1.Y);
-                    grp.DrawString("135", font, brush, p1.X-25, p1.Y-10);
-                    grp.DrawString("315", font, brush, p.X+10, p.Y);
-                }
+                Pen pen = new Pen(Color.DimGray);
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+                Font font = new Font("Calibri", 9.0f);
+                SolidBrush brush = new SolidBrush(Color.DimGray);
+                Point p = new Point(0,0), p1 = new Point(0,0);
+                // The diagonals go from the centre out to the radius at 45 and 225 degrees, in
+                // screen coordinates where +Y is down. The 45 degree point therefore lands
+                // bottom-right, which is why it carries the "315" label.
+                p.X = (int)(Math.Cos(45 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
+                p.Y = (int)(Math.Sin(45 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
+                p1.X = (int)(Math.Cos(225 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
+                p1.Y = (int)(Math.Sin(225 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
+                grp.DrawLine(pen, p.X, p.Y, p1.X, p1.Y);
+                grp.DrawString("135", font, brush, p1.X-25, p1.Y-10);
+                grp.DrawString("315", font, brush, p.X+10, p.Y);
+                pen.Dispose(); font.Dispose(); brush.Dispose();
             }
             catch
             {
@@ -155,20 +151,19 @@ namespace PV7600
         {
             try
             {
-                using (Pen pen = new Pen(Color.DimGray))
-                using (Font font = new Font("Calibri", 9.0f))
-                using (SolidBrush brush = new SolidBrush(Color.DimGray))
-                {
-                    pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-                    Point p = new Point(0, 0), p1 = new Point(0, 0);
-                    p.X = (int)(Math.Cos(315 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
-                    p.Y = (int)(Math.Sin(315 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
-                    p1.X = (int)(Math.Cos(135 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
-                    p1.Y = (int)(Math.Sin(135 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
-                    grp.DrawLine(pen, p.X, p.Y, p1.X, p1.Y);
-                    grp.DrawString("45", font, brush, p.X+15, p.Y-10);
-                    grp.DrawString("225", font, brush, p1.X-15, p1.Y+5);
-                }
+                Pen pen = new Pen(Color.DimGray);
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+                Font font = new Font("Calibri", 9.0f);
+                SolidBrush brush = new SolidBrush(Color.DimGray);
+                Point p = new Point(0, 0), p1 = new Point(0, 0);
+                p.X = (int)(Math.Cos(315 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
+                p.Y = (int)(Math.Sin(315 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
+                p1.X = (int)(Math.Cos(135 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.X);
+                p1.Y = (int)(Math.Sin(135 * (Math.PI / 180)) * iRadial) + (ptCenterPoint.Y);
+                grp.DrawLine(pen, p.X, p.Y, p1.X, p1.Y);
+                grp.DrawString("45", font, brush, p.X+15, p.Y-10);
+                grp.DrawString("225", font, brush, p1.X-15, p1.Y+5);
+                pen.Dispose(); font.Dispose(); brush.Dispose();
             }
             catch
             {
@@ -188,18 +183,17 @@ namespace PV7600
             // Screen Y grows downward, so the sine term is subtracted to make positive angles turn
             // counter-clockwise on screen.
             p.Y = this.ptCenterPoint.Y - ((int)num1);
-            using (Pen pen = new Pen(Color.Yellow))
-            {
-                // Mode 1, or any unknown mode, stays yellow; 2 is green and 3 is red, one colour
-                // for each phase A, B, C.
-                if (iMode == 2)
-                    pen.Color = Color.Green;
-                else if (iMode == 3)
-                    pen.Color = Color.Red;
-                pen.Width = 3.0f;
-                pen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
-                grp.DrawLine(pen, ptCenterPoint.X, ptCenterPoint.Y, p.X, p.Y);
-            }
+            Pen pen = new Pen(Color.Yellow);
+            // Mode 1, or any unknown mode, stays yellow; 2 is green and 3 is red, one colour for
+            // each phase A, B, C.
+            if (iMode == 2)
+                pen.Color = Color.Green;
+            else if (iMode == 3)
+                pen.Color = Color.Red;
+            pen.Width = 3.0f;
+            pen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
+            grp.DrawLine(pen, ptCenterPoint.X, ptCenterPoint.Y, p.X, p.Y);
+            pen.Dispose();
         }
 
         void DrawVector(System.Drawing.Graphics grp, double AValue, double APhase, double BValue, double BPhase, double CValue, double CPhase)
