@@ -70,8 +70,8 @@ namespace PV7600
                     {
                         string tmpString = line[index].Trim();
                         string tmpLowerString = tmpString.ToLower();
-                        // The point is swapped for the locale decimal separator only for
-                        // validation. The cell receives the untouched tmpString.
+                        // The point is swapped for the locale decimal separator, for the check
+                        // below and for the cell, which the clamp then parses in the culture.
                         tmpLowerString = tmpLowerString.Replace(".",FsDecimalPoint);
                         nCol = nCol1;
                         // Column 1 accepts only the eleven built-in wave names, compared in lower
@@ -81,10 +81,9 @@ namespace PV7600
                         {
                             if (!customWave.Contains(tmpLowerString))
                             {
-                                // An unknown value ends this row's loop without an error. The row
-                                // stays in the grid, and this cell and the cells after it are left
-                                // empty.
-                                break;
+                                // An unknown value fails the import like a non-numeric field: the
+                                // catch below clears the grid and reports the row and column.
+                                throw new FormatException(FlanguageList["IncorrectFileFormat"]);
                             }
                         }
                         else if (nCol1 == 10)
@@ -93,7 +92,7 @@ namespace PV7600
                             // case.
                             if (tmpLowerString != "time" && tmpLowerString != "trig")
                             {
-                                break;
+                                throw new FormatException(FlanguageList["IncorrectFileFormat"]);
                             }
                         }
                         else
@@ -103,13 +102,11 @@ namespace PV7600
                             Convert.ToDouble(tmpLowerString);
                         }
 
-                        dv.Rows[nRow].Cells[nCol1].Value = tmpString;
+                        dv.Rows[nRow].Cells[nCol1].Value = tmpString.Replace(".", FsDecimalPoint);
                         index++;
                     }
                 }
 
-                // Closing happens only on the success path. Early returns and exceptions leave the
-                // reader to the garbage collector.
                 if (streamReader != null)
                     streamReader.Close();
 
@@ -126,6 +123,11 @@ namespace PV7600
                                 FlanguageList["Column"] + "[" + nCol + "]"+"\r\n" +
                                 ex.Message);
                 return false;
+            }
+            finally
+            {
+                // The early return and the catch leave the file closed too.
+                streamReader.Close();
             }
 
             return true;
@@ -242,7 +244,7 @@ namespace PV7600
                         {
                             if (!customWave.Contains(tmpLowerString))
                             {
-                                break;
+                                throw new FormatException(FlanguageList["IncorrectFileFormat"]);
                             }
                         }
                         else if (nCol1 == 16)
@@ -250,7 +252,7 @@ namespace PV7600
                             // The last column must be "time" or "trig".
                             if (tmpLowerString != "time" && tmpLowerString != "trig")
                             {
-                                break;
+                                throw new FormatException(FlanguageList["IncorrectFileFormat"]);
                             }
                         }
                         else
@@ -260,7 +262,7 @@ namespace PV7600
                             Convert.ToDouble(tmpLowerString);
                         }
 
-                        dv.Rows[nRow].Cells[nCol1].Value = tmpString;
+                        dv.Rows[nRow].Cells[nCol1].Value = tmpString.Replace(".", FsDecimalPoint);
                         index++;
                     }
                 }
@@ -281,6 +283,10 @@ namespace PV7600
                                 ex.Message);
                 return false;
             }
+            finally
+            {
+                streamReader.Close();
+            }
 
             return true;
 
@@ -295,9 +301,8 @@ namespace PV7600
             {
                 for (int i = 0; i < grd3PhaseList.Rows.Count; i++)
                 {
-                    // The Value is dereferenced without a null check, so a null cell throws and
-                    // ends the clamping through the empty catch.
-                    if (grd3PhaseList.Rows[i].Cells[11].Value.ToString() != "")
+                    // A null cell reads as "" and is skipped, so it does not end the clamping.
+                    if (Convert.ToString(grd3PhaseList.Rows[i].Cells[11].Value) != "")
                     {
                         if (Convert.ToDouble(grd3PhaseList.Rows[i].Cells[11].Value.ToString()) > FcMaxMinValue.fMaxFrequency)
                         {
@@ -311,7 +316,7 @@ namespace PV7600
 
                     for (int j = 4; j < 7; j++)
                     {
-                        if (grd3PhaseList.Rows[i].Cells[j].Value.ToString() != "")
+                        if (Convert.ToString(grd3PhaseList.Rows[i].Cells[j].Value) != "")
                         {
                             if (Convert.ToDouble(grd3PhaseList.Rows[i].Cells[j].Value.ToString()) > FcMaxMinValue.fMaxVoltage)
                             {
