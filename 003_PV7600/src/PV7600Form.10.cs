@@ -722,6 +722,15 @@ namespace PV7600
             // leaving later parameters unchanged on the device and showing no "finished" message.
             string strData = "";
             int iRow = grdScan.CurrentRow.Index;
+            // A row with an empty cell, such as one whose load query failed, stops the download
+            // the same way, before anything is sent.
+            for (int i = 0; i < grdScan.ColumnCount; i++)
+            {
+                if (Convert.ToString(grdScan.Rows[iRow].Cells[i].Value) == "")
+                {
+                    return;
+                }
+            }
             try
             {
                 GlobalVariable.LockSession.WaitOne();

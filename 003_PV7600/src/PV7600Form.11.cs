@@ -552,8 +552,8 @@ namespace PV7600
 
         /// <summary>
         /// This is the inverse of GetWaveTypeNameFromIndex. Built-in names must be lower case,
-        /// because callers lower the text first. Self-defined names use the combo item index plus
-        /// 11. Unknown names give -1.
+        /// because callers lower the text first. Self-defined names, matched in any letter case,
+        /// use the combo item index plus 11. Unknown names give -1.
         /// </summary>
         private int GetWaveIndexFromTypeName(string sname)
         {
@@ -579,8 +579,8 @@ namespace PV7600
                 return 9;
             else if (sname.Equals("2nd_impulse"))
                 return 10;
-            else if (cbxSelfDefineWaveFileName.Items.IndexOf(sname) >= 0)
-                return 11 + cbxSelfDefineWaveFileName.Items.IndexOf(sname);
+            else if (cbxSelfDefineWaveFileName.FindStringExact(sname) >= 0)
+                return 11 + cbxSelfDefineWaveFileName.FindStringExact(sname);
             else
                 return -1;
         }

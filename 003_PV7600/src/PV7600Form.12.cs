@@ -193,6 +193,18 @@ namespace PV7600
             {
                 return;
             }
+            // A row with an empty cell, such as one whose load query failed, stops the download
+            // before anything is sent.
+            foreach (DataGridViewRow row in (superTabControlList.SelectedTabIndex == 0) ? grdList.Rows : grd3PhaseList.Rows)
+            {
+                foreach (DataGridViewCell cell in row.Cells)
+                {
+                    if (Convert.ToString(cell.Value) == "")
+                    {
+                        return;
+                    }
+                }
+            }
             if (superTabControlList.SelectedTabIndex == 0)
             {
                 DownLoadList();
@@ -824,9 +836,9 @@ namespace PV7600
                 prgSelfDefineWave.Value = 0;
 
                 int iGroup = 0;
-                // Rows are read in blocks of 16, so the row count must be a multiple of 16.
-                // Otherwise Rows[i + j] runs past the end. Group numbers start at 0 and go up by
-                // one for each block.
+                // Rows are read in blocks of 16. A last block short of 16 rows, as after importing
+                // a shorter file, is filled up with 0. Group numbers start at 0 and go up by one
+                // for each block.
                 for (int i = 0; i < grdSelfDefineWave.RowCount; i = i + 16)
                 {
                     strCmd = "";
@@ -837,14 +849,14 @@ namespace PV7600
                         if (j < 15)
                         {
                             string strDecimalPointValue = "";
-                            strDecimalPointValue = grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString();
+                            strDecimalPointValue = (i + j < grdSelfDefineWave.RowCount) ? grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString() : "0";
                             strDecimalPointValue = strDecimalPointValue.Replace(FsDecimalPoint, ".");                           
                             strCmd = strCmd + strDecimalPointValue + ",";
                         }
                         else
                         {
                             string strDecimalPointValue = "";
-                            strDecimalPointValue = grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString();
+                            strDecimalPointValue = (i + j < grdSelfDefineWave.RowCount) ? grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString() : "0";
                             strDecimalPointValue = strDecimalPointValue.Replace(FsDecimalPoint, ".");
                             strCmd = strCmd + strDecimalPointValue;
                         }
