@@ -714,12 +714,12 @@ namespace PV7600
                 prgSelfDefineWave.Visible = false;
                 SortSelfDefineWaveList();
                 DrawSelfDefineWavePlot();
-                // This is not reached when the recall fails, so FbFirstRun, which was set only
-                // after the recall, stays false on that path too.
-                FbFirstRun = false;
             }
             finally
             {
+                // FbFirstRun was false on entry, so it is cleared on every exit, also when a reply
+                // fails to parse.
+                FbFirstRun = false;
                 FbLoadOrImport = false;
                 GlobalVariable.LockSession.Set();
             }
@@ -948,9 +948,9 @@ namespace PV7600
                     int iListRowIndex;
                     iListRowIndex = grdSelfDefineWave.Rows.Add();
 
-                    // Parsed with the current culture, so the decimal separator in the file must
-                    // match the local one.
-                    double currentValue = Convert.ToDouble(info[1]);
+                    // A point is swapped for the locale decimal separator, as in the list import,
+                    // before the value is parsed with the current culture.
+                    double currentValue = Convert.ToDouble(info[1].Replace(".", FsDecimalPoint));
                     if (currentValue > 1.0000000)
                         grdSelfDefineWave.Rows[iListRowIndex].Cells[1].Value = 1;
                     else if (currentValue < -1.0000000)
@@ -976,6 +976,8 @@ namespace PV7600
             }
             finally
             {
+                // The early return and the catch leave the file closed too.
+                StreamReadLine.Close();
                 prgSelfDefineWave.Visible = false;
                 FbLoadOrImport = false;
             }
