@@ -193,6 +193,18 @@ namespace PV7600
             {
                 return;
             }
+            // A row with an empty cell, such as one whose load query failed, stops the download
+            // before anything is sent.
+            foreach (DataGridViewRow row in (superTabControlList.SelectedTabIndex == 0) ? grdList.Rows : grd3PhaseList.Rows)
+            {
+                foreach (DataGridViewCell cell in row.Cells)
+                {
+                    if (Convert.ToString(cell.Value) == "")
+                    {
+                        return;
+                    }
+                }
+            }
             if (superTabControlList.SelectedTabIndex == 0)
             {
                 DownLoadList();
@@ -702,12 +714,12 @@ namespace PV7600
                 prgSelfDefineWave.Visible = false;
                 SortSelfDefineWaveList();
                 DrawSelfDefineWavePlot();
-                // This is not reached when the recall fails, so FbFirstRun, which was set only
-                // after the recall, stays false on that path too.
-                FbFirstRun = false;
             }
             finally
             {
+                // FbFirstRun was false on entry, so it is cleared on every exit, also when a reply
+                // fails to parse.
+                FbFirstRun = false;
                 FbLoadOrImport = false;
                 GlobalVariable.LockSession.Set();
             }
@@ -824,9 +836,9 @@ namespace PV7600
                 prgSelfDefineWave.Value = 0;
 
                 int iGroup = 0;
-                // Rows are read in blocks of 16, so the row count must be a multiple of 16.
-                // Otherwise Rows[i + j] runs past the end. Group numbers start at 0 and go up by
-                // one for each block.
+                // Rows are read in blocks of 16. A last block short of 16 rows, as after importing
+                // a shorter file, is filled up with 0. Group numbers start at 0 and go up by one
+                // for each block.
                 for (int i = 0; i < grdSelfDefineWave.RowCount; i = i + 16)
                 {
                     strCmd = "";
@@ -837,14 +849,14 @@ namespace PV7600
                         if (j < 15)
                         {
                             string strDecimalPointValue = "";
-                            strDecimalPointValue = grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString();
+                            strDecimalPointValue = (i + j < grdSelfDefineWave.RowCount) ? grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString() : "0";
                             strDecimalPointValue = strDecimalPointValue.Replace(FsDecimalPoint, ".");                           
                             strCmd = strCmd + strDecimalPointValue + ",";
                         }
                         else
                         {
                             string strDecimalPointValue = "";
-                            strDecimalPointValue = grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString();
+                            strDecimalPointValue = (i + j < grdSelfDefineWave.RowCount) ? grdSelfDefineWave.Rows[i + j].Cells[1].Value.ToString() : "0";
                             strDecimalPointValue = strDecimalPointValue.Replace(FsDecimalPoint, ".");
                             strCmd = strCmd + strDecimalPointValue;
                         }
@@ -936,9 +948,9 @@ namespace PV7600
                     int iListRowIndex;
                     iListRowIndex = grdSelfDefineWave.Rows.Add();
 
-                    // Parsed with the current culture, so the decimal separator in the file must
-                    // match the local one.
-                    double currentValue = Convert.ToDouble(info[1]);
+                    // A point is swapped for the locale decimal separator, as in the list import,
+                    // before the value is parsed with the current culture.
+                    double currentValue = Convert.ToDouble(info[1].Replace(".", FsDecimalPoint));
                     if (currentValue > 1.0000000)
                         grdSelfDefineWave.Rows[iListRowIndex].Cells[1].Value = 1;
                     else if (currentValue < -1.0000000)
@@ -964,6 +976,8 @@ namespace PV7600
             }
             finally
             {
+                // The early return and the catch leave the file closed too.
+                StreamReadLine.Close();
                 prgSelfDefineWave.Visible = false;
                 FbLoadOrImport = false;
             }
