@@ -157,7 +157,8 @@ namespace MulDevice
                         ((PV3600)dcc.obj).CloseForm();
                     }
                     this.panMain.Controls.Remove(dcc.obj);
-                    PublicClass.DeviceControlList.Remove(dcc);
+                    lock (PublicClass.DeviceControlList)
+                        PublicClass.DeviceControlList.Remove(dcc);
                     if (FfmSelectDeviceForm != null)
                     {
                         // Puts the alias back into the selection list so the device can be picked
@@ -404,7 +405,12 @@ namespace MulDevice
                 return;
             if (FcnDatabaseLink.State == ConnectionState.Closed)
                 return;
-            foreach (DeviceControlClass dcc in PublicClass.DeviceControlList)
+            // The UI thread adds and removes panels meanwhile, so a copy taken under the list's
+            // lock is walked here.
+            DeviceControlClass[] aDeviceControl;
+            lock (PublicClass.DeviceControlList)
+                aDeviceControl = PublicClass.DeviceControlList.ToArray();
+            foreach (DeviceControlClass dcc in aDeviceControl)
             {
                 if (dcc.obj is PV3100)
                 {

@@ -189,7 +189,8 @@ namespace MulDevice
                     DeviceControlClass DeviceObj = new DeviceControlClass();
                     DeviceObj.DeviceBaseInformation = Information;
                     DeviceObj.obj = tem_PV3100;
-                    PublicClass.DeviceControlList.Add(DeviceObj);
+                    lock (PublicClass.DeviceControlList)
+                        PublicClass.DeviceControlList.Add(DeviceObj);
                     // Removing the entry stops the same device from being added twice. Types other
                     // than PV3100 and PV3600 stay listed and add nothing.
                     this.lstDeviceList.Items.RemoveAt(this.lstDeviceList.SelectedIndex);
@@ -203,7 +204,8 @@ namespace MulDevice
                     DeviceControlClass DeviceObj = new DeviceControlClass();
                     DeviceObj.DeviceBaseInformation = Information;
                     DeviceObj.obj = tem_PV3600;
-                    PublicClass.DeviceControlList.Add(DeviceObj);
+                    lock (PublicClass.DeviceControlList)
+                        PublicClass.DeviceControlList.Add(DeviceObj);
                     this.lstDeviceList.Items.RemoveAt(this.lstDeviceList.SelectedIndex);
                 }
             }
