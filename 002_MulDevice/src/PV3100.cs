@@ -438,7 +438,14 @@ namespace MulDevice
 
         private void timerReadData_Tick(object sender, EventArgs e)
         {
-            ReadData();
+            // A reply that fails to parse ends this poll only; the next tick polls again.
+            try
+            {
+                ReadData();
+            }
+            catch
+            {
+            }
         }
 
         private void btnMore_Click(object sender, EventArgs e)
