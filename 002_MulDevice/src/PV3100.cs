@@ -401,6 +401,7 @@ namespace MulDevice
                     sCurrentMin = sCurrentMin.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.ValueMin = Convert.ToDouble(sCurrentMin);
                 }
+                Array.Clear(RecBuf, 0, RecBuf.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", RecBuf) == 1)
                 {
                     sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');

@@ -700,6 +700,7 @@ namespace MulDevice
                         FcMaxMinValue.fMinVoltage = Convert.ToDouble(sMinVolt);
                     }
 
+                    Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
                         string sVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
@@ -883,6 +884,7 @@ namespace MulDevice
                         FcMaxMinValue.fMinVoltage = Convert.ToDouble(sMinCurr);
                     }
 
+                    Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
                         string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
