@@ -77,6 +77,15 @@ public class MulDeviceTests
                 Assert.Equal(new[] { "A@1" }, Selection().lstDeviceList.Items.Cast<string>());
                 Assert.Equal("1", Ui.Query(21, "LINK?"));
                 Assert.Equal("DUPL", Ui.Query(21, "LINK:MODE?"));
+
+                // Closed by the user, the window only hides; a shutdown is let through.
+                FormClosingEventArgs byUser = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                FormClosingEventArgs byShutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+                typeof(Form).GetMethod("OnFormClosing", Ui.Hidden).Invoke(Selection(), new object[] { byUser });
+                typeof(Form).GetMethod("OnFormClosing", Ui.Hidden).Invoke(Selection(), new object[] { byShutdown });
+                Assert.True(byUser.Cancel);
+                Assert.False(Selection().Visible);
+                Assert.False(byShutdown.Cancel);
             }
             finally
             {

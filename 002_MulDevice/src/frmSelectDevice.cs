@@ -155,9 +155,10 @@ namespace MulDevice
         private void frmSelectDevice_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             Hide();
-            // Cancelling the close and hiding keeps this one instance alive, so devices already
-            // taken from the list stay removed when the dialog is shown again.
-            e.Cancel = true; 
+            // Cancelling the user's close and hiding keeps this one instance alive, so devices
+            // already taken from the list stay removed when the dialog is shown again. Any other
+            // close (application exit, shutdown) goes ahead.
+            e.Cancel = (e.CloseReason == CloseReason.UserClosing);
         }
         private void lstDeviceList_DoubleClick(object sender, System.EventArgs e)
         {
