@@ -284,6 +284,38 @@ public class MulDeviceTests
     }
 
     [Fact]
+    public void Pv3600FindsTheLoadInResistanceMode()
+    {
+        Ui.Run(() =>
+        {
+            // Channel 1 starts as a supply and channel 2 as a load, each with the load in CR at 40 ohm.
+            Ui.Write(33, "CHAN 1;:SYST:FUNC Load", "CHAN 1;:FUNC RES", "CHAN 1;:RES 40", "CHAN 1;:SYST:FUNC SOUR",
+                "CHAN 2;:SYST:FUNC Load", "CHAN 2;:FUNC RES", "CHAN 2;:RES 40");
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("R@1", "PV3600", 33), Dev("R@2", "PV3600", 33));
+            try
+            {
+                PV3600 source = Add<PV3600>("R@1");
+                PV3600 load = Add<PV3600>("R@2");
+                Ui.Find<SwitchButton>(source, "switchPowerOrLoad").Value = false;
+
+                foreach (PV3600 d in new[] { source, load })
+                {
+                    Assert.Equal(DevComponents.DotNetBar.eButtonColor.Orange, Ui.Find<DevComponents.DotNetBar.ButtonX>(d, "btnCR").ColorTable);
+                    Assert.Equal(40, d.edtLoadSet.Value);
+                    d.edtLoadSet.Value = 30;
+                }
+                Assert.Equal("30", Ui.Query(33, "CHAN 1;:RES?"));
+                Assert.Equal("30", Ui.Query(33, "CHAN 2;:RES?"));
+            }
+            finally
+            {
+                Ui.Close(plug.DisposePlug, form);
+            }
+        });
+    }
+
+    [Fact]
     public void SavedTableShowsInDataQueryAndExportsAndDeletes()
     {
         Ui.Run(() =>

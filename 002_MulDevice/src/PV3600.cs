@@ -813,7 +813,7 @@ namespace MulDevice
                             edtLoadSet.Value = FcMaxMinValue.fCurrent;
                             edtLoadSet.Precision = 2;
                         }
-                        else if ((sKey == "RESISTNACE") || (sKey == "CRCC"))//CRФЃЪН
+                        else if ((sKey == "RESISTANCE") || (sKey == "CRCC"))//CRФЃЪН
                         {
                             this.btnCR.ColorTable = DevComponents.DotNetBar.eButtonColor.Orange;
                             lblMeasureLoadUnit.Text = "Ω";
@@ -992,7 +992,7 @@ namespace MulDevice
                             edtLoadSet.ValueMin = FcMaxMinValue.fMinCurrent;
                             edtLoadSet.Value = FcMaxMinValue.fCurrent;
                         }
-                        else if ((sKey == "RESISTNACE") || (sKey == "CRCC"))//CRФЃЪН
+                        else if ((sKey == "RESISTANCE") || (sKey == "CRCC"))//CRФЃЪН
                         {
                             this.btnCR.ColorTable = DevComponents.DotNetBar.eButtonColor.Orange;
                             lblMeasureLoadUnit.Text = "Ω";
