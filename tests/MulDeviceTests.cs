@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -279,6 +280,35 @@ public class MulDeviceTests
             finally
             {
                 Ui.Close(plug.DisposePlug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3600LoadSetpointIsKeptWhereDecimalsUseAComma()
+    {
+        Ui.Run(() =>
+        {
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("S@1", "PV3600", 34));
+            try
+            {
+                PV3600 d = Add<PV3600>("S@1");
+                Ui.Find<SwitchButton>(d, "switchPowerOrLoad").Value = false;
+                Ui.Find<Button>(d, "btnCC").PerformClick();
+                d.edtLoadSet.Value = 2.5;
+                Ui.Find<Button>(d, "btnCV").PerformClick();
+                Ui.Find<Button>(d, "btnCC").PerformClick();
+
+                Assert.Equal(2.5, d.edtLoadSet.Value);
+                Assert.Equal("2.5", Ui.Query(34, "CHAN 1;:CURR?"));
+            }
+            finally
+            {
+                Ui.Close(plug.DisposePlug, form);
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         });
     }

@@ -1854,22 +1854,22 @@ namespace MulDevice
                 if (btnCV.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT " + str);
-                    FcMaxMinValue.fVoltage = Convert.ToDouble(str);
+                    FcMaxMinValue.fVoltage = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
                 else if (btnCC.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR " + str);
-                    FcMaxMinValue.fCurrent = Convert.ToDouble(str);
+                    FcMaxMinValue.fCurrent = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
                 else if (btnCR.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES " + str);
-                    FcMaxMinValue.fRes = Convert.ToDouble(str);
+                    FcMaxMinValue.fRes = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
                 else if (btnCW.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW " + str);
-                    FcMaxMinValue.fPower = Convert.ToDouble(str);
+                    FcMaxMinValue.fPower = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
             }
             catch
