@@ -324,7 +324,7 @@ namespace MulDevice
             }
             finally
             {
-                if (FcnDatabaseLink.State == ConnectionState.Open)
+                if (FcnDatabaseLink != null && FcnDatabaseLink.State == ConnectionState.Open)
                     FcnDatabaseLink.Close();
             }
             return true;
@@ -349,7 +349,7 @@ namespace MulDevice
             }
             finally
             {
-                FcnDatabaseLink.Close();
+                FcnDatabaseLink?.Close();
             }
         }
 
