@@ -132,7 +132,8 @@ namespace MulDevice
             catch
             {
             }
-            // A null here makes the double-click handler end in its catch with nothing added.
+            // A null here makes the double-click handler end in its catch, which shows the error,
+            // with nothing added.
             return null;
         }
         #endregion 
@@ -210,8 +211,9 @@ namespace MulDevice
                     this.lstDeviceList.Items.RemoveAt(this.lstDeviceList.SelectedIndex);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion 
