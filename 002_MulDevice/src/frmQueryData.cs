@@ -210,7 +210,12 @@ namespace MulDevice
                             {
                                 if (builder.Length > 0)
                                     builder.Append(cCSV);
-                                builder.Append(dv.Rows[i].Cells[j].Value.ToString());
+                                // A value holding the separator, a quote or a line break is quoted,
+                                // its quotes doubled.
+                                string sValue = dv.Rows[i].Cells[j].Value.ToString();
+                                if (sValue.IndexOfAny(new char[] { cCSV, '"', '\r', '\n' }) >= 0)
+                                    sValue = "\"" + sValue.Replace("\"", "\"\"") + "\"";
+                                builder.Append(sValue);
                             }
                         }
                         sr.WriteLine(builder.ToString());
