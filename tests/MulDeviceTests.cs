@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,6 +78,15 @@ public class MulDeviceTests
                 Assert.Equal(new[] { "A@1" }, Selection().lstDeviceList.Items.Cast<string>());
                 Assert.Equal("1", Ui.Query(21, "LINK?"));
                 Assert.Equal("DUPL", Ui.Query(21, "LINK:MODE?"));
+
+                // Closed by the user, the window only hides; a shutdown is let through.
+                FormClosingEventArgs byUser = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                FormClosingEventArgs byShutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+                typeof(Form).GetMethod("OnFormClosing", Ui.Hidden).Invoke(Selection(), new object[] { byUser });
+                typeof(Form).GetMethod("OnFormClosing", Ui.Hidden).Invoke(Selection(), new object[] { byShutdown });
+                Assert.True(byUser.Cancel);
+                Assert.False(Selection().Visible);
+                Assert.False(byShutdown.Cancel);
             }
             finally
             {
@@ -266,6 +276,67 @@ public class MulDeviceTests
                 Assert.Equal("50", Ui.Query(29, "CHAN 1;:POW?"));
                 Assert.Equal("1", Ui.Query(29, "CHAN 1;:INP?"));
                 Assert.True(Ui.WaitFor(() => Math.Abs(Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureValue").Value - 50) < 1e-6));
+            }
+            finally
+            {
+                Ui.Close(plug.DisposePlug, form);
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3600LoadSetpointIsKeptWhereDecimalsUseAComma()
+    {
+        Ui.Run(() =>
+        {
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("S@1", "PV3600", 34));
+            try
+            {
+                PV3600 d = Add<PV3600>("S@1");
+                Ui.Find<SwitchButton>(d, "switchPowerOrLoad").Value = false;
+                Ui.Find<Button>(d, "btnCC").PerformClick();
+                d.edtLoadSet.Value = 2.5;
+                Ui.Find<Button>(d, "btnCV").PerformClick();
+                Ui.Find<Button>(d, "btnCC").PerformClick();
+
+                Assert.Equal(2.5, d.edtLoadSet.Value);
+                Assert.Equal("2.5", Ui.Query(34, "CHAN 1;:CURR?"));
+            }
+            finally
+            {
+                Ui.Close(plug.DisposePlug, form);
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        });
+    }
+
+    [Fact]
+    public void Pv3600FindsTheLoadInResistanceMode()
+    {
+        Ui.Run(() =>
+        {
+            // Channel 1 starts as a supply and channel 2 as a load, each with the load in CR at 40 ohm.
+            Ui.Write(33, "CHAN 1;:SYST:FUNC Load", "CHAN 1;:FUNC RES", "CHAN 1;:RES 40", "CHAN 1;:SYST:FUNC SOUR",
+                "CHAN 2;:SYST:FUNC Load", "CHAN 2;:FUNC RES", "CHAN 2;:RES 40");
+            MulDevice.MulDevice plug = new MulDevice.MulDevice();
+            MulDeviceForm form = Open(plug, Dev("R@1", "PV3600", 33), Dev("R@2", "PV3600", 33));
+            try
+            {
+                PV3600 source = Add<PV3600>("R@1");
+                PV3600 load = Add<PV3600>("R@2");
+                Ui.Find<SwitchButton>(source, "switchPowerOrLoad").Value = false;
+
+                foreach (PV3600 d in new[] { source, load })
+                {
+                    Assert.Equal(DevComponents.DotNetBar.eButtonColor.Orange, Ui.Find<DevComponents.DotNetBar.ButtonX>(d, "btnCR").ColorTable);
+                    Assert.Equal(40, d.edtLoadSet.Value);
+                    d.edtLoadSet.Value = 30;
+                }
+                Assert.Equal("30", Ui.Query(33, "CHAN 1;:RES?"));
+                Assert.Equal("30", Ui.Query(33, "CHAN 2;:RES?"));
             }
             finally
             {

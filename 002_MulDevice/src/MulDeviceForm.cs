@@ -157,7 +157,8 @@ namespace MulDevice
                         ((PV3600)dcc.obj).CloseForm();
                     }
                     this.panMain.Controls.Remove(dcc.obj);
-                    PublicClass.DeviceControlList.Remove(dcc);
+                    lock (PublicClass.DeviceControlList)
+                        PublicClass.DeviceControlList.Remove(dcc);
                     if (FfmSelectDeviceForm != null)
                     {
                         // Puts the alias back into the selection list so the device can be picked
@@ -323,7 +324,7 @@ namespace MulDevice
             }
             finally
             {
-                if (FcnDatabaseLink.State == ConnectionState.Open)
+                if (FcnDatabaseLink != null && FcnDatabaseLink.State == ConnectionState.Open)
                     FcnDatabaseLink.Close();
             }
             return true;
@@ -348,7 +349,7 @@ namespace MulDevice
             }
             finally
             {
-                FcnDatabaseLink.Close();
+                FcnDatabaseLink?.Close();
             }
         }
 
@@ -404,7 +405,12 @@ namespace MulDevice
                 return;
             if (FcnDatabaseLink.State == ConnectionState.Closed)
                 return;
-            foreach (DeviceControlClass dcc in PublicClass.DeviceControlList)
+            // The UI thread adds and removes panels meanwhile, so a copy taken under the list's
+            // lock is walked here.
+            DeviceControlClass[] aDeviceControl;
+            lock (PublicClass.DeviceControlList)
+                aDeviceControl = PublicClass.DeviceControlList.ToArray();
+            foreach (DeviceControlClass dcc in aDeviceControl)
             {
                 if (dcc.obj is PV3100)
                 {

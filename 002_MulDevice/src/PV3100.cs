@@ -401,6 +401,7 @@ namespace MulDevice
                     sCurrentMin = sCurrentMin.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.ValueMin = Convert.ToDouble(sCurrentMin);
                 }
+                Array.Clear(RecBuf, 0, RecBuf.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", RecBuf) == 1)
                 {
                     sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
@@ -438,7 +439,14 @@ namespace MulDevice
 
         private void timerReadData_Tick(object sender, EventArgs e)
         {
-            ReadData();
+            // A reply that fails to parse ends this poll only; the next tick polls again.
+            try
+            {
+                ReadData();
+            }
+            catch
+            {
+            }
         }
 
         private void btnMore_Click(object sender, EventArgs e)

@@ -700,6 +700,7 @@ namespace MulDevice
                         FcMaxMinValue.fMinVoltage = Convert.ToDouble(sMinVolt);
                     }
 
+                    Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
                         string sVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
@@ -812,7 +813,7 @@ namespace MulDevice
                             edtLoadSet.Value = FcMaxMinValue.fCurrent;
                             edtLoadSet.Precision = 2;
                         }
-                        else if ((sKey == "RESISTNACE") || (sKey == "CRCC"))//CRФЃЪН
+                        else if ((sKey == "RESISTANCE") || (sKey == "CRCC"))//CRФЃЪН
                         {
                             this.btnCR.ColorTable = DevComponents.DotNetBar.eButtonColor.Orange;
                             lblMeasureLoadUnit.Text = "Ω";
@@ -883,6 +884,7 @@ namespace MulDevice
                         FcMaxMinValue.fMinVoltage = Convert.ToDouble(sMinCurr);
                     }
 
+                    Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
                         string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
@@ -990,7 +992,7 @@ namespace MulDevice
                             edtLoadSet.ValueMin = FcMaxMinValue.fMinCurrent;
                             edtLoadSet.Value = FcMaxMinValue.fCurrent;
                         }
-                        else if ((sKey == "RESISTNACE") || (sKey == "CRCC"))//CRФЃЪН
+                        else if ((sKey == "RESISTANCE") || (sKey == "CRCC"))//CRФЃЪН
                         {
                             this.btnCR.ColorTable = DevComponents.DotNetBar.eButtonColor.Orange;
                             lblMeasureLoadUnit.Text = "Ω";
@@ -1852,22 +1854,22 @@ namespace MulDevice
                 if (btnCV.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT " + str);
-                    FcMaxMinValue.fVoltage = Convert.ToDouble(str);
+                    FcMaxMinValue.fVoltage = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
                 else if (btnCC.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR " + str);
-                    FcMaxMinValue.fCurrent = Convert.ToDouble(str);
+                    FcMaxMinValue.fCurrent = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
                 else if (btnCR.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES " + str);
-                    FcMaxMinValue.fRes = Convert.ToDouble(str);
+                    FcMaxMinValue.fRes = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
                 else if (btnCW.ColorTable == eButtonColor.Orange)
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW " + str);
-                    FcMaxMinValue.fPower = Convert.ToDouble(str);
+                    FcMaxMinValue.fPower = Convert.ToDouble(str, CultureInfo.InvariantCulture);
                 }
             }
             catch

@@ -132,7 +132,8 @@ namespace MulDevice
             catch
             {
             }
-            // A null here makes the double-click handler end in its catch with nothing added.
+            // A null here makes the double-click handler end in its catch, which shows the error,
+            // with nothing added.
             return null;
         }
         #endregion 
@@ -155,9 +156,10 @@ namespace MulDevice
         private void frmSelectDevice_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             Hide();
-            // Cancelling the close and hiding keeps this one instance alive, so devices already
-            // taken from the list stay removed when the dialog is shown again.
-            e.Cancel = true; 
+            // Cancelling the user's close and hiding keeps this one instance alive, so devices
+            // already taken from the list stay removed when the dialog is shown again. Any other
+            // close (application exit, shutdown) goes ahead.
+            e.Cancel = (e.CloseReason == CloseReason.UserClosing);
         }
         private void lstDeviceList_DoubleClick(object sender, System.EventArgs e)
         {
@@ -189,7 +191,8 @@ namespace MulDevice
                     DeviceControlClass DeviceObj = new DeviceControlClass();
                     DeviceObj.DeviceBaseInformation = Information;
                     DeviceObj.obj = tem_PV3100;
-                    PublicClass.DeviceControlList.Add(DeviceObj);
+                    lock (PublicClass.DeviceControlList)
+                        PublicClass.DeviceControlList.Add(DeviceObj);
                     // Removing the entry stops the same device from being added twice. Types other
                     // than PV3100 and PV3600 stay listed and add nothing.
                     this.lstDeviceList.Items.RemoveAt(this.lstDeviceList.SelectedIndex);
@@ -203,12 +206,14 @@ namespace MulDevice
                     DeviceControlClass DeviceObj = new DeviceControlClass();
                     DeviceObj.DeviceBaseInformation = Information;
                     DeviceObj.obj = tem_PV3600;
-                    PublicClass.DeviceControlList.Add(DeviceObj);
+                    lock (PublicClass.DeviceControlList)
+                        PublicClass.DeviceControlList.Add(DeviceObj);
                     this.lstDeviceList.Items.RemoveAt(this.lstDeviceList.SelectedIndex);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion 
