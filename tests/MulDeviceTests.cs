@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -256,7 +255,8 @@ public class MulDeviceTests
     [Fact]
     public void Pv3600LoadModeSetpointAndReadout()
     {
-        Ui.Run(() =>
+        // On a machine that writes decimals with a comma.
+        Ui.Run(() => Ui.InCommaCulture(() =>
         {
             MulDevice.MulDevice plug = new MulDevice.MulDevice();
             MulDeviceForm form = Open(plug, Dev("K@1", "PV3600", 29));
@@ -276,41 +276,20 @@ public class MulDeviceTests
                 Assert.Equal("50", Ui.Query(29, "CHAN 1;:POW?"));
                 Assert.Equal("1", Ui.Query(29, "CHAN 1;:INP?"));
                 Assert.True(Ui.WaitFor(() => Math.Abs(Ui.Find<AxiSevenSegmentAnalogX>(d, "edtMeasureValue").Value - 50) < 1e-6));
-            }
-            finally
-            {
-                Ui.Close(plug.DisposePlug, form);
-            }
-        });
-    }
 
-    [Fact]
-    public void Pv3600LoadSetpointIsKeptWhereDecimalsUseAComma()
-    {
-        Ui.Run(() =>
-        {
-            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            MulDevice.MulDevice plug = new MulDevice.MulDevice();
-            MulDeviceForm form = Open(plug, Dev("S@1", "PV3600", 34));
-            try
-            {
-                PV3600 d = Add<PV3600>("S@1");
-                Ui.Find<SwitchButton>(d, "switchPowerOrLoad").Value = false;
+                // A fractional setpoint is kept as set when the mode is left and taken again.
                 Ui.Find<Button>(d, "btnCC").PerformClick();
                 d.edtLoadSet.Value = 2.5;
                 Ui.Find<Button>(d, "btnCV").PerformClick();
                 Ui.Find<Button>(d, "btnCC").PerformClick();
-
                 Assert.Equal(2.5, d.edtLoadSet.Value);
-                Assert.Equal("2.5", Ui.Query(34, "CHAN 1;:CURR?"));
+                Assert.Equal("2.5", Ui.Query(29, "CHAN 1;:CURR?"));
             }
             finally
             {
                 Ui.Close(plug.DisposePlug, form);
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
-        });
+        }));
     }
 
     [Fact]

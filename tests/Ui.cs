@@ -119,6 +119,15 @@ public static class Ui
 
     public const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
+    /// <summary>Runs body on a machine that writes decimals with a comma; the instruments still take points.</summary>
+    public static void InCommaCulture(Action body)
+    {
+        System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try { body(); }
+        finally { Thread.CurrentThread.CurrentCulture = culture; }
+    }
+
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true)[0];
