@@ -228,12 +228,14 @@ namespace PV7600
         /// </summary>
         private void SetTrigEnabled(bool bTrig)
         {
-            lblVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
-            axiKnobVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
-            edtVnom.Enabled = !bTrig && swtOperationMode.Position == 1;
-            lblFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
-            axiKnobFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
-            edtFreq.Enabled = !bTrig && swtOperationMode.Position == 1;
+            // Vnom and frequency stay fixed unless the operation mode is 1.
+            bool bVnomFree = !bTrig && swtOperationMode.Position == 1;
+            lblVnom.Enabled = bVnomFree;
+            axiKnobVnom.Enabled = bVnomFree;
+            edtVnom.Enabled = bVnomFree;
+            lblFreq.Enabled = bVnomFree;
+            axiKnobFreq.Enabled = bVnomFree;
+            edtFreq.Enabled = bVnomFree;
             lblOperationMode.Enabled = !bTrig;
             swtOperationMode.Enabled = !bTrig;
             lblTestLevel.Enabled = !bTrig;
@@ -248,16 +250,18 @@ namespace PV7600
 
         private void SetTrigVarEnabled(bool bTrig)
         {
-            lblVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
-            axiKnobVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
-            edtVnomVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
-            lblFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
-            axiKnobFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
-            edtFreqVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            // Vnom, frequency and rate stay fixed unless the operation mode is 1.
+            bool bVnomFree = !bTrig && swtOperationModeVar.Position == 1;
+            lblVnomVar.Enabled = bVnomFree;
+            axiKnobVnomVar.Enabled = bVnomFree;
+            edtVnomVar.Enabled = bVnomFree;
+            lblFreqVar.Enabled = bVnomFree;
+            axiKnobFreqVar.Enabled = bVnomFree;
+            edtFreqVar.Enabled = bVnomFree;
             lblOperationModeVar.Enabled = !bTrig;
             swtOperationModeVar.Enabled = !bTrig;
             lblRateVar.Enabled = !bTrig;
-            edtRateVar.Enabled = !bTrig && swtOperationModeVar.Position == 1;
+            edtRateVar.Enabled = bVnomFree;
             lblCountVar.Enabled = !bTrig;
             edtCountVar.Enabled = !bTrig;
             lbltd.Enabled = !bTrig;
