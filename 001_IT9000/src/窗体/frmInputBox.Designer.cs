@@ -50,7 +50,7 @@ namespace IT9000.窗体
             this.btnOK.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.btnOK.TabIndex = 2;
             this.btnOK.Text = "OK";
-            this.btnOK.Click += new System.EventHandler(this.buttonX1_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnCancel
             // 

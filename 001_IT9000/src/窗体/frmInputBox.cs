@@ -41,7 +41,7 @@ namespace IT9000.窗体
         /// Only an exactly empty name is rejected, so a name of spaces passes. Setting DialogResult
         /// to None keeps the dialog open despite the button's OK result.
         /// </summary>
-        private void buttonX1_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             if (edtTableName.Text == "")
             {

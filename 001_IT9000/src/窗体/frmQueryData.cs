@@ -26,9 +26,8 @@ namespace IT9000.窗体
             // The first character of the returned locale string becomes the export separator in
             // place of the default comma.
             StringBuilder retVal = new StringBuilder(255);
-            GetLocaleInfo(0x800, (int)0xC, retVal, 255);
-            string localeDate = retVal.ToString();
-            FsCSV = localeDate[0];
+            GetLocaleInfo(0x800, 0xC, retVal, 255);
+            FsCSV = retVal.ToString()[0];
         }
 
         /// <summary>
@@ -117,9 +116,9 @@ namespace IT9000.窗体
                 // Brackets quote the name and any "]" inside is doubled, so a]b becomes [a]]b]. A
                 // table without an ID column makes Fill throw, and the catch shows the message.
                 string cmdText = "select * from [" + sTableName.Replace("]", "]]") + "] order by ID";
-                System.Data.OleDb.OleDbDataAdapter command1 = new System.Data.OleDb.OleDbDataAdapter(cmdText, GlobalVariable.g_cnDatabaseLink);
+                System.Data.OleDb.OleDbDataAdapter adapter = new System.Data.OleDb.OleDbDataAdapter(cmdText, GlobalVariable.g_cnDatabaseLink);
                 // Fill opens and closes the connection itself when it finds it closed.
-                command1.Fill(dataSet1);
+                adapter.Fill(dataSet1);
                 dataGridView1.DataSource = dataSet1.Tables[0].DefaultView;
 
                 for (int i = 0; i < dataGridView1.ColumnCount; i++)
@@ -205,7 +204,7 @@ namespace IT9000.窗体
                 return;
 
             SaveFileDialog saveDlg = new SaveFileDialog();
-            saveDlg.Filter = "csv files|*.csv"; ;
+            saveDlg.Filter = "csv files|*.csv";
             saveDlg.FilterIndex = 1;
             saveDlg.RestoreDirectory = true;
             saveDlg.Title = "Export CSV File";
@@ -230,10 +229,8 @@ namespace IT9000.窗体
                 {
                     StringBuilder builder = new StringBuilder();
 
-                    int row = 0;
-                    builder.Clear();
                     // Only visible columns are written, in grid column order.
-                    for (int col = row; col < dv.ColumnCount; col++)
+                    for (int col = 0; col < dv.ColumnCount; col++)
                     {
                         if (dv.Columns[col].Visible == true)
                         {
@@ -248,7 +245,7 @@ namespace IT9000.窗体
                     for (int i = 0; i < dv.Rows.Count; i++)
                     {
                         builder.Clear();
-                        for (int j = row; j < dv.ColumnCount; j++)
+                        for (int j = 0; j < dv.ColumnCount; j++)
                         {
                             if (dv.Columns[j].Visible == true)
                             {

@@ -66,8 +66,7 @@ namespace IT9000.窗体
                 {
                     if (rConfig.lSelectChannelList.Count > 0)
                     {
-                        CSetValuePerRate rSetValuePerRate = rConfig.lSelectChannelList[0];
-                        return rSetValuePerRate.sAliasName;
+                        return rConfig.lSelectChannelList[0].sAliasName;
                     }
                     else
                         return "";

@@ -19,7 +19,7 @@ namespace IT9000.窗体
             this.tbnCancel = new System.Windows.Forms.Button();
             this.tbnOK = new System.Windows.Forms.Button();
             this.lblSelectDevice = new System.Windows.Forms.Label();
-            this.ckxAllDataField = new System.Windows.Forms.CheckBox();
+            this.ckxAllDevice = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
             // lstSelectDevice
@@ -60,23 +60,23 @@ namespace IT9000.窗体
             this.lblSelectDevice.TabIndex = 11;
             this.lblSelectDevice.Text = "Use Device";
             // 
-            // ckxAllDataField
+            // ckxAllDevice
             // 
-            this.ckxAllDataField.AutoSize = true;
-            this.ckxAllDataField.Location = new System.Drawing.Point(120, 8);
-            this.ckxAllDataField.Name = "ckxAllDataField";
-            this.ckxAllDataField.Size = new System.Drawing.Size(41, 18);
-            this.ckxAllDataField.TabIndex = 146;
-            this.ckxAllDataField.Text = "All";
-            this.ckxAllDataField.UseVisualStyleBackColor = true;
-            this.ckxAllDataField.Click += new System.EventHandler(this.ckxAllDataField_Click);
+            this.ckxAllDevice.AutoSize = true;
+            this.ckxAllDevice.Location = new System.Drawing.Point(120, 8);
+            this.ckxAllDevice.Name = "ckxAllDevice";
+            this.ckxAllDevice.Size = new System.Drawing.Size(41, 18);
+            this.ckxAllDevice.TabIndex = 146;
+            this.ckxAllDevice.Text = "All";
+            this.ckxAllDevice.UseVisualStyleBackColor = true;
+            this.ckxAllDevice.Click += new System.EventHandler(this.ckxAllDevice_Click);
             // 
             // frmSelectMultiDevice
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(170, 408);
-            this.Controls.Add(this.ckxAllDataField);
+            this.Controls.Add(this.ckxAllDevice);
             this.Controls.Add(this.lstSelectDevice);
             this.Controls.Add(this.tbnCancel);
             this.Controls.Add(this.tbnOK);
@@ -96,6 +96,6 @@ namespace IT9000.窗体
         private System.Windows.Forms.Button tbnCancel;
         private System.Windows.Forms.Button tbnOK;
         private System.Windows.Forms.Label lblSelectDevice;
-        public System.Windows.Forms.CheckBox ckxAllDataField;
+        public System.Windows.Forms.CheckBox ckxAllDevice;
     }
 }

@@ -38,7 +38,7 @@ namespace IT9000.窗体
                 tbnOK.Text = FIT9000.FlanguageList["OK"];
                 tbnCancel.Text = FIT9000.FlanguageList["Cancel"];
 
-                ckxAllDataField.Text = FIT9000.FlanguageList["SelectAll"];
+                ckxAllDevice.Text = FIT9000.FlanguageList["SelectAll"];
             }
             catch
             {
@@ -53,8 +53,7 @@ namespace IT9000.窗体
             bool boolSel = true;
             for (int i = 0; i < lst.Items.Count; i++)
             {
-                bool sel = lst.GetItemChecked(i);
-                if (sel == false)
+                if (!lst.GetItemChecked(i))
                 {
                     boolSel = false;
                     break;
@@ -92,7 +91,7 @@ namespace IT9000.窗体
                     }
                 }
 
-                ckxAllDataField.Checked = IsSelectAllItem(lstSelectDevice);
+                ckxAllDevice.Checked = IsSelectAllItem(lstSelectDevice);
             }
             catch
             {
@@ -124,10 +123,10 @@ namespace IT9000.窗体
         /// <summary>
         /// Click is raised after the box toggles, so Checked already holds the new state.
         /// </summary>
-        private void ckxAllDataField_Click(object sender, EventArgs e)
+        private void ckxAllDevice_Click(object sender, EventArgs e)
         {
             for (int i = 0; i < lstSelectDevice.Items.Count; i++)
-                lstSelectDevice.SetItemChecked(i, ckxAllDataField.Checked);
+                lstSelectDevice.SetItemChecked(i, ckxAllDevice.Checked);
         }
     }
 }
