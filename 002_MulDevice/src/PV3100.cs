@@ -41,7 +41,7 @@ namespace MulDevice
             String sOutOn;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "OUTP?", RecBuf) == 1)
             {
-                sOutOn = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0').Trim().ToUpper();
+                sOutOn = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0').Trim().ToUpper();
                 // FbFirst makes the OnChange handlers return early, so setting the switch here
                 // does not send OUTP back to the device.
                 FbFirst = true;
@@ -62,7 +62,7 @@ namespace MulDevice
             String sMeasureV;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "FETC:VOLT?", RecBuf) == 1)
             {
-                sMeasureV = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0').Trim();
+                sMeasureV = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0').Trim();
                 sMeasureV = sMeasureV.Replace(".", PublicClass.DecimalPoint);
                 this.edtMeasureV.Value = Convert.ToDouble(sMeasureV);
                 // Voltage and current share Y axis 0, and its span only ever grows. For example,
@@ -80,7 +80,7 @@ namespace MulDevice
             String sMeasureA;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "FETC:CURR?", RecBuf) == 1)
             {
-                sMeasureA = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0').Trim();
+                sMeasureA = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0').Trim();
                 sMeasureA = sMeasureA.Replace(".", PublicClass.DecimalPoint);
                 this.edtMeasureA.Value = Convert.ToDouble(sMeasureA);
                 if (this.edtMeasureA.Value > this.pltVA.get_YAxis(0).Span)
@@ -94,7 +94,7 @@ namespace MulDevice
             String sSetV;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "VOLT?", RecBuf) == 1)
             {
-                sSetV = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                sSetV = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                 sSetV = sSetV.Replace(".", PublicClass.DecimalPoint);
                 Double dTemp = Convert.ToDouble(sSetV);
                 // The set-value controls are only updated when the device value differs.
@@ -111,7 +111,7 @@ namespace MulDevice
             String sSetA;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", RecBuf) == 1)
             {
-                sSetA = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                sSetA = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                 sSetA = sSetA.Replace(".", PublicClass.DecimalPoint);
                 Double dTemp = Convert.ToDouble(sSetA);
                 if (dTemp != this.edtASet.Value)
@@ -127,7 +127,7 @@ namespace MulDevice
             UInt16 iEvent;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "STAT:QUES:COND?", RecBuf) == 1)
             {
-                sEvent = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                sEvent = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                 iEvent = Convert.ToUInt16(sEvent);
                 // Any of the low six bits (mask 0x3F) lights PS. For example, 0x04 turns it on,
                 // but 0x40 alone leaves it off.
@@ -142,16 +142,16 @@ namespace MulDevice
             }
 
             Array.Clear(RecBuf, 0, RecBuf.Length);
-            String sEvent1;
-            UInt16 iEvent2;
+            String sOperEvent;
+            UInt16 iOperEvent;
             if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "STAT:OPER:COND?", RecBuf) == 1)
             {
-                sEvent1 = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
-                iEvent2 = Convert.ToUInt16(sEvent1);
+                sOperEvent = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
+                iOperEvent = Convert.ToUInt16(sOperEvent);
                 // Bit 0x10 drives CV and bit 0x20 drives CC. They are read independently, so both
                 // lights or neither can be on.
-                this.ledCV.Active = ((iEvent2 & 0x10) == 0x10);
-                this.ledCC.Active = ((iEvent2 & 0x20) == 0x20);
+                this.ledCV.Active = ((iOperEvent & 0x10) == 0x10);
+                this.ledCC.Active = ((iOperEvent & 0x20) == 0x20);
             }
         }
 
@@ -177,7 +177,7 @@ namespace MulDevice
                 String sOutOn;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "OUTP?", RecBuf) == 1)
                 {
-                    sOutOn = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0').Trim().ToUpper();
+                    sOutOn = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0').Trim().ToUpper();
                     if ((sOutOn == "1") || (sOutOn == "ON"))
                     {
                         this.switchOutputOnOff.Active = true;
@@ -193,7 +193,7 @@ namespace MulDevice
                 // device's own range.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "VOLT? MAX", RecBuf) == 1)
                 {
-                    sVoltageMax = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sVoltageMax = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sVoltageMax = sVoltageMax.Replace(".", PublicClass.DecimalPoint);
                     this.edtVSet.ValueMax = Convert.ToDouble(sVoltageMax);
                 }
@@ -201,7 +201,7 @@ namespace MulDevice
                 String sVoltageMin;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "VOLT? MIN", RecBuf) == 1)
                 {
-                    sVoltageMin = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sVoltageMin = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sVoltageMin = sVoltageMin.Replace(".", PublicClass.DecimalPoint);
                     this.edtVSet.ValueMin = Convert.ToDouble(sVoltageMin);
                 }
@@ -209,7 +209,7 @@ namespace MulDevice
                 String sVoltageMeasure;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "VOLT?", RecBuf) == 1)
                 {
-                    sVoltageMeasure = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sVoltageMeasure = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sVoltageMeasure = sVoltageMeasure.Replace(".", PublicClass.DecimalPoint);
                     this.edtVSet.Value = Convert.ToDouble(sVoltageMeasure);
 
@@ -219,7 +219,7 @@ namespace MulDevice
                 String sCurrentMax;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR? MAX", RecBuf) == 1)
                 {
-                    sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sCurrentMax = sCurrentMax.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.ValueMax = Convert.ToDouble(sCurrentMax);
                 }
@@ -227,7 +227,7 @@ namespace MulDevice
                 String sCurrentMin;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR? MIN", RecBuf) == 1)
                 {
-                    sCurrentMin = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sCurrentMin = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sCurrentMin = sCurrentMin.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.ValueMin = Convert.ToDouble(sCurrentMin);
                 }
@@ -235,7 +235,7 @@ namespace MulDevice
                 String sCurrentMeasure;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", RecBuf) == 1)
                 {
-                    sCurrentMeasure = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sCurrentMeasure = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sCurrentMeasure = sCurrentMeasure.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.Value = Convert.ToDouble(sCurrentMeasure);
                 }
@@ -389,7 +389,7 @@ namespace MulDevice
                 // The current limits and setpoint are refreshed after every voltage change.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR? MAX", RecBuf) == 1)
                 {
-                    sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sCurrentMax = sCurrentMax.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.ValueMax = Convert.ToDouble(sCurrentMax);
                 }
@@ -397,14 +397,14 @@ namespace MulDevice
                 String sCurrentMin;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR? MIN", RecBuf) == 1)
                 {
-                    sCurrentMin = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sCurrentMin = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sCurrentMin = sCurrentMin.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.ValueMin = Convert.ToDouble(sCurrentMin);
                 }
                 Array.Clear(RecBuf, 0, RecBuf.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", RecBuf) == 1)
                 {
-                    sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, 255).Trim('\0');
+                    sCurrentMax = System.Text.Encoding.Default.GetString(RecBuf, 0, RecBuf.Length).Trim('\0');
                     sCurrentMax = sCurrentMax.Replace(".", PublicClass.DecimalPoint);
                     this.edtASet.Value = Convert.ToDouble(sCurrentMax);
                 }

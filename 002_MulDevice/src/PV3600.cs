@@ -87,7 +87,7 @@ namespace MulDevice
         public char FsCSV = ',';
 
         [DllImport("kernel32.dll")]
-        static extern int GetLocaleInfo(int d, int s, StringBuilder k, int dd);
+        static extern int GetLocaleInfo(int Locale, int LCType, StringBuilder lpLCData, int cchData);
 
         public PV3600(CMulDeviceBaseInformation md, MulDeviceForm fm)
         {
@@ -112,8 +112,7 @@ namespace MulDevice
                 // An alias of the form "name@N" selects channel N; for example, "X@2" gives the
                 // prefix "CHAN 2;:". Any other alias, including one with more than one '@', keeps
                 // channel 1.
-                string str = md.DeviceAliasName;
-                string[] sp = str.Split('@');
+                string[] sp = md.DeviceAliasName.Split('@');
                 if (sp.Length == 2)
                 {
                     this.FsChannelCommand = "CHAN " + sp[1] + ";:";
@@ -132,7 +131,6 @@ namespace MulDevice
                 // system list separator, and FsCSV keeps its first character. If the call writes
                 // nothing, sb[0] throws and the catch below skips InitDevice.
                 GetLocaleInfo(2048, 0xC, sb, 255);
-                string sCSV = sb.ToString();
                 this.FsCSV = sb[0];
 
 
@@ -248,10 +246,10 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "OUTP?", buf) == 1)
                     {
-                        // The buffer is zero-filled, so trimming '\0' (new char[1]) strips the
-                        // unused tail before the reply is compared.
-                        string str = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
-                        FcMeasureData.bOnOff = ((str == "1") || (str == "ON")) ? true : false;
+                        // The buffer is zero-filled, so trimming '\0' strips the unused tail before
+                        // the reply is compared.
+                        string str = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
+                        FcMeasureData.bOnOff = (str == "1") || (str == "ON");
                     }
                     //
                     //ЖСШЁВтСПжЕ
@@ -261,7 +259,7 @@ namespace MulDevice
                         // The failure count resets only on a successful FETC? read; failures of
                         // the other queries are not counted.
                         iConnectFailCount = 0;
-                        string sFetc = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sFetc = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         if (sFetc != "")
                         {
                             string[] Fetc;
@@ -299,7 +297,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "STAT:QUES:COND?", buf) == 1)
                     {
-                        string sStatus = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sStatus = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         // A non-numeric reply throws here and the rest of the pass is skipped. The
                         // UI update below still runs with the last stored values.
                         FcMeasureData.iQuesStatus64 = Convert.ToInt64(sStatus);
@@ -307,7 +305,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "STAT:OPER:COND?", buf) == 1)
                     {
-                        string sStatus = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sStatus = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         // Convert.ToUInt16 rejects replies outside 0 to 65535, which also abandons
                         // the pass.
                         FcMeasureData.iOperStatus = Convert.ToUInt16(sStatus);
@@ -323,10 +321,7 @@ namespace MulDevice
                 {
                     if (this.InvokeRequired)
                     {
-                        UpdateMeterValue deleUpdateControlValue = new UpdateMeterValue(this.updateMeterValue);
-                        object[] theParams = new object[1];
-                        theParams[0] = true;
-                        this.Invoke(deleUpdateControlValue, theParams);
+                        this.Invoke(new UpdateMeterValue(this.updateMeterValue), true);
                     }
                 }
                 catch
@@ -337,8 +332,7 @@ namespace MulDevice
             // appears only then.
             if (bConnected && (this.InvokeRequired))
             {
-                UpdateCommnuicationError deleUpdateError = new UpdateCommnuicationError(this.updateCommnuicationError);
-                this.Invoke(deleUpdateError);
+                this.Invoke(new UpdateCommnuicationError(this.updateCommnuicationError));
             }
         }
         private Thread FReadPowerDataThread;
@@ -389,8 +383,8 @@ namespace MulDevice
                     // In load mode the on/off state is queried with INP? rather than OUTP?.
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "INP?", buf) == 1)
                     {
-                        string str = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
-                        FcMeasureData.bOnOff = ((str == "1") || (str == "ON")) ? true : false;
+                        string str = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
+                        FcMeasureData.bOnOff = (str == "1") || (str == "ON");
                     }
                     //
                     //ЖСШЁВтСПжЕ
@@ -398,7 +392,7 @@ namespace MulDevice
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FETC?", buf) == 1)
                     {
                         iConnectFailCount = 0;
-                        string sFetc = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sFetc = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         if (sFetc != "")
                         {
                             string[] Fetc;
@@ -441,13 +435,13 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "STAT:QUES:COND?", buf) == 1)
                     {
-                        string sStatus = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sStatus = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         FcMeasureData.iQuesStatus64 = Convert.ToInt64(sStatus);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "STAT:OPER:COND?", buf) == 1)
                     {
-                        string sStatus = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sStatus = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         FcMeasureData.iOperStatus = Convert.ToUInt16(sStatus);
                     }
                 }
@@ -458,10 +452,7 @@ namespace MulDevice
                 {
                     if (this.InvokeRequired)
                     {
-                        UpdateMeterValue deleUpdateControlValue = new UpdateMeterValue(this.updateMeterValue);
-                        object[] theParams = new object[1];
-                        theParams[0] = false;
-                        this.Invoke(deleUpdateControlValue, theParams);
+                        this.Invoke(new UpdateMeterValue(this.updateMeterValue), false);
                     }
                 }
                 catch
@@ -470,8 +461,7 @@ namespace MulDevice
             }
             if (bConnected && (this.InvokeRequired))
             {
-                UpdateCommnuicationError deleUpdateError = new UpdateCommnuicationError(this.updateCommnuicationError);
-                this.Invoke(deleUpdateError);
+                this.Invoke(new UpdateCommnuicationError(this.updateCommnuicationError));
             }
         }
 
@@ -527,7 +517,7 @@ namespace MulDevice
                 // panPower.Visible.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "SYST:FUNC?", buf) == 1)
                 {
-                    string sfunc = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                    string sfunc = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                     if (sfunc == "SOURCE")
                     {
                         this.panPower.Visible = true;
@@ -549,7 +539,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "OUTP?", buf) == 1)
                     {
-                        string str = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string str = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         if ((str == "1") || (str == "ON"))
                         {
                             this.switchPowerOutputOnOff.Active = true;
@@ -563,7 +553,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC?", buf) == 1)
                     {
-                        string sMode = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string sMode = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         if (sMode == "VOLTAGE")
                         {
                             this.rdbPowerConfigCV.Checked = true;
@@ -577,7 +567,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MAX", buf) == 1)
                     {
-                        string sVoltMax = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sVoltMax = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sVoltMax = sVoltMax.Replace(".", PublicClass.DecimalPoint);
                         this.edtPowerVSet.ValueMax = Convert.ToDouble(sVoltMax);
                     }
@@ -585,7 +575,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MIN", buf) == 1)
                     {
-                        string sVoltMin = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sVoltMin = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sVoltMin = sVoltMin.Replace(".", PublicClass.DecimalPoint);
                         this.edtPowerVSet.ValueMin = Convert.ToDouble(sVoltMin);
                     }
@@ -593,7 +583,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
-                        string sVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sVolt = sVolt.Replace(".", PublicClass.DecimalPoint);
                         this.edtPowerVSet.Value = Convert.ToDouble(sVolt);
                     }
@@ -601,21 +591,21 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetPowerMaxCurrent = Convert.ToDouble(sMaxCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetPowerMinCurrent = Convert.ToDouble(sMinCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetPowerCurrent = Convert.ToDouble(sCurr);
                     }
@@ -623,21 +613,21 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetMaxHighCurrent = Convert.ToDouble(sMaxCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetMinHighCurrent = Convert.ToDouble(sMinCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetHighCurrent = Convert.ToDouble(sCurr);
                     }
@@ -670,7 +660,7 @@ namespace MulDevice
                     // the supply values read before the switch.
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "INP?", buf) == 1)
                     {
-                        string str = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string str = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         if ((str == "1") || (str == "ON"))
                         {
                             this.switchLoadOutputOnOff.Active = true;
@@ -687,7 +677,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MAX", buf) == 1)
                     {
-                        string sMaxVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxVolt = sMaxVolt.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxVoltage = Convert.ToDouble(sMaxVolt);
                     }
@@ -695,7 +685,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MIN", buf) == 1)
                     {
-                        string sMinVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinVolt = sMinVolt.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinVoltage = Convert.ToDouble(sMinVolt);
                     }
@@ -703,7 +693,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
-                        string sVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sVolt = sVolt.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fVoltage = Convert.ToDouble(sVolt);
                     }
@@ -714,7 +704,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxCurrent = Convert.ToDouble(sMaxCurr);
                     }
@@ -722,7 +712,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinCurrent = Convert.ToDouble(sMinCurr);
                     }
@@ -730,7 +720,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fCurrent = Convert.ToDouble(sCurr);
                     }
@@ -738,7 +728,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW? MAX", buf) == 1)
                     {
-                        string sMaxPower = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxPower = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxPower = sMaxPower.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxPower = Convert.ToDouble(sMaxPower);
                     }
@@ -746,7 +736,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW? MIN", buf) == 1)
                     {
-                        string sMinPower = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinPower = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinPower = sMinPower.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinPower = Convert.ToDouble(sMinPower);
                     }
@@ -754,7 +744,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW?", buf) == 1)
                     {
-                        string sPower = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sPower = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sPower = sPower.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fPower = Convert.ToDouble(sPower);
                     }
@@ -762,7 +752,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES? MAX", buf) == 1)
                     {
-                        string sMaxRes = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxRes = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxRes = sMaxRes.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxRes = Convert.ToDouble(sMaxRes);
                     }
@@ -770,7 +760,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES? MIN", buf) == 1)
                     {
-                        string sMinRes = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinRes = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinRes = sMinRes.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinRes = Convert.ToDouble(sMinRes);
                     }
@@ -778,7 +768,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES?", buf) == 1)
                     {
-                        string sRes = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sRes = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sRes = sRes.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fRes = Convert.ToDouble(sRes);
                     }
@@ -789,7 +779,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC?", buf) == 1)
                     {
-                        string sKey = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string sKey = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         // The key is matched exactly after upper-casing. A reply that matches none
                         // of these leaves every mode button flat, so setpoint edits and the load
                         // readout do nothing until a mode button is pressed.
@@ -855,7 +845,7 @@ namespace MulDevice
                     // load poller starts.
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "INP?", buf) == 1)
                     {
-                        string str = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string str = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         if ((str == "1") || (str == "ON"))
                         {
                             this.switchLoadOutputOnOff.Active = true;
@@ -871,7 +861,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxVoltage = Convert.ToDouble(sMaxCurr);
                     }
@@ -879,7 +869,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinVoltage = Convert.ToDouble(sMinCurr);
                     }
@@ -887,7 +877,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fVoltage = Convert.ToDouble(sCurr);
                     }
@@ -895,7 +885,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxCurrent = Convert.ToDouble(sMaxCurr);
                     }
@@ -903,7 +893,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinCurrent = Convert.ToDouble(sMinCurr);
                     }
@@ -911,7 +901,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fCurrent = Convert.ToDouble(sCurr);
                     }
@@ -919,7 +909,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW? MAX", buf) == 1)
                     {
-                        string sMaxPower = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxPower = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxPower = sMaxPower.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxPower = Convert.ToDouble(sMaxPower);
                     }
@@ -927,7 +917,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW? MIN", buf) == 1)
                     {
-                        string sMinPower = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinPower = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinPower = sMinPower.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinPower = Convert.ToDouble(sMinPower);
                     }
@@ -935,7 +925,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "POW?", buf) == 1)
                     {
-                        string sPower = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sPower = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sPower = sPower.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fPower = Convert.ToDouble(sPower);
                     }
@@ -943,7 +933,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES? MAX", buf) == 1)
                     {
-                        string sMaxRes = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxRes = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxRes = sMaxRes.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMaxRes = Convert.ToDouble(sMaxRes);
                     }
@@ -951,7 +941,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES? MIN", buf) == 1)
                     {
-                        string sMinRes = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinRes = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinRes = sMinRes.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fMinRes = Convert.ToDouble(sMinRes);
                     }
@@ -959,7 +949,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "RES?", buf) == 1)
                     {
-                        string sRes = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sRes = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sRes = sRes.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fRes = Convert.ToDouble(sRes);
                     }
@@ -971,7 +961,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC?", buf) == 1)
                     {
-                        string sKey = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string sKey = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         // This is the same mode mapping as in the supply branch; keep the two
                         // lists in step.
                         if ((sKey == "VOLTAGE") || (sKey == "CV+CC" || sKey == "CV+CR"))//CVФЃЪН
@@ -1023,7 +1013,7 @@ namespace MulDevice
                     // go straight into the supply controls.
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "OUTP?", buf) == 1)
                     {
-                        string sOut = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string sOut = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         if ((sOut == "1") || (sOut == "ON"))
                         {
                             this.switchPowerOutputOnOff.Active = true;
@@ -1037,7 +1027,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "FUNC?", buf) == 1)
                     {
-                        string sFunc = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]).Trim().ToUpper();
+                        string sFunc = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0').Trim().ToUpper();
                         if (sFunc == "VOLTAGE")
                         {
                             this.rdbPowerConfigCV.Checked = true;
@@ -1053,7 +1043,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MAX", buf) == 1)
                     {
-                        string sMaxVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxVolt = sMaxVolt.Replace(".", PublicClass.DecimalPoint);
                         this.edtPowerVSet.ValueMax = Convert.ToDouble(sMaxVolt);
                     }
@@ -1061,7 +1051,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT? MIN", buf) == 1)
                     {
-                        string sMinVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinVolt = sMinVolt.Replace(".", PublicClass.DecimalPoint);
                         this.edtPowerVSet.ValueMin = Convert.ToDouble(sMinVolt);
                     }
@@ -1069,7 +1059,7 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "VOLT?", buf) == 1)
                     {
-                        string sVolt = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sVolt = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sVolt = sVolt.Replace(".", PublicClass.DecimalPoint);
                         this.edtPowerVSet.Value = Convert.ToDouble(sVolt);
                     }
@@ -1077,42 +1067,42 @@ namespace MulDevice
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetPowerMaxCurrent = Convert.ToDouble(sMaxCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetPowerMinCurrent = Convert.ToDouble(sMinCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetPowerCurrent = Convert.ToDouble(sCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MAX", buf) == 1)
                     {
-                        string sMaxCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMaxCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMaxCurr = sMaxCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetMaxHighCurrent = Convert.ToDouble(sMaxCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM? MIN", buf) == 1)
                     {
-                        string sMinCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sMinCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sMinCurr = sMinCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetMinHighCurrent = Convert.ToDouble(sMinCurr);
                     }
                     Array.Clear(buf, 0, buf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FDeviceBaseInformation.iHardwareAddr, this.FsChannelCommand + "CURR:LIM?", buf) == 1)
                     {
-                        string sCurr = Encoding.Default.GetString(buf, 0, 0xff).Trim(new char[1]);
+                        string sCurr = Encoding.Default.GetString(buf, 0, buf.Length).Trim('\0');
                         sCurr = sCurr.Replace(".", PublicClass.DecimalPoint);
                         FcMaxMinValue.fSetHighCurrent = Convert.ToDouble(sCurr);
                     }
@@ -1312,7 +1302,7 @@ namespace MulDevice
             this.btnCW.Tag = "1";
             this.btnCW.Text = "CW";
             this.btnCW.TextColor = System.Drawing.Color.Black;
-            this.btnCW.Click += new System.EventHandler(this.btnCV_Click);
+            this.btnCW.Click += new System.EventHandler(this.btnLoadMode_Click);
             // 
             // btnCR
             // 
@@ -1329,7 +1319,7 @@ namespace MulDevice
             this.btnCR.Tag = "1";
             this.btnCR.Text = "CR";
             this.btnCR.TextColor = System.Drawing.Color.Black;
-            this.btnCR.Click += new System.EventHandler(this.btnCV_Click);
+            this.btnCR.Click += new System.EventHandler(this.btnLoadMode_Click);
             // 
             // btnCC
             // 
@@ -1346,7 +1336,7 @@ namespace MulDevice
             this.btnCC.Tag = "1";
             this.btnCC.Text = "CC";
             this.btnCC.TextColor = System.Drawing.Color.Black;
-            this.btnCC.Click += new System.EventHandler(this.btnCV_Click);
+            this.btnCC.Click += new System.EventHandler(this.btnLoadMode_Click);
             // 
             // btnCV
             // 
@@ -1363,7 +1353,7 @@ namespace MulDevice
             this.btnCV.Tag = "1";
             this.btnCV.Text = "CV";
             this.btnCV.TextColor = System.Drawing.Color.Black;
-            this.btnCV.Click += new System.EventHandler(this.btnCV_Click);
+            this.btnCV.Click += new System.EventHandler(this.btnLoadMode_Click);
             // 
             // lblOff
             // 
@@ -1778,7 +1768,7 @@ namespace MulDevice
         /// edtLoadSet_OnChange know the mode. The box is then loaded with the cached setpoint of
         /// the chosen mode.
         /// </summary>
-        private void btnCV_Click(object sender, EventArgs e)
+        private void btnLoadMode_Click(object sender, EventArgs e)
         {
             btnCV.ColorTable = eButtonColor.Flat;
             btnCC.ColorTable = eButtonColor.Flat;
@@ -1837,7 +1827,7 @@ namespace MulDevice
 
         /// <summary>
         /// Sends the box value with the command for the orange mode and caches it, so that
-        /// btnCV_Click can restore it when that mode is picked again.
+        /// btnLoadMode_Click can restore it when that mode is picked again.
         /// </summary>
         private void edtLoadSet_OnChange(object sender, EventArgs e)
         {
