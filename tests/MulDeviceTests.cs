@@ -42,7 +42,7 @@ public class MulDeviceTests
         ListBox list = Selection().lstDeviceList;
         list.SelectedItem = alias;
         typeof(Control).GetMethod("OnDoubleClick", Ui.Hidden).Invoke(list, new object[] { EventArgs.Empty });
-        return (T)PublicClass.DeviceControlList.Last().obj;
+        return (T)PublicClass.DeviceControlList.Last().DevicePanel;
     }
 
     /// <summary>Clicks Save Data and answers the table-name dialog with name and one second.</summary>

@@ -54,7 +54,7 @@ namespace MulDevice
 
         //Gets the locale letter
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetLocaleInfo")]
-        static extern int GetLocaleInfo(int d, int s, System.Text.StringBuilder k, int dd);
+        static extern int GetLocaleInfo(int Locale, int LCType, System.Text.StringBuilder lpLCData, int cchData);
 
         //构建
         public MulDeviceForm(List<CMulDeviceBaseInformation> lst)
@@ -63,12 +63,10 @@ namespace MulDevice
             PublicClass.MulDeviceBaseInformationList = lst;
             PublicClass.DeviceControlList = new List<DeviceControlClass>();
             PublicClass.DecimalPoint = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-            StringBuilder dd = new StringBuilder(255);
-            // The code's own comment marks this as the list separator. Only its first character is
-            // kept.
-            GetLocaleInfo(2048, 0x0000000C, dd, 255);            //list separator
-            string se = dd.ToString();
-            PublicClass.FsCSV = se[0];   //CSV letter from regional settings    
+            StringBuilder sb = new StringBuilder(255);
+            // Only the first character of the list separator is kept.
+            GetLocaleInfo(2048, 0x0000000C, sb, 255);            //list separator
+            PublicClass.FsCSV = sb[0];   //CSV letter from regional settings
             // This only builds the connection object and does not open it. The field stays null
             // when the database file is missing.
             LinkToAccessDatabase();
@@ -86,26 +84,17 @@ namespace MulDevice
                 XDocument xd = XDocument.Load(sXmlName);
                 XElement FormList = xd.Element("Root");
                 XElement obj = FormList.Element("MulDeviceForm");
-                IEnumerable<XNode> rootNodes0 = obj.Descendants("Language");
-                foreach (XNode rootNode in rootNodes0)
+                foreach (XElement language in obj.Descendants("Language"))
                 {
-                    if (rootNode is XElement)
+                    if (language.Attribute("Name").Value == sLanguage)
                     {
-                        if (((XElement)rootNode).Attribute("Name").Value == sLanguage)
+                        foreach (XElement label in language.Descendants("Label"))
                         {
-                            IEnumerable<XNode> rootNodes = ((XElement)rootNode).Descendants("Label");
-                            foreach (XNode rootNode2 in rootNodes)
-                            {
-                                if (rootNode2 is XElement)
-                                {
-                                    LanguageList.Add(((XElement)rootNode2).Attribute("Name").Value.ToString(), ((XElement)rootNode2).Attribute("Title").Value.ToString());
-                                }
-                            }
-                            // The search stops at the first match, so later Language elements with
-                            // the same name are ignored.
-                            return LanguageList;
-
+                            LanguageList.Add(label.Attribute("Name").Value, label.Attribute("Title").Value);
                         }
+                        // The search stops at the first match, so later Language elements with
+                        // the same name are ignored.
+                        return LanguageList;
                     }
                 }
             }
@@ -150,13 +139,13 @@ namespace MulDevice
                 {
                     if (dcc.DeviceBaseInformation.DeviceType.Trim().Equals("PV3100"))
                     {
-                        ((PV3100)dcc.obj).CloseForm();
+                        ((PV3100)dcc.DevicePanel).CloseForm();
                     }
                     else if (dcc.DeviceBaseInformation.DeviceType.Trim().Equals("PV3600"))
                     {
-                        ((PV3600)dcc.obj).CloseForm();
+                        ((PV3600)dcc.DevicePanel).CloseForm();
                     }
-                    this.panMain.Controls.Remove(dcc.obj);
+                    this.panMain.Controls.Remove(dcc.DevicePanel);
                     lock (PublicClass.DeviceControlList)
                         PublicClass.DeviceControlList.Remove(dcc);
                     if (FfmSelectDeviceForm != null)
@@ -412,11 +401,11 @@ namespace MulDevice
                 aDeviceControl = PublicClass.DeviceControlList.ToArray();
             foreach (DeviceControlClass dcc in aDeviceControl)
             {
-                if (dcc.obj is PV3100)
+                if (dcc.DevicePanel is PV3100)
                 {
                     try
                     {
-                        CMeasureData cmdd = ((PV3100)dcc.obj).GetSaveData();
+                        CMeasureData cmdd = ((PV3100)dcc.DevicePanel).GetSaveData();
 
                         try
                         {

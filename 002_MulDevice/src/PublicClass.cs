@@ -44,7 +44,7 @@ namespace MulDevice
         /// DeleteDevice finds a panel through the DeviceAliasName held here.
         /// </summary>
         public CMulDeviceBaseInformation DeviceBaseInformation;
-        public UserControl obj;
+        public UserControl DevicePanel;
     }
 
     //存储设备测试数据

@@ -82,7 +82,7 @@ namespace MulDevice
             this.btnOK.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.btnOK.TabIndex = 4;
             this.btnOK.Text = "OK";
-            this.btnOK.Click += new System.EventHandler(this.buttonX1_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnCancel
             // 

@@ -38,7 +38,7 @@ namespace MulDevice
             }
         }
 
-        private void buttonX1_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             if (edtTableName.Text == "")
             {

@@ -99,8 +99,8 @@ namespace MulDevice
                 DataSet dataSet1 = new DataSet();
                 // The name is quoted as MulDeviceForm quotes it, with any "]" dropped.
                 string cmdText = "select * from [" + sTableName.Replace("]", "") + "] order by ID";
-                System.Data.OleDb.OleDbDataAdapter command1 = new System.Data.OleDb.OleDbDataAdapter(cmdText, FMainWindow.FcnDatabaseLink);
-                command1.Fill(dataSet1);
+                System.Data.OleDb.OleDbDataAdapter adapter = new System.Data.OleDb.OleDbDataAdapter(cmdText, FMainWindow.FcnDatabaseLink);
+                adapter.Fill(dataSet1);
                 dataGridView1.DataSource = dataSet1.Tables[0].DefaultView;
 
                 for (int i = 0; i < dataGridView1.ColumnCount; i++)

@@ -92,8 +92,8 @@ namespace MulDevice
                 // With no language list loaded, the designer's English texts remain.
                 if (PublicClass.LanguageList != null)
                 {
-                    this.Text = (string)(PublicClass.LanguageList["DeviceList"]);
-                    this.ckxSynchronization.Text = (string)(PublicClass.LanguageList["Synchronization"]);
+                    this.Text = PublicClass.LanguageList["DeviceList"];
+                    this.ckxSynchronization.Text = PublicClass.LanguageList["Synchronization"];
                 }
             }
             catch
@@ -190,7 +190,7 @@ namespace MulDevice
                     tem_PV3100.Dock = DockStyle.Top;
                     DeviceControlClass DeviceObj = new DeviceControlClass();
                     DeviceObj.DeviceBaseInformation = Information;
-                    DeviceObj.obj = tem_PV3100;
+                    DeviceObj.DevicePanel = tem_PV3100;
                     lock (PublicClass.DeviceControlList)
                         PublicClass.DeviceControlList.Add(DeviceObj);
                     // Removing the entry stops the same device from being added twice. Types other
@@ -205,7 +205,7 @@ namespace MulDevice
                     tem_PV3600.Dock = DockStyle.Top;
                     DeviceControlClass DeviceObj = new DeviceControlClass();
                     DeviceObj.DeviceBaseInformation = Information;
-                    DeviceObj.obj = tem_PV3600;
+                    DeviceObj.DevicePanel = tem_PV3600;
                     lock (PublicClass.DeviceControlList)
                         PublicClass.DeviceControlList.Add(DeviceObj);
                     this.lstDeviceList.Items.RemoveAt(this.lstDeviceList.SelectedIndex);
