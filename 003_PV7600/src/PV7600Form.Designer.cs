@@ -1,964 +1,709 @@
-    using System;
-
-    namespace PV7600
+// Part 1 of the PV7600Form designer: creates every control, builds the tool bar, the main
+// output panel and the tab host, then hands on to Parts 2-5.
+namespace PV7600
+{
+    public partial class PV7600Form
     {
-
-    public partial class PV7600Form : System.Windows.Forms.Form
-    {
-
-        private void InitializeComponentPart2()
+        private void InitializeComponent()
         {
-            var tabConfig = new System.ComponentModel.ComponentResourceManager(typeof(PV7600Form));
+            this.components = new System.ComponentModel.Container();
+            this.barToolBar = new DevComponents.DotNetBar.Bar();
+            this.btnOnLine = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOffLine = new DevComponents.DotNetBar.ButtonItem();
+            this.btnClearProtect = new DevComponents.DotNetBar.ButtonItem();
+            this.btnConfig = new DevComponents.DotNetBar.ButtonItem();
+            this.btnIEC61000_4_11 = new DevComponents.DotNetBar.ButtonItem();
+            this.btnSetup = new DevComponents.DotNetBar.ButtonItem();
+            this.labelItem1 = new DevComponents.DotNetBar.LabelItem();
+            this.labelItem3 = new DevComponents.DotNetBar.LabelItem();
+            this.switchParallelOr3Phase = new DevComponents.DotNetBar.SwitchButtonItem();
+            this.panMainPanel = new System.Windows.Forms.Panel();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panScopeParamter2 = new System.Windows.Forms.Panel();
+            this.panScopeParamter1 = new System.Windows.Forms.Panel();
+            this.panWaveSetup = new System.Windows.Forms.Panel();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.panScanControl = new System.Windows.Forms.Panel();
+            this.panThdWaveControl = new System.Windows.Forms.Panel();
+            this.panSelfDefineWaveControl = new System.Windows.Forms.Panel();
+            this.panListControl1 = new System.Windows.Forms.Panel();
+            this.panListControl = new System.Windows.Forms.Panel();
+            this.panListControl2 = new System.Windows.Forms.Panel();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.panelSurgeTrapParamter = new System.Windows.Forms.Panel();
+            this.panWaveABCPhase = new System.Windows.Forms.Panel();
+            this.ledOT = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledOP = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledStep = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledList = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledOCPeak = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledOCRms = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledDSGProt = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledOVLoad = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.ledOV = new AxisDigitalLibrary.AxiLedRectangleX();
+            this.lblOT = new System.Windows.Forms.Label();
+            this.lblOP = new System.Windows.Forms.Label();
+            this.lblOutputOff = new System.Windows.Forms.Label();
+            this.lblOutputOn = new System.Windows.Forms.Label();
+            this.lblTrigA = new System.Windows.Forms.Label();
+            this.lblBaseA = new System.Windows.Forms.Label();
+            this.lblTrigV = new System.Windows.Forms.Label();
+            this.lblBaseU = new System.Windows.Forms.Label();
+            this.lblTrigDivTime = new System.Windows.Forms.Label();
+            this.lblTrigDelay = new System.Windows.Forms.Label();
+            this.lblAR = new System.Windows.Forms.Label();
+            this.lblUR = new System.Windows.Forms.Label();
+            this.lblStep = new System.Windows.Forms.Label();
+            this.lblSpeedHigh = new System.Windows.Forms.Label();
+            this.lblSpeedLow = new System.Windows.Forms.Label();
+            this.lblRelayClose = new System.Windows.Forms.Label();
+            this.lblRelayOpen = new System.Windows.Forms.Label();
+            this.lblOutputWave = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.lblList = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.lblOutputMode = new System.Windows.Forms.Label();
+            this.lblPeakHoldOff = new System.Windows.Forms.Label();
+            this.lblPeakHoldOn = new System.Windows.Forms.Label();
+            this.lblThdPhase = new System.Windows.Forms.Label();
+            this.lblThdValue = new System.Windows.Forms.Label();
+            this.lblThdWaveOrder = new System.Windows.Forms.Label();
+            this.lblSelfDefineWaveFileName = new System.Windows.Forms.Label();
+            this.lblListCurrentLoop = new System.Windows.Forms.Label();
+            this.lblEndState = new System.Windows.Forms.Label();
+            this.lblListFileName = new System.Windows.Forms.Label();
+            this.lblListRunCount = new System.Windows.Forms.Label();
+            this.lblListRunJump = new System.Windows.Forms.Label();
+            this.lblListPercent = new System.Windows.Forms.Label();
+            this.lblListWidth = new System.Windows.Forms.Label();
+            this.lblListPeriod = new System.Windows.Forms.Label();
+            this.lblListFrequency = new System.Windows.Forms.Label();
+            this.lblListRMS = new System.Windows.Forms.Label();
+            this.lblTrigCtrlOff = new System.Windows.Forms.Label();
+            this.lblTrigCtrlOn = new System.Windows.Forms.Label();
+            this.lblUnBalance = new System.Windows.Forms.Label();
+            this.lblBalance = new System.Windows.Forms.Label();
+            this.lblListStart = new System.Windows.Forms.Label();
+            this.label22 = new System.Windows.Forms.Label();
+            this.switchOutputOnOff = new AxisDigitalLibrary.AxiSwitchToggleX();
+            this.switchSpeedHighLow = new AxisDigitalLibrary.AxiSwitchToggleX();
+            this.switchRelayOpenClose = new AxisDigitalLibrary.AxiSwitchToggleX();
+            this.switchPeakHold = new AxisDigitalLibrary.AxiSwitchToggleX();
+            this.switchSurgetrapTriger = new AxisDigitalLibrary.AxiSwitchToggleX();
+            this.switchBalance = new AxisDigitalLibrary.AxiSwitchToggleX();
+            this.tabControlMain = new DevComponents.DotNetBar.SuperTabControl();
+            this.superTabControl1 = new DevComponents.DotNetBar.SuperTabControl();
+            this.superTabControlList = new DevComponents.DotNetBar.SuperTabControl();
+            this.superTabControlPanelMeter = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.tabListForm = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanelBar = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanelWave = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanel1 = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanel3 = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanel2 = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanel4 = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanel5 = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.superTabControlPanel6 = new CustomControl.控件.ZenrorixTabControlPanel();
+            this.TabMeter = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabList = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabHarmonic = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabScope = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabStep = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabSelfDefineWave = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabTHDWave = new DevComponents.DotNetBar.SuperTabItem();
+            this.TabListGeneralList = new DevComponents.DotNetBar.SuperTabItem();
+            this.tabParallelList = new DevComponents.DotNetBar.SuperTabItem();
+            this.tab3PhaseList = new DevComponents.DotNetBar.SuperTabItem();
+            this.panHarmonicsList = new DevComponents.DotNetBar.ExpandablePanel();
+            this.panHarmonicsBar = new DevComponents.DotNetBar.ExpandablePanel();
+            this.panHarmonicsConfig = new DevComponents.DotNetBar.ExpandablePanel();
+            this.panStandard = new DevComponents.DotNetBar.ExpandablePanel();
+            this.panSurgeTrap = new DevComponents.DotNetBar.ExpandablePanel();
+            this.grpTHDFormal = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.grpSelectPhase = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.grpHarmonicType = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.grpSurgeTrap = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.grpHarmonicOrder = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.grpListWave = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.rdbHarmonicSetupTHDFormalf = new System.Windows.Forms.RadioButton();
+            this.rdbHarmonicSetupTHDFormalr = new System.Windows.Forms.RadioButton();
+            this.rdbKnobSelectTDel = new System.Windows.Forms.RadioButton();
+            this.rdbKnobSelectTL = new System.Windows.Forms.RadioButton();
+            this.rdbKnobSelectUB = new System.Windows.Forms.RadioButton();
+            this.rdbTrigSlopeANY = new System.Windows.Forms.RadioButton();
+            this.rdbTrigSlopeNeg = new System.Windows.Forms.RadioButton();
+            this.rdbTrigSlopePos = new System.Windows.Forms.RadioButton();
+            this.rdbTrigSourceI = new System.Windows.Forms.RadioButton();
+            this.rdbTrigSourceU = new System.Windows.Forms.RadioButton();
+            this.rdbTrigModeNorm = new System.Windows.Forms.RadioButton();
+            this.rdbTrigModeAuto = new System.Windows.Forms.RadioButton();
+            this.rdbCurveVisibleVA = new System.Windows.Forms.RadioButton();
+            this.rdbCurveVisibleA = new System.Windows.Forms.RadioButton();
+            this.rdbCurveVisibleV = new System.Windows.Forms.RadioButton();
+            this.rdbKnobSelectAB = new System.Windows.Forms.RadioButton();
+            this.rdbKnobSelectNone = new System.Windows.Forms.RadioButton();
+            this.rdbHarmonicCPhase = new System.Windows.Forms.RadioButton();
+            this.rdbHarmonicBPhase = new System.Windows.Forms.RadioButton();
+            this.rdbHarmonicAPhase = new System.Windows.Forms.RadioButton();
+            this.rdbHarmonicTypeI = new System.Windows.Forms.RadioButton();
+            this.rdbHarmonicTypeU = new System.Windows.Forms.RadioButton();
+            this.rdbSurgeTrapDisable = new System.Windows.Forms.RadioButton();
+            this.rdbSurgeTrapEnable = new System.Windows.Forms.RadioButton();
+            this.rdbWaveCPhase = new System.Windows.Forms.RadioButton();
+            this.rdbWaveBPhase = new System.Windows.Forms.RadioButton();
+            this.rdbWaveAPhase = new System.Windows.Forms.RadioButton();
+            this.rdbWaveAll = new System.Windows.Forms.RadioButton();
+            this.rdbTrigModeSingle = new System.Windows.Forms.RadioButton();
+            this.rdbListThd = new System.Windows.Forms.RadioButton();
+            this.rdbListSine = new System.Windows.Forms.RadioButton();
+            this.zedScopeGraph = new ZedGraph.ZedGraphControl();
+            this.btnScopeAuto = new DevComponents.DotNetBar.ButtonX();
+            this.btnScopeSingle = new DevComponents.DotNetBar.ButtonX();
+            this.btnScopeStop = new DevComponents.DotNetBar.ButtonX();
+            this.btnScopeRun = new DevComponents.DotNetBar.ButtonX();
+            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.axiKnobSet = new AxisAnalogLibrary.AxiKnobX();
+            this.grpKnobSelect = new System.Windows.Forms.GroupBox();
+            this.grpTDIV = new System.Windows.Forms.GroupBox();
+            this.grpIRange = new System.Windows.Forms.GroupBox();
+            this.grpVRange = new System.Windows.Forms.GroupBox();
+            this.grpTrigSlope = new System.Windows.Forms.GroupBox();
+            this.grpCurveVisible = new System.Windows.Forms.GroupBox();
+            this.grpTrigSource = new System.Windows.Forms.GroupBox();
+            this.grpTrigMode = new System.Windows.Forms.GroupBox();
+            this.cbxTDiv = new System.Windows.Forms.ComboBox();
+            this.cbxARange = new System.Windows.Forms.ComboBox();
+            this.cbxVRange = new System.Windows.Forms.ComboBox();
+            this.cbxOutputWave = new System.Windows.Forms.ComboBox();
+            this.cbxOutputMode = new System.Windows.Forms.ComboBox();
+            this.cbxSelfDefineWaveFileName = new System.Windows.Forms.ComboBox();
+            this.cbxEndState = new System.Windows.Forms.ComboBox();
+            this.cbxFileName = new System.Windows.Forms.ComboBox();
+            this.cbxHarmonicIndex = new System.Windows.Forms.ComboBox();
+            this.grdHarmonics = new System.Windows.Forms.DataGridView();
+            this.grdScan = new System.Windows.Forms.DataGridView();
+            this.grdThdWave = new System.Windows.Forms.DataGridView();
+            this.grdSelfDefineWave = new System.Windows.Forms.DataGridView();
+            this.grdList = new System.Windows.Forms.DataGridView();
+            this.grd3PhaseList = new System.Windows.Forms.DataGridView();
+            this.ctlHarmonicTHD = new CustomControl.ctlMeterCell();
+            this.colHarmonicOrder = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colUa = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colPA = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colUb = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colPB = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colUc = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colPC = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colTHDWaveThdValue = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colTHDWaveThdPhase = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanStartV = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanStopV = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanStepV = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanStartF = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanStopF = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanStepF = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colScanDelay = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colSelfDefineWaveValue = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListFreq = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListAM = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListTime = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListKac = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListSPhase = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListEPhase = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListOffSet = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.colListKFreq = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListAAM = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListBAM = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListCAM = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListAOffSet = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListBOffSet = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListCOffSet = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListKFreq = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListFreq = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListTime = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListKac = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListSPhase = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.col3PhaseListEPhase = new DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn();
+            this.popMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.mnusaveScope = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuexportToExcel = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.panVector = new System.Windows.Forms.PictureBox();
+            this.chartBar = new System.Windows.Forms.DataVisualization.Charting.Chart();
+            this.btnScanRun = new System.Windows.Forms.Button();
+            this.btnScanAdd = new System.Windows.Forms.Button();
+            this.btnScanDelete = new System.Windows.Forms.Button();
+            this.btnScanDownLoad = new System.Windows.Forms.Button();
+            this.btnScanLoad = new System.Windows.Forms.Button();
+            this.btnThdWaveEdit = new System.Windows.Forms.Button();
+            this.btnSelfDefineWaveDownLoad = new System.Windows.Forms.Button();
+            this.btnSelfDefineWaveLoad = new System.Windows.Forms.Button();
+            this.btnSelfDefineWaveExport = new System.Windows.Forms.Button();
+            this.btnSelfDefineWaveImport = new System.Windows.Forms.Button();
+            this.btnListAdd = new System.Windows.Forms.Button();
+            this.btnListDelete = new System.Windows.Forms.Button();
+            this.btnListExport = new System.Windows.Forms.Button();
+            this.btnListInsert = new System.Windows.Forms.Button();
+            this.btnListImport = new System.Windows.Forms.Button();
+            this.btnListDownLoad = new System.Windows.Forms.Button();
+            this.btnListLoad = new System.Windows.Forms.Button();
+            this.btnListRun = new System.Windows.Forms.Button();
+            this.btnSurgeTrapRun = new System.Windows.Forms.Button();
+            this.btnThdWaveDownLoad = new System.Windows.Forms.Button();
+            this.btnThdWaveClear = new System.Windows.Forms.Button();
+            this.edtTHDWaveOrder = new System.Windows.Forms.TextBox();
+            this.edtThdPhase = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtThdValue = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtListPercent = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtListWidth = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtListPeriod = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtListFrequency = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtListRMS = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.edtlListStart = new AxisAnalogLibrary.AxiAnalogOutputX();
+            this.pltSelfDefineWave = new AxiPlotLibrary.AxiPlotX();
+            this.colTHDWaveThdOrder = new DevComponents.DotNetBar.Controls.DataGridViewIntegerInputColumn();
+            this.colScanRepetition = new DevComponents.DotNetBar.Controls.DataGridViewIntegerInputColumn();
+            this.colSelfDefineWaveOrder = new DevComponents.DotNetBar.Controls.DataGridViewIntegerInputColumn();
+            this.colListNo = new DevComponents.DotNetBar.Controls.DataGridViewIntegerInputColumn();
+            this.col3PhaseListOrder = new DevComponents.DotNetBar.Controls.DataGridViewIntegerInputColumn();
+            this.edtListRunCount = new System.Windows.Forms.NumericUpDown();
+            this.edtListRunJump = new System.Windows.Forms.NumericUpDown();
+            this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
+            this.switchRangeAutoHigh = new AxisDigitalLibrary.AxiSwitchSliderX();
+            this.colScanMode = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.colScanPriority = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.colListWave = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.colListType = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.col3PhaseListAWave = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.col3PhaseListBWave = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.col3PhaseListCWave = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.col3PhaseListType = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.prgList = new System.Windows.Forms.ProgressBar();
+            this.prgSelfDefineWave = new System.Windows.Forms.ProgressBar();
 
-
-
-
-            var _DataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            var _DataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            var _DataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-            // SuperTabControl1
-            //
-            superTabControl1.ControlBox.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] { superTabControl1.ControlBox.MenuBox, superTabControl1.ControlBox.CloseBox });
-            superTabControl1.Controls.Add(superTabControlPanel4);
-            superTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControl1.Location = new System.Drawing.Point(0, 0);
-            superTabControl1.Name = "superTabControl1";
-            superTabControl1.ReorderTabsEnabled = true;
-            superTabControl1.SelectedTabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Bold);
-            superTabControl1.SelectedTabIndex = 0;
-            superTabControl1.Size = new System.Drawing.Size(1291, 400);
-            superTabControl1.TabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            superTabControl1.TabIndex = 0;
-            superTabControl1.Tabs.AddRange(new DevComponents.DotNetBar.BaseItem[] { TabListGeneralList, btnIEC61000_4_11 });
-            superTabControl1.Text = "superTabControl1";
-            //
-            // SuperTabControlPanel4
-            //
-            superTabControlPanel4.Controls.Add(panStandard);
-            superTabControlPanel4.Controls.Add(panSurgeTrap);
-            superTabControlPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControlPanel4.Location = new System.Drawing.Point(0, 29);
-            superTabControlPanel4.Name = "superTabControlPanel4";
-            superTabControlPanel4.Size = new System.Drawing.Size(1291, 371);
-            superTabControlPanel4.TabIndex = 1;
-            superTabControlPanel4.TabItem = TabListGeneralList;
-            //
-            // panStandard
-            //
-            panStandard.CanvasColor = System.Drawing.SystemColors.Control;
-            panStandard.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            panStandard.Controls.Add(superTabControlList);
-            panStandard.Controls.Add(panListControl1);
-            panStandard.Controls.Add(panListControl);
-            panStandard.Dock = System.Windows.Forms.DockStyle.Fill;
-            panStandard.ExpandButtonVisible = false;
-            panStandard.Location = new System.Drawing.Point(0, 0);
-            panStandard.Name = "panStandard";
-            panStandard.Size = new System.Drawing.Size(1291, 262);
-            panStandard.Style.Alignment = System.Drawing.StringAlignment.Center;
-            panStandard.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            panStandard.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            panStandard.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            panStandard.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
-            panStandard.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.ItemText;
-            panStandard.Style.GradientAngle = 90;
-            panStandard.TabIndex = 102;
-            panStandard.TitleStyle.Alignment = System.Drawing.StringAlignment.Center;
-            panStandard.TitleStyle.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            panStandard.TitleStyle.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            panStandard.TitleStyle.Border = DevComponents.DotNetBar.eBorderType.RaisedInner;
-            panStandard.TitleStyle.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            panStandard.TitleStyle.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            panStandard.TitleStyle.GradientAngle = 90;
-            panStandard.TitleText = "List";
-
-            //
-            // superTabControlList
-            //
-            superTabControlList.ControlBox.CloseBox.Name = "";
-            superTabControlList.ControlBox.MenuBox.Name = "";
-            superTabControlList.ControlBox.Name = "";
-            superTabControlList.ControlBox.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] { superTabControlList.ControlBox.MenuBox, superTabControlList.ControlBox.CloseBox });
-            superTabControlList.Controls.Add(superTabControlPanel6);
-            superTabControlList.Controls.Add(superTabControlPanel5);
-            superTabControlList.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControlList.Location = new System.Drawing.Point(0, 26);
-            superTabControlList.Name = "superTabControlList";
-            superTabControlList.ReorderTabsEnabled = true;
-            superTabControlList.SelectedTabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Bold);
-            superTabControlList.SelectedTabIndex = 1;
-            superTabControlList.Size = new System.Drawing.Size(1291, 160);
-            superTabControlList.TabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            superTabControlList.TabIndex = 102;
-            superTabControlList.Tabs.AddRange(new DevComponents.DotNetBar.BaseItem[] { tabParallelList, tab3PhaseList });
-            superTabControlList.Text = "superTabControl2";
-            //
-            // superTabControlPanel5
-            //
-            superTabControlPanel5.Controls.Add(grdList);
-            superTabControlPanel5.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControlPanel5.Location = new System.Drawing.Point(0, 29);
-            superTabControlPanel5.Name = "superTabControlPanel5";
-            superTabControlPanel5.Size = new System.Drawing.Size(1291, 131);
-            superTabControlPanel5.TabIndex = 1;
-            superTabControlPanel5.TabItem = tabParallelList;
-            //
-            // grdList
-            //
-            grdList.AllowUserToAddRows = false;
-            grdList.AllowUserToResizeRows = false;
-            _DataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            _DataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            _DataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            _DataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
-            _DataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            _DataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            _DataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grdList.ColumnHeadersDefaultCellStyle = _DataGridViewCellStyle1;
-            grdList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            grdList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { colListNo, colListWave, colListFreq, colListAM, colListTime, colListKac, colListSPhase, colListEPhase, colListOffSet, colListKFreq, colListType });
-            grdList.Dock = System.Windows.Forms.DockStyle.Fill;
-            grdList.Location = new System.Drawing.Point(0, 0);
-            grdList.MultiSelect = false;
-            grdList.Name = "grdList";
-            grdList.RowHeadersVisible = false;
-            grdList.RowHeadersWidth = 50;
-            grdList.RowTemplate.Height = 23;
-            grdList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            grdList.Size = new System.Drawing.Size(1291, 131);
-            grdList.TabIndex = 157;
-            grdList.Resize += new EventHandler(grdList_Resize);
-
-
-            tabParallelList.AttachedControl = superTabControlPanel5;
-            tabParallelList.GlobalItem = false;
-            tabParallelList.Name = "tabParallelList";
-            tabParallelList.Text = "Parallel";
-            //
-            // superTabControlPanel6
-            //
-            superTabControlPanel6.Controls.Add(grd3PhaseList);
-            superTabControlPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControlPanel6.Location = new System.Drawing.Point(0, 29);
-            superTabControlPanel6.Name = "superTabControlPanel6";
-            superTabControlPanel6.Size = new System.Drawing.Size(1291, 131);
-            superTabControlPanel6.TabIndex = 0;
-            superTabControlPanel6.TabItem = tab3PhaseList;
-            //
-            // grd3PhaseList
-            //
-            grd3PhaseList.AllowUserToAddRows = false;
-            grd3PhaseList.AllowUserToResizeRows = false;
-            _DataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            _DataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
-            _DataGridViewCellStyle2.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            _DataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
-            _DataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            _DataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            _DataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grd3PhaseList.ColumnHeadersDefaultCellStyle = _DataGridViewCellStyle2;
-            grd3PhaseList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            grd3PhaseList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { col3PhaseListOrder, col3PhaseListAWave, col3PhaseListBWave, col3PhaseListCWave, col3PhaseListAAM, col3PhaseListBAM, col3PhaseListCAM, col3PhaseListAOffSet, col3PhaseListBOffSet, col3PhaseListCOffSet, col3PhaseListKFreq, col3PhaseListFreq, col3PhaseListTime, col3PhaseListKac, col3PhaseListSPhase, col3PhaseListEPhase, col3PhaseListType });
-            grd3PhaseList.Dock = System.Windows.Forms.DockStyle.Fill;
-            grd3PhaseList.Location = new System.Drawing.Point(0, 0);
-            grd3PhaseList.MultiSelect = false;
-            grd3PhaseList.Name = "grd3PhaseList";
-            grd3PhaseList.RowHeadersVisible = false;
-            grd3PhaseList.RowHeadersWidth = 50;
-            grd3PhaseList.RowTemplate.Height = 23;
-            grd3PhaseList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            grd3PhaseList.Size = new System.Drawing.Size(1291, 131);
-            grd3PhaseList.TabIndex = 158;
-            grd3PhaseList.Resize += new EventHandler(grd3PhaseList_Resize);
-            tab3PhaseList.AttachedControl = superTabControlPanel6;
-            tab3PhaseList.GlobalItem = false;
-            tab3PhaseList.Name = "tab3PhaseList";
-            tab3PhaseList.Text = "3Phase";
-            //
-            // panListControl1
-            //
-            panListControl1.Controls.Add(prgList);
-            panListControl1.Controls.Add(btnListAdd);
-            panListControl1.Controls.Add(btnListDelete);
-            panListControl1.Controls.Add(btnListExport);
-            panListControl1.Controls.Add(btnListInsert);
-            panListControl1.Controls.Add(btnListImport);
-            panListControl1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            panListControl1.Location = new System.Drawing.Point(0, 186);
-            panListControl1.Name = "panListControl1";
-            panListControl1.Size = new System.Drawing.Size(1291, 38);
-            panListControl1.TabIndex = 101;
-            //
-            // prgList
-            //
-            prgList.Dock = System.Windows.Forms.DockStyle.Fill;
-            prgList.Location = new System.Drawing.Point(0, 0);
-            prgList.Name = "prgList";
-            prgList.Size = new System.Drawing.Size(1291, 38);
-            prgList.Step = 1;
-            prgList.TabIndex = 213;
-            prgList.Visible = false;
-            //
-            // btnListAdd
-            //
-            btnListAdd.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListAdd.Location = new System.Drawing.Point(5, 6);
-            btnListAdd.Name = "btnListAdd";
-            btnListAdd.Size = new System.Drawing.Size(76, 26);
-            btnListAdd.TabIndex = 151;
-            btnListAdd.Text = "Add";
-            btnListAdd.UseVisualStyleBackColor = true;
-            btnListAdd.Click += new System.EventHandler(btnListAdd_Click);
-            //
-            // btnListDelete
-            //
-            btnListDelete.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListDelete.Location = new System.Drawing.Point(163, 6);
-            btnListDelete.Name = "btnListDelete";
-            btnListDelete.Size = new System.Drawing.Size(76, 26);
-            btnListDelete.TabIndex = 152;
-            btnListDelete.Text = "Delete";
-            btnListDelete.UseVisualStyleBackColor = true;
-            btnListDelete.Click += new System.EventHandler(btnListDelete_Click);
-            //
-            // btnListExport
-            //
-            btnListExport.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListExport.Location = new System.Drawing.Point(321, 6);
-            btnListExport.Name = "btnListExport";
-            btnListExport.Size = new System.Drawing.Size(76, 26);
-            btnListExport.TabIndex = 155;
-            btnListExport.Text = "Export";
-            btnListExport.UseVisualStyleBackColor = true;
-            btnListExport.Click += new System.EventHandler(btnListExport_Click);
-            //
-            // btnListInsert
-            //
-            btnListInsert.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListInsert.Location = new System.Drawing.Point(84, 6);
-            btnListInsert.Name = "btnListInsert";
-            btnListInsert.Size = new System.Drawing.Size(76, 26);
-            btnListInsert.TabIndex = 153;
-            btnListInsert.Text = "Insert";
-            btnListInsert.UseVisualStyleBackColor = true;
-            btnListInsert.Click += new System.EventHandler(btnListInsert_Click);
-            //
-            // btnListImport
-            //
-            btnListImport.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListImport.Location = new System.Drawing.Point(242, 6);
-            btnListImport.Name = "btnListImport";
-            btnListImport.Size = new System.Drawing.Size(76, 26);
-            btnListImport.TabIndex = 154;
-            btnListImport.Text = "Import";
-            btnListImport.UseVisualStyleBackColor = true;
-            btnListImport.Click += new System.EventHandler(btnListImport_Click);
-            //
-            // panListControl
-            //
-            panListControl.Controls.Add(panListControl2);
-            panListControl.Controls.Add(btnListRun);
-            panListControl.Dock = System.Windows.Forms.DockStyle.Bottom;
-            panListControl.Location = new System.Drawing.Point(0, 224);
-            panListControl.Name = "panListControl";
-            panListControl.Size = new System.Drawing.Size(1291, 38);
-            panListControl.TabIndex = 100;
-            //
-            // panListControl2
-            //
-            panListControl2.Controls.Add(lblListCurrentLoop);
-            panListControl2.Controls.Add(cbxEndState);
-            panListControl2.Controls.Add(lblEndState);
-            panListControl2.Controls.Add(cbxFileName);
-            panListControl2.Controls.Add(lblListFileName);
-            panListControl2.Controls.Add(btnListDownLoad);
-            panListControl2.Controls.Add(btnListLoad);
-            panListControl2.Controls.Add(edtListRunCount);
-            panListControl2.Controls.Add(lblListRunCount);
-            panListControl2.Controls.Add(edtListRunJump);
-            panListControl2.Controls.Add(lblListRunJump);
-            panListControl2.Location = new System.Drawing.Point(5, 5);
-            panListControl2.Name = "panListControl2";
-            panListControl2.Size = new System.Drawing.Size(940, 32);
-            panListControl2.TabIndex = 161;
-            //
-            // lblListCurrentLoop
-            //
-            lblListCurrentLoop.AutoSize = true;
-            lblListCurrentLoop.Font = new System.Drawing.Font("Calibri", 12.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
-            lblListCurrentLoop.ForeColor = System.Drawing.Color.Red;
-            lblListCurrentLoop.Location = new System.Drawing.Point(862, 4);
-            lblListCurrentLoop.Name = "lblListCurrentLoop";
-            lblListCurrentLoop.Size = new System.Drawing.Size(17, 19);
-            lblListCurrentLoop.TabIndex = 179;
-            lblListCurrentLoop.Text = "1";
-            //
-            // cbxEndState
-            //
-            cbxEndState.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            cbxEndState.FormattingEnabled = true;
-            cbxEndState.Items.AddRange(new object[] { "Stop", "Last" });
-            cbxEndState.Location = new System.Drawing.Point(493, 4);
-            cbxEndState.Name = "cbxEndState";
-            cbxEndState.Size = new System.Drawing.Size(65, 20);
-            cbxEndState.TabIndex = 178;
-            //
-            // lblEndState
-            //
-            lblEndState.AutoSize = true;
-            lblEndState.Location = new System.Drawing.Point(431, 8);
-            lblEndState.Name = "lblEndState";
-            lblEndState.Size = new System.Drawing.Size(59, 12);
-            lblEndState.TabIndex = 177;
-            lblEndState.Text = "End State";
-            //
-            // cbxFileName
-            //
-            cbxFileName.FormattingEnabled = true;
-            cbxFileName.Location = new System.Drawing.Point(68, 4);
-            cbxFileName.Name = "cbxFileName";
-            cbxFileName.Size = new System.Drawing.Size(121, 20);
-            cbxFileName.TabIndex = 176;
-            //
-            // lblListFileName
-            //
-            lblListFileName.AutoSize = true;
-            lblListFileName.Location = new System.Drawing.Point(8, 8);
-            lblListFileName.Name = "lblListFileName";
-            lblListFileName.Size = new System.Drawing.Size(53, 12);
-            lblListFileName.TabIndex = 175;
-            lblListFileName.Text = "FileName";
-            //
-            // btnListDownLoad
-            //
-            btnListDownLoad.BackColor = System.Drawing.SystemColors.Control;
-            btnListDownLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListDownLoad.Location = new System.Drawing.Point(293, 1);
-            btnListDownLoad.Name = "btnListDownLoad";
-            btnListDownLoad.Size = new System.Drawing.Size(76, 26);
-            btnListDownLoad.TabIndex = 174;
-            btnListDownLoad.Text = "DownLoad";
-            btnListDownLoad.UseVisualStyleBackColor = false;
-            btnListDownLoad.Click += new System.EventHandler(btnListDownLoad_Click);
-            //
-            // btnListLoad
-            //
-            btnListLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListLoad.Location = new System.Drawing.Point(195, 1);
-            btnListLoad.Name = "btnListLoad";
-            btnListLoad.Size = new System.Drawing.Size(76, 26);
-            btnListLoad.TabIndex = 173;
-            btnListLoad.Text = "Load";
-            btnListLoad.UseVisualStyleBackColor = true;
-            btnListLoad.Click += new System.EventHandler(btnListLoad_Click);
-            //
-            // edtListRunCount
-            //
-            edtListRunCount.Location = new System.Drawing.Point(790, 3);
-            edtListRunCount.Maximum = new decimal(new int[] { 32767, 0, 0, 0 });
-            edtListRunCount.Name = "edtListRunCount";
-            edtListRunCount.Size = new System.Drawing.Size(56, 22);
-            edtListRunCount.TabIndex = 172;
-            edtListRunCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            edtListRunCount.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            //
-            // lblListRunCount
-            //
-            lblListRunCount.AutoSize = true;
-            lblListRunCount.Location = new System.Drawing.Point(725, 8);
-            lblListRunCount.Name = "lblListRunCount";
-            lblListRunCount.Size = new System.Drawing.Size(59, 12);
-            lblListRunCount.TabIndex = 171;
-            lblListRunCount.Text = "Run Count";
-            //
-            // edtListRunJump
-            //
-            edtListRunJump.Location = new System.Drawing.Point(623, 3);
-            edtListRunJump.Name = "edtListRunJump";
-            edtListRunJump.Size = new System.Drawing.Size(75, 22);
-            edtListRunJump.TabIndex = 170;
-            edtListRunJump.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            //
-            // lblListRunJump
-            //
-            lblListRunJump.AutoSize = true;
-            lblListRunJump.Location = new System.Drawing.Point(564, 8);
-            lblListRunJump.Name = "lblListRunJump";
-            lblListRunJump.Size = new System.Drawing.Size(53, 12);
-            lblListRunJump.TabIndex = 169;
-            lblListRunJump.Text = "Run Jump";
-            //
-            // btnListRun
-            //
-            btnListRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnListRun.Location = new System.Drawing.Point(951, 8);
-            btnListRun.Name = "btnListRun";
-            btnListRun.Size = new System.Drawing.Size(76, 26);
-            btnListRun.TabIndex = 160;
-            btnListRun.Text = "Run";
-            btnListRun.UseVisualStyleBackColor = true;
-            btnListRun.Click += new System.EventHandler(btnListRun_Click);
-            //
-            // panSurgeTrap
-            //
-            panSurgeTrap.CanvasColor = System.Drawing.SystemColors.Control;
-            panSurgeTrap.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            panSurgeTrap.Controls.Add(panel3);
-            panSurgeTrap.Dock = System.Windows.Forms.DockStyle.Bottom;
-            panSurgeTrap.ExpandButtonVisible = false;
-            panSurgeTrap.Location = new System.Drawing.Point(0, 262);
-            panSurgeTrap.Name = "panSurgeTrap";
-            panSurgeTrap.Size = new System.Drawing.Size(1291, 109);
-            panSurgeTrap.Style.Alignment = System.Drawing.StringAlignment.Center;
-            panSurgeTrap.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            panSurgeTrap.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            panSurgeTrap.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            panSurgeTrap.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
-            panSurgeTrap.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.ItemText;
-            panSurgeTrap.Style.GradientAngle = 90;
-            panSurgeTrap.TabIndex = 101;
-            panSurgeTrap.TitleStyle.Alignment = System.Drawing.StringAlignment.Center;
-            panSurgeTrap.TitleStyle.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            panSurgeTrap.TitleStyle.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            panSurgeTrap.TitleStyle.Border = DevComponents.DotNetBar.eBorderType.RaisedInner;
-            panSurgeTrap.TitleStyle.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            panSurgeTrap.TitleStyle.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            panSurgeTrap.TitleStyle.GradientAngle = 90;
-            panSurgeTrap.TitleText = "Surge-Trap";
-
-            //
-            // panel3
-            //
-            panel3.Controls.Add(grpListWave);
-            panel3.Controls.Add(btnSurgeTrapRun);
-            panel3.Controls.Add(panelSurgeTrapParamter);
-            panel3.Controls.Add(grpSurgeTrap);
-            panel3.Dock = System.Windows.Forms.DockStyle.Fill;
-            panel3.Location = new System.Drawing.Point(0, 26);
-            panel3.Name = "panel3";
-            panel3.Size = new System.Drawing.Size(1291, 83);
-            panel3.TabIndex = 1;
-            //
-            // grpListWave
-            //
-            grpListWave.BackColor = System.Drawing.Color.Transparent;
-            grpListWave.CanvasColor = System.Drawing.SystemColors.Control;
-            grpListWave.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
-            grpListWave.Controls.Add(rdbListThd);
-            grpListWave.Controls.Add(rdbListSine);
-            grpListWave.Location = new System.Drawing.Point(177, 11);
-            grpListWave.Name = "grpListWave";
-            grpListWave.Size = new System.Drawing.Size(160, 61);
-            grpListWave.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            grpListWave.Style.BackColorGradientAngle = 90;
-            grpListWave.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            grpListWave.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpListWave.Style.BorderBottomWidth = 1;
-            grpListWave.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            grpListWave.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpListWave.Style.BorderLeftWidth = 1;
-            grpListWave.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpListWave.Style.BorderRightWidth = 1;
-            grpListWave.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpListWave.Style.BorderTopWidth = 1;
-            grpListWave.Style.CornerDiameter = 4;
-            grpListWave.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
-            grpListWave.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
-            grpListWave.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            grpListWave.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
-            grpListWave.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            grpListWave.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            grpListWave.TabIndex = 163;
-            grpListWave.Text = "Wave";
-            //
-            // rdbListThd
-            //
-            rdbListThd.AutoSize = true;
-            rdbListThd.Location = new System.Drawing.Point(86, 9);
-            rdbListThd.Name = "rdbListThd";
-            rdbListThd.Size = new System.Drawing.Size(41, 16);
-            rdbListThd.TabIndex = 1;
-            rdbListThd.Text = "THD";
-            rdbListThd.UseVisualStyleBackColor = true;
-            rdbListThd.Click += new EventHandler(rdbListThd_Click);
-            //
-            // rdbListSine
-            //
-            rdbListSine.AutoSize = true;
-            rdbListSine.Checked = true;
-            rdbListSine.Location = new System.Drawing.Point(3, 9);
-            rdbListSine.Name = "rdbListSine";
-            rdbListSine.Size = new System.Drawing.Size(47, 16);
-            rdbListSine.TabIndex = 0;
-            rdbListSine.TabStop = true;
-            rdbListSine.Text = "Sine";
-            rdbListSine.UseVisualStyleBackColor = true;
-            rdbListSine.Click += new EventHandler(rdbListSine_Click);
-            //
-            // btnSurgeTrapRun
-            //
-            btnSurgeTrapRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnSurgeTrapRun.Location = new System.Drawing.Point(1159, 33);
-            btnSurgeTrapRun.Name = "btnSurgeTrapRun";
-            btnSurgeTrapRun.Size = new System.Drawing.Size(76, 26);
-            btnSurgeTrapRun.TabIndex = 162;
-            btnSurgeTrapRun.Text = "Run";
-            btnSurgeTrapRun.UseVisualStyleBackColor = true;
-            btnSurgeTrapRun.Click += new System.EventHandler(btnSurgeTrapRun_Click);
-            //
-            // panelSurgeTrapParamter
-            //
-            panelSurgeTrapParamter.BackColor = System.Drawing.Color.Transparent;
-            panelSurgeTrapParamter.Controls.Add(lblListStart);
-            panelSurgeTrapParamter.Controls.Add(edtlListStart);
-            panelSurgeTrapParamter.Controls.Add(lblListPercent);
-            panelSurgeTrapParamter.Controls.Add(edtListPercent);
-            panelSurgeTrapParamter.Controls.Add(lblListWidth);
-            panelSurgeTrapParamter.Controls.Add(edtListWidth);
-            panelSurgeTrapParamter.Controls.Add(lblListPeriod);
-            panelSurgeTrapParamter.Controls.Add(edtListPeriod);
-            panelSurgeTrapParamter.Controls.Add(lblListFrequency);
-            panelSurgeTrapParamter.Controls.Add(edtListFrequency);
-            panelSurgeTrapParamter.Controls.Add(edtListRMS);
-            panelSurgeTrapParamter.Controls.Add(lblListRMS);
-            panelSurgeTrapParamter.Location = new System.Drawing.Point(346, 18);
-            panelSurgeTrapParamter.Name = "panelSurgeTrapParamter";
-            panelSurgeTrapParamter.Size = new System.Drawing.Size(800, 51);
-            panelSurgeTrapParamter.TabIndex = 106;
-            //
-            // lblListStart
-            //
-            lblListStart.AutoSize = true;
-            lblListStart.Font = new System.Drawing.Font("Calibri", 9.0f);
-            lblListStart.Location = new System.Drawing.Point(405, 23);
-            lblListStart.Name = "lblListStart";
-            lblListStart.Size = new System.Drawing.Size(32, 14);
-            lblListStart.TabIndex = 160;
-            lblListStart.Text = "Start";
-            //
-            // edtlListStart
-            //
-            edtlListStart.Location = new System.Drawing.Point(441, 19);
-            edtlListStart.Name = "edtlListStart";
-            edtlListStart.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtlListStart.OcxState"));
-            edtlListStart.Size = new System.Drawing.Size(71, 23);
-            edtlListStart.TabIndex = 159;
-            edtlListStart.OnChange += edtlListStart_OnChange;
-            //
-            // lblListPercent
-            //
-            lblListPercent.AutoSize = true;
-            lblListPercent.Font = new System.Drawing.Font("Calibri", 9.0f);
-            lblListPercent.Location = new System.Drawing.Point(661, 23);
-            lblListPercent.Name = "lblListPercent";
-            lblListPercent.Size = new System.Drawing.Size(47, 14);
-            lblListPercent.TabIndex = 158;
-            lblListPercent.Text = "Percent";
-            //
-            // edtListPercent
-            //
-            edtListPercent.Location = new System.Drawing.Point(713, 19);
-            edtListPercent.Name = "edtListPercent";
-            edtListPercent.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListPercent.OcxState"));
-            edtListPercent.Size = new System.Drawing.Size(71, 23);
-            edtListPercent.TabIndex = 157;
-            edtListPercent.OnChange += edtListPercent_OnChange;
-            //
-            // lblListWidth
-            //
-            lblListWidth.AutoSize = true;
-            lblListWidth.Font = new System.Drawing.Font("Calibri", 9.0f);
-            lblListWidth.Location = new System.Drawing.Point(533, 23);
-            lblListWidth.Name = "lblListWidth";
-            lblListWidth.Size = new System.Drawing.Size(40, 14);
-            lblListWidth.TabIndex = 156;
-            lblListWidth.Text = "Width";
-            //
-            // edtListWidth
-            //
-            edtListWidth.Location = new System.Drawing.Point(577, 19);
-            edtListWidth.Name = "edtListWidth";
-            edtListWidth.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListWidth.OcxState"));
-            edtListWidth.Size = new System.Drawing.Size(71, 23);
-            edtListWidth.TabIndex = 155;
-            edtListWidth.OnChange += edtListWidth_OnChange;
-            //
-            // lblListPeriod
-            //
-            lblListPeriod.AutoSize = true;
-            lblListPeriod.Font = new System.Drawing.Font("Calibri", 9.0f);
-            lblListPeriod.Location = new System.Drawing.Point(268, 23);
-            lblListPeriod.Name = "lblListPeriod";
-            lblListPeriod.Size = new System.Drawing.Size(42, 14);
-            lblListPeriod.TabIndex = 154;
-            lblListPeriod.Text = "Period";
-            //
-            // edtListPeriod
-            //
-            edtListPeriod.Location = new System.Drawing.Point(311, 19);
-            edtListPeriod.Name = "edtListPeriod";
-            edtListPeriod.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListPeriod.OcxState"));
-            edtListPeriod.Size = new System.Drawing.Size(71, 23);
-            edtListPeriod.TabIndex = 153;
-            edtListPeriod.OnChange += edtListPeriod_OnChange;
-            //
-            // lblListFrequency
-            //
-            lblListFrequency.AutoSize = true;
-            lblListFrequency.Font = new System.Drawing.Font("Calibri", 9.0f);
-            lblListFrequency.Location = new System.Drawing.Point(109, 23);
-            lblListFrequency.Name = "lblListFrequency";
-            lblListFrequency.Size = new System.Drawing.Size(62, 14);
-            lblListFrequency.TabIndex = 152;
-            lblListFrequency.Text = "Frequency";
-            //
-            // edtListFrequency
-            //
-            edtListFrequency.Location = new System.Drawing.Point(175, 19);
-            edtListFrequency.Name = "edtListFrequency";
-            edtListFrequency.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListFrequency.OcxState"));
-            edtListFrequency.Size = new System.Drawing.Size(71, 23);
-            edtListFrequency.TabIndex = 151;
-            edtListFrequency.OnChange += edtListFrequency_OnChange;
-            //
-            // edtListRMS
-            //
-            edtListRMS.Location = new System.Drawing.Point(33, 19);
-            edtListRMS.Name = "edtListRMS";
-            edtListRMS.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListRMS.OcxState"));
-            edtListRMS.Size = new System.Drawing.Size(71, 23);
-            edtListRMS.TabIndex = 140;
-            edtListRMS.OnChange += edtListRMS_OnChange;
-            //
-            // lblListRMS
-            //
-            lblListRMS.AutoSize = true;
-            lblListRMS.Location = new System.Drawing.Point(6, 23);
-            lblListRMS.Name = "lblListRMS";
-            lblListRMS.Size = new System.Drawing.Size(23, 12);
-            lblListRMS.TabIndex = 0;
-            lblListRMS.Text = "RMS";
-
-            //
-            // grpSurgeTrap
-            //
-            grpSurgeTrap.BackColor = System.Drawing.Color.Transparent;
-            grpSurgeTrap.CanvasColor = System.Drawing.SystemColors.Control;
-            grpSurgeTrap.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
-            grpSurgeTrap.Controls.Add(rdbSurgeTrapDisable);
-            grpSurgeTrap.Controls.Add(rdbSurgeTrapEnable);
-            grpSurgeTrap.Location = new System.Drawing.Point(7, 11);
-            grpSurgeTrap.Name = "grpSurgeTrap";
-            grpSurgeTrap.Size = new System.Drawing.Size(160, 61);
-            grpSurgeTrap.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            grpSurgeTrap.Style.BackColorGradientAngle = 90;
-            grpSurgeTrap.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            grpSurgeTrap.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpSurgeTrap.Style.BorderBottomWidth = 1;
-            grpSurgeTrap.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            grpSurgeTrap.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpSurgeTrap.Style.BorderLeftWidth = 1;
-            grpSurgeTrap.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpSurgeTrap.Style.BorderRightWidth = 1;
-            grpSurgeTrap.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            grpSurgeTrap.Style.BorderTopWidth = 1;
-            grpSurgeTrap.Style.CornerDiameter = 4;
-            grpSurgeTrap.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
-            grpSurgeTrap.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
-            grpSurgeTrap.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            grpSurgeTrap.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
-            grpSurgeTrap.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            grpSurgeTrap.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            grpSurgeTrap.TabIndex = 105;
-            grpSurgeTrap.Text = "Surge-Trap";
-            //
-            // rdbSurgeTrapDisable
-            //
-            rdbSurgeTrapDisable.AutoSize = true;
-            rdbSurgeTrapDisable.Location = new System.Drawing.Point(86, 9);
-            rdbSurgeTrapDisable.Name = "rdbSurgeTrapDisable";
-            rdbSurgeTrapDisable.Size = new System.Drawing.Size(65, 16);
-            rdbSurgeTrapDisable.TabIndex = 1;
-            rdbSurgeTrapDisable.Text = "Disable";
-            rdbSurgeTrapDisable.UseVisualStyleBackColor = true;
-            rdbSurgeTrapDisable.Click += new System.EventHandler(rdbSurgeTrapDisable_Click);
-            //
-            // rdbSurgeTrapEnable
-            //
-            rdbSurgeTrapEnable.AutoSize = true;
-            rdbSurgeTrapEnable.Checked = true;
-            rdbSurgeTrapEnable.Location = new System.Drawing.Point(3, 9);
-            rdbSurgeTrapEnable.Name = "rdbSurgeTrapEnable";
-            rdbSurgeTrapEnable.Size = new System.Drawing.Size(59, 16);
-            rdbSurgeTrapEnable.TabIndex = 0;
-            rdbSurgeTrapEnable.TabStop = true;
-            rdbSurgeTrapEnable.Text = "Enable";
-            rdbSurgeTrapEnable.UseVisualStyleBackColor = true;
-            rdbSurgeTrapEnable.Click += new System.EventHandler(rdbSurgeTrapEnable_Click);
-
-            //
-            // TabListGeneralList
-            //
-            TabListGeneralList.AttachedControl = superTabControlPanel4;
-            TabListGeneralList.GlobalItem = false;
-            TabListGeneralList.Name = "TabListGeneralList";
-            TabListGeneralList.Text = "List";
-            //
-            // btnIEC61000_4_11
-            //
-            btnIEC61000_4_11.Name = "btnIEC61000_4_11";
-            btnIEC61000_4_11.Text = "IEC 61000-4-11";
-            btnIEC61000_4_11.Visible = false;
-            btnIEC61000_4_11.Click += new System.EventHandler(btnIEC61000_4_11_Click);
-            //
-            //  TabList
-            //
-            TabList.AttachedControl = tabListForm;
-            TabList.GlobalItem = false;
-            TabList.Name = "TabList";
-            TabList.Text = "List";
-            //
-            // SuperTabControlPanelMeter
-            //
-            superTabControlPanelMeter.AutoScroll = true;
-            superTabControlPanelMeter.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControlPanelMeter.Location = new System.Drawing.Point(0, 0);
-            superTabControlPanelMeter.Name = "superTabControlPanelMeter";
-            superTabControlPanelMeter.Size = new System.Drawing.Size(1291, 400);
-            superTabControlPanelMeter.TabIndex = 1;
-            superTabControlPanelMeter.TabItem = TabMeter;
-            //
-            // TabMeter
-            //
-            TabMeter.AttachedControl = superTabControlPanelMeter;
-            TabMeter.GlobalItem = false;
-            TabMeter.Name = "TabMeter";
-            TabMeter.Text = "Meter";
-            //
-            // SuperTabControlPanel1
-            //
-            superTabControlPanel1.Controls.Add(grdScan);
-            superTabControlPanel1.Controls.Add(panScanControl);
-            superTabControlPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            superTabControlPanel1.Location = new System.Drawing.Point(0, 0);
-            superTabControlPanel1.Name = "superTabControlPanel1";
-            superTabControlPanel1.Size = new System.Drawing.Size(1291, 400);
-            superTabControlPanel1.TabIndex = 0;
-            superTabControlPanel1.TabItem = TabStep;
-            //
-            // grdScan
-            //
-            grdScan.AllowUserToAddRows = false;
-            grdScan.AllowUserToResizeRows = false;
-            _DataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            _DataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            _DataGridViewCellStyle3.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            _DataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
-            _DataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            _DataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            _DataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grdScan.ColumnHeadersDefaultCellStyle = _DataGridViewCellStyle3;
-            grdScan.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            grdScan.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { colScanStartV, colScanStopV, colScanStepV, colScanStartF, colScanStopF, colScanStepF, colScanMode, colScanPriority, colScanDelay, colScanRepetition });
-            grdScan.Dock = System.Windows.Forms.DockStyle.Fill;
-            grdScan.Location = new System.Drawing.Point(0, 0);
-            grdScan.MultiSelect = false;
-            grdScan.Name = "grdScan";
-            grdScan.RowHeadersVisible = false;
-            grdScan.RowHeadersWidth = 50;
-            grdScan.RowTemplate.Height = 23;
-            grdScan.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            grdScan.Size = new System.Drawing.Size(1291, 362);
-            grdScan.TabIndex = 39;
-            grdScan.Resize += new System.EventHandler(grdScan_Resize);
-            //
-            // colScanStartV
-            //
-            colScanStartV.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanStartV.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanStartV.HeaderText = "StartVoltage";
-            colScanStartV.Increment = 1.0d;
-            colScanStartV.MaxValue = 65535.0d;
-            colScanStartV.MinValue = 0.0d;
-            colScanStartV.Name = "colScanStartV";
-            colScanStartV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colScanStartV.Width = 90;
-            //
-            // colScanStopV
-            //
-            colScanStopV.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanStopV.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanStopV.HeaderText = "StopVoltage";
-            colScanStopV.Increment = 1.0d;
-            colScanStopV.MaxValue = 65535.0d;
-            colScanStopV.MinValue = 0.0d;
-            colScanStopV.Name = "colScanStopV";
-            colScanStopV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colScanStopV.Width = 90;
-            //
-            // colScanStepV
-            //
-            colScanStepV.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanStepV.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanStepV.HeaderText = "StepVoltage";
-            colScanStepV.Increment = 1.0d;
-            colScanStepV.MaxValue = 300.0d;
-            colScanStepV.MinValue = -300.0d;
-            colScanStepV.Name = "colScanStepV";
-            colScanStepV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colScanStepV.Width = 90;
-            //
-            // colScanStartF
-            //
-            colScanStartF.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanStartF.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanStartF.HeaderText = "StartFrequency";
-            colScanStartF.Increment = 1.0d;
-            colScanStartF.MaxValue = 5000.0d;
-            colScanStartF.MinValue = 0.1d;
-            colScanStartF.Name = "colScanStartF";
-            colScanStartF.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            //
-            // colScanStopF
-            //
-            colScanStopF.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanStopF.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanStopF.HeaderText = "StopFrequency";
-            colScanStopF.Increment = 1.0d;
-            colScanStopF.MaxValue = 5000.0d;
-            colScanStopF.MinValue = 0.1d;
-            colScanStopF.Name = "colScanStopF";
-            colScanStopF.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            //
-            // colScanStepF
-            //
-            colScanStepF.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanStepF.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanStepF.HeaderText = "StepFrequency";
-            colScanStepF.Increment = 1.0d;
-            colScanStepF.MaxValue = 5000.0d;
-            colScanStepF.MinValue = -5000.0d;
-            colScanStepF.Name = "colScanStepF";
-            colScanStepF.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            //
-            // colScanMode
-            //
-            colScanMode.HeaderText = "Mode";
-            colScanMode.Items.AddRange(new object[] { "TIME", "TRIG" });
-            colScanMode.Name = "colScanMode";
-            colScanMode.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            //
-            // colScanPriority
-            //
-            colScanPriority.HeaderText = "Priority";
-            colScanPriority.Items.AddRange(new object[] { "VOLT", "FREQ" });
-            colScanPriority.Name = "colScanPriority";
-            //
-            // colScanDelay
-            //
-            colScanDelay.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanDelay.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanDelay.HeaderText = "Delay";
-            colScanDelay.Increment = 1.0d;
-            colScanDelay.MaxValue = 65535.0d;
-            colScanDelay.MinValue = 0.1d;
-            colScanDelay.Name = "colScanDelay";
-            colScanDelay.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colScanDelay.Width = 90;
-            //
-            // colScanRepetition
-            //
-            colScanRepetition.BackgroundStyle.Class = "DataGridViewNumericBorder";
-            colScanRepetition.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            colScanRepetition.HeaderText = "Repetition";
-            colScanRepetition.MaxValue = 10000;
-            colScanRepetition.MinValue = 1;
-            colScanRepetition.Name = "colScanRepetition";
-            colScanRepetition.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            colScanRepetition.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            //
-            // panScanControl
-            //
-
-            panScanControl.Controls.Add(btnScanRun);
-            panScanControl.Controls.Add(btnScanAdd);
-            panScanControl.Controls.Add(btnScanDelete);
-            panScanControl.Controls.Add(btnScanDownLoad);
-            panScanControl.Controls.Add(btnScanLoad);
-            panScanControl.Dock = System.Windows.Forms.DockStyle.Bottom;
-            panScanControl.Location = new System.Drawing.Point(0, 362);
-            panScanControl.Name = "panScanControl";
-            panScanControl.Size = new System.Drawing.Size(1291, 38);
-            panScanControl.TabIndex = 2;
-            //
-            // btnScanRun
-            //
-            btnScanRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnScanRun.Location = new System.Drawing.Point(353, 6);
-            btnScanRun.Name = "btnScanRun";
-            btnScanRun.Size = new System.Drawing.Size(76, 26);
-            btnScanRun.TabIndex = 143;
-            btnScanRun.Text = "Run";
-            btnScanRun.UseVisualStyleBackColor = true;
-            btnScanRun.Click += new System.EventHandler(btnScanRun_Click);
-            //
-            // btnScanAdd
-            //
-            btnScanAdd.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnScanAdd.Location = new System.Drawing.Point(165, 6);
-            btnScanAdd.Name = "btnScanAdd";
-            btnScanAdd.Size = new System.Drawing.Size(76, 26);
-            btnScanAdd.TabIndex = 118;
-            btnScanAdd.Text = "Add";
-            btnScanAdd.UseVisualStyleBackColor = true;
-            btnScanAdd.Click += new System.EventHandler(btnScanAdd_Click);
-            //
-            // btnScanDelete
-            //
-            btnScanDelete.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnScanDelete.Location = new System.Drawing.Point(247, 6);
-            btnScanDelete.Name = "btnScanDelete";
-            btnScanDelete.Size = new System.Drawing.Size(76, 26);
-            btnScanDelete.TabIndex = 119;
-            btnScanDelete.Text = "Delete";
-            btnScanDelete.UseVisualStyleBackColor = true;
-            btnScanDelete.Click += new System.EventHandler(btnScanDelete_Click);
-            //
-            // btnScanDownLoad
-            //
-            btnScanDownLoad.BackColor = System.Drawing.SystemColors.Control;
-            btnScanDownLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnScanDownLoad.Location = new System.Drawing.Point(86, 6);
-            btnScanDownLoad.Name = "btnScanDownLoad";
-            btnScanDownLoad.Size = new System.Drawing.Size(76, 26);
-            btnScanDownLoad.TabIndex = 125;
-            btnScanDownLoad.Text = "DownLoad";
-            btnScanDownLoad.UseVisualStyleBackColor = false;
-            btnScanDownLoad.Click += new System.EventHandler(btnScanDownLoad_Click);
-            //
-            // btnScanLoad
-            //
-            btnScanLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            btnScanLoad.Location = new System.Drawing.Point(7, 6);
-            btnScanLoad.Name = "btnScanLoad";
-            btnScanLoad.Size = new System.Drawing.Size(76, 26);
-            btnScanLoad.TabIndex = 124;
-            btnScanLoad.Text = "Load";
-            btnScanLoad.UseVisualStyleBackColor = true;
-            btnScanLoad.Click += new System.EventHandler(btnScanLoad_Click);
-            //
-            // TabStep
-            //
-            TabStep.AttachedControl = superTabControlPanel1;
-            TabStep.GlobalItem = false;
-            TabStep.Name = "TabStep";
-            TabStep.Text = "Step";
-            //
-            //  superTabControlPanelWave
-            //
-            superTabControlPanelWave.AutoScroll = true;
-            superTabControlPanelWave.Controls.Add(zedScopeGraph);
-            superTabControlPanelWave.Controls.Add(panScopeParamter2);
+            // each BeginInit/SuspendLayout below is closed at the end of InitializeComponentPart5
+            ((System.ComponentModel.ISupportInitialize)(this.barToolBar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchBalance)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchSurgetrapTriger)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchRangeAutoHigh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchPeakHold)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledDSGProt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledOVLoad)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledOV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledOCPeak)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledOCRms)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchSpeedHighLow)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchRelayOpenClose)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledStep)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledOT)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ledOP)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.switchOutputOnOff)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.superTabControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.superTabControlList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grd3PhaseList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListRunCount)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListRunJump)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtlListStart)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListPercent)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListWidth)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListPeriod)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListFrequency)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtListRMS)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdScan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.axiKnobSet)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdThdWave)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtThdPhase)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.edtThdValue)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSelfDefineWave)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pltSelfDefineWave)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdHarmonics)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chartBar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.panVector)).BeginInit();
+            this.barToolBar.SuspendLayout();
+            this.panMainPanel.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.tabControlMain.SuspendLayout();
+            this.tabListForm.SuspendLayout();
+            this.superTabControl1.SuspendLayout();
+            this.superTabControlPanel4.SuspendLayout();
+            this.panStandard.SuspendLayout();
+            this.superTabControlList.SuspendLayout();
+            this.superTabControlPanel5.SuspendLayout();
+            this.superTabControlPanel6.SuspendLayout();
+            this.panListControl1.SuspendLayout();
+            this.panListControl.SuspendLayout();
+            this.panListControl2.SuspendLayout();
+            this.panSurgeTrap.SuspendLayout();
+            this.panel3.SuspendLayout();
+            this.grpListWave.SuspendLayout();
+            this.panelSurgeTrapParamter.SuspendLayout();
+            this.grpSurgeTrap.SuspendLayout();
+            this.superTabControlPanel1.SuspendLayout();
+            this.panScanControl.SuspendLayout();
+            this.superTabControlPanelWave.SuspendLayout();
+            this.panScopeParamter2.SuspendLayout();
+            this.panWaveABCPhase.SuspendLayout();
+            this.panScopeParamter1.SuspendLayout();
+            this.panWaveSetup.SuspendLayout();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.grpKnobSelect.SuspendLayout();
+            this.grpTDIV.SuspendLayout();
+            this.grpIRange.SuspendLayout();
+            this.grpVRange.SuspendLayout();
+            this.grpTrigSlope.SuspendLayout();
+            this.grpCurveVisible.SuspendLayout();
+            this.grpTrigSource.SuspendLayout();
+            this.grpTrigMode.SuspendLayout();
+            this.superTabControlPanel2.SuspendLayout();
+            this.panThdWaveControl.SuspendLayout();
+            this.superTabControlPanel3.SuspendLayout();
+            this.panSelfDefineWaveControl.SuspendLayout();
+            this.superTabControlPanelBar.SuspendLayout();
+            this.panHarmonicsList.SuspendLayout();
+            this.panHarmonicsBar.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.panHarmonicsConfig.SuspendLayout();
+            this.grpHarmonicOrder.SuspendLayout();
+            this.grpHarmonicType.SuspendLayout();
+            this.grpSelectPhase.SuspendLayout();
+            this.grpTHDFormal.SuspendLayout();
+            this.popMenu.SuspendLayout();
+            this.SuspendLayout();
+            //
+            // barToolBar
+            //
+            this.barToolBar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.barToolBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.btnOnLine,
+                this.btnOffLine,
+                this.labelItem1,
+                this.btnClearProtect,
+                this.labelItem3,
+                this.btnConfig,
+                this.btnSetup,
+                this.switchParallelOr3Phase});
+            this.barToolBar.Location = new System.Drawing.Point(0, 0);
+            this.barToolBar.Name = "barToolBar";
+            this.barToolBar.Size = new System.Drawing.Size(1291, 28);
+            this.barToolBar.TabIndex = 0;
+            this.btnOnLine.Name = "btnOnLine";
+            this.btnOnLine.Text = "OnLine";
+            this.btnOnLine.Click += new System.EventHandler(this.btnOnLine_Click);
+            this.btnOffLine.Enabled = false;
+            this.btnOffLine.Name = "btnOffLine";
+            this.btnOffLine.Text = "OffLine";
+            this.btnOffLine.Click += new System.EventHandler(this.btnOffLine_Click);
+            this.labelItem1.Name = "labelItem1";
+            this.labelItem1.Text = " | ";
+            this.btnClearProtect.Enabled = false;
+            this.btnClearProtect.Name = "btnClearProtect";
+            this.btnClearProtect.Text = "ClearProtect";
+            this.btnClearProtect.Click += new System.EventHandler(this.btnClearProtect_Click);
+            this.labelItem3.Name = "labelItem3";
+            this.labelItem3.Text = " | ";
+            this.btnConfig.Name = "btnConfig";
+            this.btnConfig.Text = "Config";
+            this.btnConfig.Click += new System.EventHandler(this.btnConfig_Click);
+            this.btnSetup.Name = "btnSetup";
+            this.btnSetup.Text = "Setup";
+            this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            this.switchParallelOr3Phase.Name = "switchParallelOr3Phase";
+            this.switchParallelOr3Phase.OffText = "3Phase";
+            this.switchParallelOr3Phase.OnText = "Parallel";
+            this.switchParallelOr3Phase.ValueChanged += new System.EventHandler(this.switchParallelOr3Phase_ValueChanged);
+            //
+            // panMainPanel: status LEDs (top row), output switches (two rows), range, wave and mode
+            //
+            this.panMainPanel.Controls.Add(this.ledOT);
+            this.panMainPanel.Controls.Add(this.lblOT);
+            this.panMainPanel.Controls.Add(this.ledOP);
+            this.panMainPanel.Controls.Add(this.lblOP);
+            this.panMainPanel.Controls.Add(this.ledOCPeak);
+            this.panMainPanel.Controls.Add(this.label1);
+            this.panMainPanel.Controls.Add(this.ledOCRms);
+            this.panMainPanel.Controls.Add(this.label2);
+            this.panMainPanel.Controls.Add(this.ledDSGProt);
+            this.panMainPanel.Controls.Add(this.label5);
+            this.panMainPanel.Controls.Add(this.ledOVLoad);
+            this.panMainPanel.Controls.Add(this.label3);
+            this.panMainPanel.Controls.Add(this.ledOV);
+            this.panMainPanel.Controls.Add(this.label4);
+            this.panMainPanel.Controls.Add(this.ledStep);
+            this.panMainPanel.Controls.Add(this.lblStep);
+            this.panMainPanel.Controls.Add(this.ledList);
+            this.panMainPanel.Controls.Add(this.lblList);
+            this.panMainPanel.Controls.Add(this.label22);
+            this.panMainPanel.Controls.Add(this.lblOutputOff);
+            this.panMainPanel.Controls.Add(this.switchOutputOnOff);
+            this.panMainPanel.Controls.Add(this.lblOutputOn);
+            this.panMainPanel.Controls.Add(this.lblRelayClose);
+            this.panMainPanel.Controls.Add(this.switchRelayOpenClose);
+            this.panMainPanel.Controls.Add(this.lblRelayOpen);
+            this.panMainPanel.Controls.Add(this.lblSpeedLow);
+            this.panMainPanel.Controls.Add(this.switchSpeedHighLow);
+            this.panMainPanel.Controls.Add(this.lblSpeedHigh);
+            this.panMainPanel.Controls.Add(this.lblPeakHoldOff);
+            this.panMainPanel.Controls.Add(this.switchPeakHold);
+            this.panMainPanel.Controls.Add(this.lblPeakHoldOn);
+            this.panMainPanel.Controls.Add(this.lblTrigCtrlOff);
+            this.panMainPanel.Controls.Add(this.switchSurgetrapTriger);
+            this.panMainPanel.Controls.Add(this.lblTrigCtrlOn);
+            this.panMainPanel.Controls.Add(this.lblUnBalance);
+            this.panMainPanel.Controls.Add(this.switchBalance);
+            this.panMainPanel.Controls.Add(this.lblBalance);
+            this.panMainPanel.Controls.Add(this.switchRangeAutoHigh);
+            this.panMainPanel.Controls.Add(this.lblOutputWave);
+            this.panMainPanel.Controls.Add(this.cbxOutputWave);
+            this.panMainPanel.Controls.Add(this.lblOutputMode);
+            this.panMainPanel.Controls.Add(this.cbxOutputMode);
+            this.panMainPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panMainPanel.Location = new System.Drawing.Point(0, 28);
+            this.panMainPanel.Name = "panMainPanel";
+            this.panMainPanel.Size = new System.Drawing.Size(1291, 132);
+            this.panMainPanel.TabIndex = 1;
+            // status LEDs, each followed by its caption
+            this.ledOT.Location = new System.Drawing.Point(12, 10);
+            this.ledOT.Name = "ledOT";
+            this.ledOT.Size = new System.Drawing.Size(16, 16);
+            this.lblOT.AutoSize = true;
+            this.lblOT.Location = new System.Drawing.Point(32, 11);
+            this.lblOT.Name = "lblOT";
+            this.lblOT.Text = "OT";
+            this.ledOP.Location = new System.Drawing.Point(117, 10);
+            this.ledOP.Name = "ledOP";
+            this.ledOP.Size = new System.Drawing.Size(16, 16);
+            this.lblOP.AutoSize = true;
+            this.lblOP.Location = new System.Drawing.Point(137, 11);
+            this.lblOP.Name = "lblOP";
+            this.lblOP.Text = "OP";
+            this.ledOCPeak.Location = new System.Drawing.Point(222, 10);
+            this.ledOCPeak.Name = "ledOCPeak";
+            this.ledOCPeak.Size = new System.Drawing.Size(16, 16);
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(242, 11);
+            this.label1.Name = "label1";
+            this.label1.Text = "OC Peak";
+            this.ledOCRms.Location = new System.Drawing.Point(327, 10);
+            this.ledOCRms.Name = "ledOCRms";
+            this.ledOCRms.Size = new System.Drawing.Size(16, 16);
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(347, 11);
+            this.label2.Name = "label2";
+            this.label2.Text = "OC Rms";
+            this.ledDSGProt.Location = new System.Drawing.Point(432, 10);
+            this.ledDSGProt.Name = "ledDSGProt";
+            this.ledDSGProt.Size = new System.Drawing.Size(16, 16);
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(452, 11);
+            this.label5.Name = "label5";
+            this.label5.Text = "DSG Prot";
+            this.ledOVLoad.Location = new System.Drawing.Point(537, 10);
+            this.ledOVLoad.Name = "ledOVLoad";
+            this.ledOVLoad.Size = new System.Drawing.Size(16, 16);
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(557, 11);
+            this.label3.Name = "label3";
+            this.label3.Text = "OV Load";
+            this.ledOV.Location = new System.Drawing.Point(642, 10);
+            this.ledOV.Name = "ledOV";
+            this.ledOV.Size = new System.Drawing.Size(16, 16);
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(662, 11);
+            this.label4.Name = "label4";
+            this.label4.Text = "OV";
+            this.ledStep.Location = new System.Drawing.Point(747, 10);
+            this.ledStep.Name = "ledStep";
+            this.ledStep.Size = new System.Drawing.Size(16, 16);
+            this.lblStep.AutoSize = true;
+            this.lblStep.Location = new System.Drawing.Point(767, 11);
+            this.lblStep.Name = "lblStep";
+            this.lblStep.Text = "Step";
+            this.ledList.Location = new System.Drawing.Point(852, 10);
+            this.ledList.Name = "ledList";
+            this.ledList.Size = new System.Drawing.Size(16, 16);
+            this.lblList.AutoSize = true;
+            this.lblList.Location = new System.Drawing.Point(872, 11);
+            this.lblList.Name = "lblList";
+            this.lblList.Text = "List";
+            // separator under the LED row
+            this.label22.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.label22.Location = new System.Drawing.Point(8, 34);
+            this.label22.Name = "label22";
+            this.label22.Size = new System.Drawing.Size(1275, 2);
+            // switches: the "off" caption left, the "on" (Active) caption right
+            this.lblOutputOff.Location = new System.Drawing.Point(8, 50);
+            this.lblOutputOff.Name = "lblOutputOff";
+            this.lblOutputOff.Size = new System.Drawing.Size(90, 16);
+            this.lblOutputOff.Text = "OutputOff";
+            this.lblOutputOff.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.switchOutputOnOff.Location = new System.Drawing.Point(102, 46);
+            this.switchOutputOnOff.Name = "switchOutputOnOff";
+            this.switchOutputOnOff.Size = new System.Drawing.Size(50, 24);
+            this.switchOutputOnOff.OnChange += new System.EventHandler(this.switchInputOnOff_OnChange);
+            this.lblOutputOn.Location = new System.Drawing.Point(156, 50);
+            this.lblOutputOn.Name = "lblOutputOn";
+            this.lblOutputOn.Size = new System.Drawing.Size(90, 16);
+            this.lblOutputOn.Text = "OutputOn";
+            this.lblRelayClose.Location = new System.Drawing.Point(258, 50);
+            this.lblRelayClose.Name = "lblRelayClose";
+            this.lblRelayClose.Size = new System.Drawing.Size(90, 16);
+            this.lblRelayClose.Text = "RelayOff";
+            this.lblRelayClose.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.switchRelayOpenClose.Location = new System.Drawing.Point(352, 46);
+            this.switchRelayOpenClose.Name = "switchRelayOpenClose";
+            this.switchRelayOpenClose.Size = new System.Drawing.Size(50, 24);
+            this.switchRelayOpenClose.OnChange += new System.EventHandler(this.switchRelayOpenClose_OnChange);
+            this.lblRelayOpen.Location = new System.Drawing.Point(406, 50);
+            this.lblRelayOpen.Name = "lblRelayOpen";
+            this.lblRelayOpen.Size = new System.Drawing.Size(90, 16);
+            this.lblRelayOpen.Text = "RelayOn";
+            this.lblSpeedLow.Location = new System.Drawing.Point(508, 50);
+            this.lblSpeedLow.Name = "lblSpeedLow";
+            this.lblSpeedLow.Size = new System.Drawing.Size(90, 16);
+            this.lblSpeedLow.Text = "LowSpeed";
+            this.lblSpeedLow.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.switchSpeedHighLow.Location = new System.Drawing.Point(602, 46);
+            this.switchSpeedHighLow.Name = "switchSpeedHighLow";
+            this.switchSpeedHighLow.Size = new System.Drawing.Size(50, 24);
+            this.switchSpeedHighLow.OnChange += new System.EventHandler(this.switchSpeedHighLow_OnChange);
+            this.lblSpeedHigh.Location = new System.Drawing.Point(656, 50);
+            this.lblSpeedHigh.Name = "lblSpeedHigh";
+            this.lblSpeedHigh.Size = new System.Drawing.Size(90, 16);
+            this.lblSpeedHigh.Text = "HighSpeed";
+            this.lblPeakHoldOff.Location = new System.Drawing.Point(8, 90);
+            this.lblPeakHoldOff.Name = "lblPeakHoldOff";
+            this.lblPeakHoldOff.Size = new System.Drawing.Size(90, 16);
+            this.lblPeakHoldOff.Text = "PeakHoldOff";
+            this.lblPeakHoldOff.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.switchPeakHold.Location = new System.Drawing.Point(102, 86);
+            this.switchPeakHold.Name = "switchPeakHold";
+            this.switchPeakHold.Size = new System.Drawing.Size(50, 24);
+            this.switchPeakHold.OnChange += new System.EventHandler(this.switchPeakHold_OnChange);
+            this.lblPeakHoldOn.Location = new System.Drawing.Point(156, 90);
+            this.lblPeakHoldOn.Name = "lblPeakHoldOn";
+            this.lblPeakHoldOn.Size = new System.Drawing.Size(90, 16);
+            this.lblPeakHoldOn.Text = "PeakHoldOn";
+            this.lblTrigCtrlOff.Location = new System.Drawing.Point(258, 90);
+            this.lblTrigCtrlOff.Name = "lblTrigCtrlOff";
+            this.lblTrigCtrlOff.Size = new System.Drawing.Size(90, 16);
+            this.lblTrigCtrlOff.Text = "TrigCtrlOff";
+            this.lblTrigCtrlOff.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.switchSurgetrapTriger.Location = new System.Drawing.Point(352, 86);
+            this.switchSurgetrapTriger.Name = "switchSurgetrapTriger";
+            this.switchSurgetrapTriger.Size = new System.Drawing.Size(50, 24);
+            this.switchSurgetrapTriger.OnChange += new System.EventHandler(this.switchSurgetrapTriger_OnChange);
+            this.lblTrigCtrlOn.Location = new System.Drawing.Point(406, 90);
+            this.lblTrigCtrlOn.Name = "lblTrigCtrlOn";
+            this.lblTrigCtrlOn.Size = new System.Drawing.Size(90, 16);
+            this.lblTrigCtrlOn.Text = "TrigCtrlOn";
+            this.lblUnBalance.Location = new System.Drawing.Point(508, 90);
+            this.lblUnBalance.Name = "lblUnBalance";
+            this.lblUnBalance.Size = new System.Drawing.Size(90, 16);
+            this.lblUnBalance.Text = "UnBalance";
+            this.lblUnBalance.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.switchBalance.Location = new System.Drawing.Point(602, 86);
+            this.switchBalance.Name = "switchBalance";
+            this.switchBalance.Size = new System.Drawing.Size(50, 24);
+            this.switchBalance.OnChange += new System.EventHandler(this.switchBalance_OnChange);
+            this.lblBalance.Location = new System.Drawing.Point(656, 90);
+            this.lblBalance.Name = "lblBalance";
+            this.lblBalance.Size = new System.Drawing.Size(90, 16);
+            this.lblBalance.Text = "Balance";
+            // range: position 0 LOW, 1 HIGH, 2 AUTO
+            this.switchRangeAutoHigh.Location = new System.Drawing.Point(770, 42);
+            this.switchRangeAutoHigh.Name = "switchRangeAutoHigh";
+            this.switchRangeAutoHigh.PositionLabels = "Low,High,Auto";
+            this.switchRangeAutoHigh.Size = new System.Drawing.Size(170, 76);
+            this.switchRangeAutoHigh.OnPositionChangeFinished += new System.EventHandler(this.switchRangeAutoHigh_OnPositionChangeFinished);
+            // output waveform (index = NORM:WAVE value) and output mode (text = NORM:MODE value)
+            this.lblOutputWave.Location = new System.Drawing.Point(960, 50);
+            this.lblOutputWave.Name = "lblOutputWave";
+            this.lblOutputWave.Size = new System.Drawing.Size(90, 16);
+            this.lblOutputWave.Text = "Wave";
+            this.lblOutputWave.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.cbxOutputWave.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxOutputWave.Items.AddRange(new object[] {
+                "Sine",
+                "Square",
+                "Triangle",
+                "Exp",
+                "Ramp_rise",
+                "Ramp_fall",
+                "Sin_Pos",
+                "Sin_Neg",
+                "THDWave",
+                "2nd_Step",
+                "2nd_impulse"});
+            this.cbxOutputWave.Location = new System.Drawing.Point(1054, 46);
+            this.cbxOutputWave.Name = "cbxOutputWave";
+            this.cbxOutputWave.Size = new System.Drawing.Size(150, 20);
+            this.cbxOutputWave.SelectedIndexChanged += new System.EventHandler(this.cbxOutputWave_SelectedIndexChanged);
+            this.lblOutputMode.Location = new System.Drawing.Point(960, 90);
+            this.lblOutputMode.Name = "lblOutputMode";
+            this.lblOutputMode.Size = new System.Drawing.Size(90, 16);
+            this.lblOutputMode.Text = "Mode";
+            this.lblOutputMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.cbxOutputMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxOutputMode.Items.AddRange(new object[] {
+                "AC",
+                "DC",
+                "ACDC"});
+            this.cbxOutputMode.Location = new System.Drawing.Point(1054, 86);
+            this.cbxOutputMode.Name = "cbxOutputMode";
+            this.cbxOutputMode.Size = new System.Drawing.Size(150, 20);
+            this.cbxOutputMode.SelectedIndexChanged += new System.EventHandler(this.cbxOutputMode_SelectedIndexChanged);
+            //
+            // panel1: hosts the tabs, indexed by the code as 0 Meter, 1 Scope, 2 Harmonic, 3 List,
+            // 4 Step (scan), 5 THD wave, 6 self-defined wave
+            //
+            this.panel1.Controls.Add(this.tabControlMain);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(0, 160);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1291, 400);
+            this.panel1.TabIndex = 2;
+            this.tabControlMain.Controls.Add(this.superTabControlPanelMeter);
+            this.tabControlMain.Controls.Add(this.superTabControlPanelWave);
+            this.tabControlMain.Controls.Add(this.superTabControlPanelBar);
+            this.tabControlMain.Controls.Add(this.tabListForm);
+            this.tabControlMain.Controls.Add(this.superTabControlPanel1);
+            this.tabControlMain.Controls.Add(this.superTabControlPanel2);
+            this.tabControlMain.Controls.Add(this.superTabControlPanel3);
+            this.tabControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlMain.Location = new System.Drawing.Point(0, 0);
+            this.tabControlMain.Name = "tabControlMain";
+            this.tabControlMain.SelectedTabIndex = 0;
+            this.tabControlMain.Size = new System.Drawing.Size(1291, 400);
+            this.tabControlMain.TabIndex = 0;
+            this.tabControlMain.Tabs.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.TabMeter,
+                this.TabScope,
+                this.TabHarmonic,
+                this.TabList,
+                this.TabStep,
+                this.TabTHDWave,
+                this.TabSelfDefineWave});
+            this.tabControlMain.SelectedTabChanged += this.tabControlMain_SelectedTabChanged;
+            // tabListForm: the List tab, holding the list/surge tab control
+            this.tabListForm.Controls.Add(this.superTabControl1);
+            this.tabListForm.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabListForm.Location = new System.Drawing.Point(0, 0);
+            this.tabListForm.Name = "tabListForm";
+            this.tabListForm.Size = new System.Drawing.Size(1291, 400);
+            this.tabListForm.TabIndex = 3;
+            this.tabListForm.TabItem = this.TabList;
+            // one step per point of the 1024-point self-defined wave
+            this.prgSelfDefineWave.Maximum = 1024;
+            this.InitializeComponentPart2();
+            this.InitializeComponentPart3();
+            this.InitializeComponentPart4();
+            this.InitializeComponentPart5();
         }
     }
 }
