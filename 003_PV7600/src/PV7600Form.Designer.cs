@@ -1,5 +1,5 @@
-// Part 1 of the PV7600Form designer: creates every control, builds the tool bar, the main
-// output panel and the tab host, then hands on to Parts 2-5.
+// Creates every control, builds the tool bar, the main output panel and the tab host; the
+// tabs are laid out by the methods in the other PV7600Form.*.Designer.cs files.
 namespace PV7600
 {
     public partial class PV7600Form
@@ -284,7 +284,7 @@ namespace PV7600
             this.prgList = new System.Windows.Forms.ProgressBar();
             this.prgSelfDefineWave = new System.Windows.Forms.ProgressBar();
 
-            // each BeginInit/SuspendLayout below is closed at the end of InitializeComponentPart5
+            // each BeginInit/SuspendLayout below is closed at the end of EndInitializeComponent
             ((System.ComponentModel.ISupportInitialize)(this.barToolBar)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.switchBalance)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.switchSurgetrapTriger)).BeginInit();
@@ -700,10 +700,10 @@ namespace PV7600
             this.tabListForm.TabItem = this.TabList;
             // one step per point of the 1024-point self-defined wave
             this.prgSelfDefineWave.Maximum = 1024;
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeListAndStepTabs();
+            this.InitializeScopeAndWaveTabs();
+            this.InitializeHarmonicTab();
+            this.EndInitializeComponent();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace PV7600
 
     public partial class PV7600Form : Form
     {
-        private void InitializeComponentPart5()
+        private void EndInitializeComponent()
         {
             col3PhaseListBOffSet.MaxValue = 424.0D;
             col3PhaseListBOffSet.MinValue = -99.99D;

@@ -2,7 +2,7 @@ namespace PV7600
 {
     public partial class PV7600Form : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart4()
+        private void InitializeHarmonicTab()
         {
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
 			System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea2 = new System.Windows.Forms.DataVisualization.Charting.ChartArea();

@@ -6,16 +6,16 @@
     public partial class PV7600Form : System.Windows.Forms.Form
     {
 
-        private void InitializeComponentPart2()
+        private void InitializeListAndStepTabs()
         {
-            var tabConfig = new System.ComponentModel.ComponentResourceManager(typeof(PV7600Form));
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(PV7600Form));
 
 
 
 
-            var _DataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            var _DataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            var _DataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            var dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            var dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            var dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             // SuperTabControl1
             //
             superTabControl1.ControlBox.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] { superTabControl1.ControlBox.MenuBox, superTabControl1.ControlBox.CloseBox });
@@ -27,7 +27,7 @@
             superTabControl1.SelectedTabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Bold);
             superTabControl1.SelectedTabIndex = 0;
             superTabControl1.Size = new System.Drawing.Size(1291, 400);
-            superTabControl1.TabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            superTabControl1.TabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             superTabControl1.TabIndex = 0;
             superTabControl1.Tabs.AddRange(new DevComponents.DotNetBar.BaseItem[] { TabListGeneralList, btnIEC61000_4_11 });
             superTabControl1.Text = "superTabControl1";
@@ -88,7 +88,7 @@
             superTabControlList.SelectedTabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Bold);
             superTabControlList.SelectedTabIndex = 1;
             superTabControlList.Size = new System.Drawing.Size(1291, 160);
-            superTabControlList.TabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            superTabControlList.TabFont = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             superTabControlList.TabIndex = 102;
             superTabControlList.Tabs.AddRange(new DevComponents.DotNetBar.BaseItem[] { tabParallelList, tab3PhaseList });
             superTabControlList.Text = "superTabControl2";
@@ -107,14 +107,14 @@
             //
             grdList.AllowUserToAddRows = false;
             grdList.AllowUserToResizeRows = false;
-            _DataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            _DataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            _DataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            _DataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
-            _DataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            _DataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            _DataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grdList.ColumnHeadersDefaultCellStyle = _DataGridViewCellStyle1;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            grdList.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             grdList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             grdList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { colListNo, colListWave, colListFreq, colListAM, colListTime, colListKac, colListSPhase, colListEPhase, colListOffSet, colListKFreq, colListType });
             grdList.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -149,14 +149,14 @@
             //
             grd3PhaseList.AllowUserToAddRows = false;
             grd3PhaseList.AllowUserToResizeRows = false;
-            _DataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            _DataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
-            _DataGridViewCellStyle2.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            _DataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
-            _DataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            _DataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            _DataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grd3PhaseList.ColumnHeadersDefaultCellStyle = _DataGridViewCellStyle2;
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            grd3PhaseList.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
             grd3PhaseList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             grd3PhaseList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { col3PhaseListOrder, col3PhaseListAWave, col3PhaseListBWave, col3PhaseListCWave, col3PhaseListAAM, col3PhaseListBAM, col3PhaseListCAM, col3PhaseListAOffSet, col3PhaseListBOffSet, col3PhaseListCOffSet, col3PhaseListKFreq, col3PhaseListFreq, col3PhaseListTime, col3PhaseListKac, col3PhaseListSPhase, col3PhaseListEPhase, col3PhaseListType });
             grd3PhaseList.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -201,7 +201,7 @@
             //
             // btnListAdd
             //
-            btnListAdd.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListAdd.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListAdd.Location = new System.Drawing.Point(5, 6);
             btnListAdd.Name = "btnListAdd";
             btnListAdd.Size = new System.Drawing.Size(76, 26);
@@ -212,7 +212,7 @@
             //
             // btnListDelete
             //
-            btnListDelete.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListDelete.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListDelete.Location = new System.Drawing.Point(163, 6);
             btnListDelete.Name = "btnListDelete";
             btnListDelete.Size = new System.Drawing.Size(76, 26);
@@ -223,7 +223,7 @@
             //
             // btnListExport
             //
-            btnListExport.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListExport.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListExport.Location = new System.Drawing.Point(321, 6);
             btnListExport.Name = "btnListExport";
             btnListExport.Size = new System.Drawing.Size(76, 26);
@@ -234,7 +234,7 @@
             //
             // btnListInsert
             //
-            btnListInsert.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListInsert.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListInsert.Location = new System.Drawing.Point(84, 6);
             btnListInsert.Name = "btnListInsert";
             btnListInsert.Size = new System.Drawing.Size(76, 26);
@@ -245,7 +245,7 @@
             //
             // btnListImport
             //
-            btnListImport.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListImport.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListImport.Location = new System.Drawing.Point(242, 6);
             btnListImport.Name = "btnListImport";
             btnListImport.Size = new System.Drawing.Size(76, 26);
@@ -285,7 +285,7 @@
             // lblListCurrentLoop
             //
             lblListCurrentLoop.AutoSize = true;
-            lblListCurrentLoop.Font = new System.Drawing.Font("Calibri", 12.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblListCurrentLoop.Font = new System.Drawing.Font("Calibri", 12.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblListCurrentLoop.ForeColor = System.Drawing.Color.Red;
             lblListCurrentLoop.Location = new System.Drawing.Point(862, 4);
             lblListCurrentLoop.Name = "lblListCurrentLoop";
@@ -332,7 +332,7 @@
             // btnListDownLoad
             //
             btnListDownLoad.BackColor = System.Drawing.SystemColors.Control;
-            btnListDownLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListDownLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListDownLoad.Location = new System.Drawing.Point(293, 1);
             btnListDownLoad.Name = "btnListDownLoad";
             btnListDownLoad.Size = new System.Drawing.Size(76, 26);
@@ -343,7 +343,7 @@
             //
             // btnListLoad
             //
-            btnListLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListLoad.Location = new System.Drawing.Point(195, 1);
             btnListLoad.Name = "btnListLoad";
             btnListLoad.Size = new System.Drawing.Size(76, 26);
@@ -390,7 +390,7 @@
             //
             // btnListRun
             //
-            btnListRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnListRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnListRun.Location = new System.Drawing.Point(951, 8);
             btnListRun.Name = "btnListRun";
             btnListRun.Size = new System.Drawing.Size(76, 26);
@@ -497,7 +497,7 @@
             //
             // btnSurgeTrapRun
             //
-            btnSurgeTrapRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnSurgeTrapRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnSurgeTrapRun.Location = new System.Drawing.Point(1159, 33);
             btnSurgeTrapRun.Name = "btnSurgeTrapRun";
             btnSurgeTrapRun.Size = new System.Drawing.Size(76, 26);
@@ -540,7 +540,7 @@
             //
             edtlListStart.Location = new System.Drawing.Point(441, 19);
             edtlListStart.Name = "edtlListStart";
-            edtlListStart.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtlListStart.OcxState"));
+            edtlListStart.OcxState = ((System.Windows.Forms.AxHost.State)resources.GetObject("edtlListStart.OcxState"));
             edtlListStart.Size = new System.Drawing.Size(71, 23);
             edtlListStart.TabIndex = 159;
             edtlListStart.OnChange += edtlListStart_OnChange;
@@ -559,7 +559,7 @@
             //
             edtListPercent.Location = new System.Drawing.Point(713, 19);
             edtListPercent.Name = "edtListPercent";
-            edtListPercent.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListPercent.OcxState"));
+            edtListPercent.OcxState = ((System.Windows.Forms.AxHost.State)resources.GetObject("edtListPercent.OcxState"));
             edtListPercent.Size = new System.Drawing.Size(71, 23);
             edtListPercent.TabIndex = 157;
             edtListPercent.OnChange += edtListPercent_OnChange;
@@ -578,7 +578,7 @@
             //
             edtListWidth.Location = new System.Drawing.Point(577, 19);
             edtListWidth.Name = "edtListWidth";
-            edtListWidth.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListWidth.OcxState"));
+            edtListWidth.OcxState = ((System.Windows.Forms.AxHost.State)resources.GetObject("edtListWidth.OcxState"));
             edtListWidth.Size = new System.Drawing.Size(71, 23);
             edtListWidth.TabIndex = 155;
             edtListWidth.OnChange += edtListWidth_OnChange;
@@ -597,7 +597,7 @@
             //
             edtListPeriod.Location = new System.Drawing.Point(311, 19);
             edtListPeriod.Name = "edtListPeriod";
-            edtListPeriod.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListPeriod.OcxState"));
+            edtListPeriod.OcxState = ((System.Windows.Forms.AxHost.State)resources.GetObject("edtListPeriod.OcxState"));
             edtListPeriod.Size = new System.Drawing.Size(71, 23);
             edtListPeriod.TabIndex = 153;
             edtListPeriod.OnChange += edtListPeriod_OnChange;
@@ -616,7 +616,7 @@
             //
             edtListFrequency.Location = new System.Drawing.Point(175, 19);
             edtListFrequency.Name = "edtListFrequency";
-            edtListFrequency.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListFrequency.OcxState"));
+            edtListFrequency.OcxState = ((System.Windows.Forms.AxHost.State)resources.GetObject("edtListFrequency.OcxState"));
             edtListFrequency.Size = new System.Drawing.Size(71, 23);
             edtListFrequency.TabIndex = 151;
             edtListFrequency.OnChange += edtListFrequency_OnChange;
@@ -625,7 +625,7 @@
             //
             edtListRMS.Location = new System.Drawing.Point(33, 19);
             edtListRMS.Name = "edtListRMS";
-            edtListRMS.OcxState = ((System.Windows.Forms.AxHost.State)tabConfig.GetObject("edtListRMS.OcxState"));
+            edtListRMS.OcxState = ((System.Windows.Forms.AxHost.State)resources.GetObject("edtListRMS.OcxState"));
             edtListRMS.Size = new System.Drawing.Size(71, 23);
             edtListRMS.TabIndex = 140;
             edtListRMS.OnChange += edtListRMS_OnChange;
@@ -750,14 +750,14 @@
             //
             grdScan.AllowUserToAddRows = false;
             grdScan.AllowUserToResizeRows = false;
-            _DataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            _DataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            _DataGridViewCellStyle3.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
-            _DataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
-            _DataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            _DataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            _DataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grdScan.ColumnHeadersDefaultCellStyle = _DataGridViewCellStyle3;
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Calibri", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            grdScan.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle3;
             grdScan.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             grdScan.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { colScanStartV, colScanStopV, colScanStepV, colScanStartF, colScanStopF, colScanStepF, colScanMode, colScanPriority, colScanDelay, colScanRepetition });
             grdScan.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -893,7 +893,7 @@
             //
             // btnScanRun
             //
-            btnScanRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnScanRun.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnScanRun.Location = new System.Drawing.Point(353, 6);
             btnScanRun.Name = "btnScanRun";
             btnScanRun.Size = new System.Drawing.Size(76, 26);
@@ -904,7 +904,7 @@
             //
             // btnScanAdd
             //
-            btnScanAdd.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnScanAdd.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnScanAdd.Location = new System.Drawing.Point(165, 6);
             btnScanAdd.Name = "btnScanAdd";
             btnScanAdd.Size = new System.Drawing.Size(76, 26);
@@ -915,7 +915,7 @@
             //
             // btnScanDelete
             //
-            btnScanDelete.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnScanDelete.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnScanDelete.Location = new System.Drawing.Point(247, 6);
             btnScanDelete.Name = "btnScanDelete";
             btnScanDelete.Size = new System.Drawing.Size(76, 26);
@@ -927,7 +927,7 @@
             // btnScanDownLoad
             //
             btnScanDownLoad.BackColor = System.Drawing.SystemColors.Control;
-            btnScanDownLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnScanDownLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnScanDownLoad.Location = new System.Drawing.Point(86, 6);
             btnScanDownLoad.Name = "btnScanDownLoad";
             btnScanDownLoad.Size = new System.Drawing.Size(76, 26);
@@ -938,7 +938,7 @@
             //
             // btnScanLoad
             //
-            btnScanLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(134));
+            btnScanLoad.Font = new System.Drawing.Font("Calibri", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             btnScanLoad.Location = new System.Drawing.Point(7, 6);
             btnScanLoad.Name = "btnScanLoad";
             btnScanLoad.Size = new System.Drawing.Size(76, 26);

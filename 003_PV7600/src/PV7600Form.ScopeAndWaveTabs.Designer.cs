@@ -7,7 +7,7 @@ namespace PV7600
 {
     public partial class PV7600Form : Form
     {
-        private void InitializeComponentPart3()
+        private void InitializeScopeAndWaveTabs()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PV7600Form));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle25 = new System.Windows.Forms.DataGridViewCellStyle();
