@@ -647,7 +647,7 @@ namespace PV7600
                 // trimmed before parsing. A reply that is not an integer throws out of this method
                 // after the lock is released.
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 nRow = Convert.ToInt32(ssss);
 
                 // An empty list returns before repeat, jump and end-state are read, so those
@@ -664,7 +664,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 edtListRunCount.Value = Convert.ToInt32(ssss);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
@@ -675,7 +675,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 edtListRunJump.Value = Convert.ToInt32(ssss);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
@@ -686,7 +686,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 // The end-state code is used directly as the combo index, so the combo items must
                 // follow the instrument's numbering.
                 cbxEndState.SelectedIndex = Convert.ToInt32(ssss);
@@ -703,7 +703,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? A," + i.ToString(), readBuffer) == 1)
                     {
                         ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim(new char[] { '\0' });
+                        ssss = ssss.Trim('\0');
                         string[] strTemp = ssss.Split(',');
 
                         // A record has 10 comma fields: wave index, eight numeric fields, and the
@@ -788,7 +788,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 nRow = Convert.ToInt32(ssss);
 
                 if (nRow == 0)//List長度為零時
@@ -804,7 +804,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 edtListRunCount.Value = Convert.ToInt32(ssss);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
@@ -815,7 +815,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 edtListRunJump.Value = Convert.ToInt32(ssss);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
@@ -826,7 +826,7 @@ namespace PV7600
                 }
 
                 ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim(new char[] { '\0' });
+                ssss = ssss.Trim('\0');
                 cbxEndState.SelectedIndex = Convert.ToInt32(ssss);
 
                 prgList.Maximum = nRow;
@@ -842,7 +842,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? A," + i.ToString(), readBuffer) == 1)
                     {
                         ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim(new char[] { '\0' });
+                        ssss = ssss.Trim('\0');
                         string[] strTemp = ssss.Split(',');
                         if (strTemp.Length == 10)
                         {
@@ -877,7 +877,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? B," + i.ToString(), readBuffer) == 1)
                     {
                         ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim(new char[] { '\0' });
+                        ssss = ssss.Trim('\0');
                         string[] strTemp = ssss.Split(',');
                         if (strTemp.Length == 10)
                         {
@@ -904,7 +904,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? C," + i.ToString(), readBuffer) == 1)
                     {
                         ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim(new char[] { '\0' });
+                        ssss = ssss.Trim('\0');
                         string[] strTemp = ssss.Split(',');
                         if (strTemp.Length == 10)
                         {

@@ -684,8 +684,8 @@ namespace PV7600
                         // Only the first 255 bytes of the 1024-byte buffer are decoded. The buffer
                         // is zeroed before each read, so the trailing NULs are trimmed away.
                         string strData = System.Text.Encoding.Default.GetString(bData, 0, 255);
-                        str = strData.Trim(new Char[] { '\0' });
-                        string[] data = str.Split(new char[] { ',' });
+                        str = strData.Trim('\0');
+                        string[] data = str.Split(',');
                         for (int j = 0; j < data.Length; j++)
                         {
                             int iListRowIndex;

@@ -44,8 +44,8 @@ namespace PV7600
                 {
                     // Only the exact reply "1" turns the output switch on; any other text,
                     // including an empty reply, turns it off.
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
-                    this.switchOutputOnOff.Active = sTemp == "1" ? true : false;
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
+                    this.switchOutputOnOff.Active = sTemp == "1";
 
                 }
                 else
@@ -62,7 +62,7 @@ namespace PV7600
                 {
                     // The reply must be a plain integer. Convert.ToInt32 throws on anything else,
                     // and that throw ends the whole first block.
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // The device count modulo 3 decides whether the parallel/three-phase switch
                     // can be used. For example, 3 or 6 units give 0 and enable it, while 4 units
                     // give 1 and disable it.
@@ -83,7 +83,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "DEV:TYPE?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // switchParallelOr3Phase.Value is false for a three-phase unit and true
                     // otherwise. Every later query picks its channel argument from this value
                     // ("a"/PARA when true, "all"/THRE when false). If this query fails, the value
@@ -134,7 +134,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "NORM:MODE? " + this.FsOperationPhase, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToUpper();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToUpper();
                     if (sTemp.Equals("AC"))
                     {
                         // Index order: 0 is AC, 1 is DC, 2 is AC+DC. The voltage-limit choice at
@@ -164,7 +164,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "RELA:MODE? " + this.FsOperationPhase, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // The relay switch is active only for the exact reply "open".
                     this.switchRelayOpenClose.Active = sTemp.Equals("open");
                 }
@@ -183,7 +183,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "LOOP? " + this.FsOperationPhase, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // The speed switch is active only for "fast"; any other reply means low speed.
                     this.switchSpeedHighLow.Active = sTemp.Equals("fast");
                 }
@@ -203,7 +203,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "Rang? " + this.FsOperationPhase, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     if (sTemp.Equals("auto"))
                     {
                         this.switchRangeAutoHigh.Position = 2;
@@ -230,7 +230,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "METE:PEAK:HOLD? A", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     if (sTemp.Equals("1"))
                     {
                         this.switchPeakHold.Active = true;
@@ -254,7 +254,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "SURG:TRIG?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // The surge trigger switch is active only for the reply "1".
                     this.switchSurgetrapTriger.Active = sTemp.Equals("1");
 
@@ -272,7 +272,7 @@ namespace PV7600
                    this.FiHardwareAddr, "NORM:SYNC?", byRead) == 1)
                 {
 
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // The ±30° sync switch is active only for the reply "enable".
                     this.switchBalance.Active = sTemp.Equals("enable");
                 }
@@ -289,7 +289,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "WAVE:PHAS?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // FiScopeCurveType follows the radio button: 0, 1 and 2 for phases A, B and C,
                     // and 3 for all phases.
                     if (sTemp.Equals("a"))
@@ -327,7 +327,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "NORM:WAVE? " + this.FsOperationPhase, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     // The reply is used directly as the combo index. A non-numeric reply, or one
                     // beyond the item count, throws and ends the first block.
                     this.cbxOutputWave.SelectedIndex = Convert.ToInt32(sTemp);
@@ -346,7 +346,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxACVoltage = Convert.ToDouble(sTemp);
                 }
@@ -360,7 +360,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinACVoltage = Convert.ToDouble(sTemp);
                 }
@@ -374,7 +374,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetACVoltage = Convert.ToDouble(sTemp);
                 }
@@ -401,7 +401,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxFrequency = Convert.ToDouble(sTemp);
                 }
@@ -422,7 +422,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinFrequency = Convert.ToDouble(sTemp);
                 }
@@ -443,7 +443,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                       this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetFrequency = Convert.ToDouble(sTemp);
                 }
@@ -468,7 +468,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxPhase = Convert.ToDouble(sTemp);
                 }
@@ -489,7 +489,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinPhase = Convert.ToDouble(sTemp);
                 }
@@ -510,7 +510,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                       this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetPhase = Convert.ToDouble(sTemp);
                 }
@@ -533,7 +533,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                       this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetEndPhase = Convert.ToDouble(sTemp);
                 }
@@ -553,7 +553,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(
                          this.FiHardwareAddr, sCommand, byRead) == 1)
                     {
-                        sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                        sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                         sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                         this.FcMaxMinValue.fMaxDCVoltage = Convert.ToDouble(sTemp);
                     }
@@ -567,7 +567,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                     {
-                        sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                        sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                         sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                         this.FcMaxMinValue.fMinDCVoltage = Convert.ToDouble(sTemp);
                     }
@@ -581,7 +581,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                     {
-                        sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                        sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                         sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                         this.FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(sTemp);
                     }
@@ -602,7 +602,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                      this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetCToAPhase = Convert.ToDouble(sTemp);
                 }
@@ -616,7 +616,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetBToAPhase = Convert.ToDouble(sTemp);
                 }
@@ -635,7 +635,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxAPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -649,7 +649,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinAPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -663,7 +663,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetAPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -678,7 +678,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxBPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -692,7 +692,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinBPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -706,7 +706,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetBPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -721,7 +721,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxCPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -735,7 +735,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinCPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -749,7 +749,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fSetCPhaseVoltage = Convert.ToDouble(sTemp);
                 }
@@ -765,7 +765,7 @@ namespace PV7600
                 // reply leaves iTrigSource unchanged.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SYST:TRIG:SOUR?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     if (sTemp.Equals("key"))
                     {
                         this.FcConfigParamter.iTrigSource = 0;
@@ -796,7 +796,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "EXTS:FUNC? A", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     this.FcConfigParamter.bExtCtrl = sTemp.Equals("on");
                 }
                 else
@@ -820,7 +820,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                       this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentRmsMaxA = Convert.ToDouble(sTemp);
                 }
@@ -841,7 +841,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentRmsMinA = Convert.ToDouble(sTemp);
                 }
@@ -864,7 +864,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentRmsA = Convert.ToDouble(sTemp);
                 }
@@ -887,7 +887,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToUpper();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToUpper();
 
                     // Control mode: IMME is 0 and TIME is 1. Any other reply leaves the stored
                     // mode unchanged. The peak control mode below uses the same mapping.
@@ -920,7 +920,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentRmsMaxTime = Convert.ToDouble(sTemp);
                 }
@@ -941,7 +941,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentRmsMinTime = Convert.ToDouble(sTemp);
                 }
@@ -966,7 +966,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentRmsTime = Convert.ToDouble(sTemp);
                 }
@@ -989,7 +989,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                       this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentPeakMaxA = Convert.ToDouble(sTemp);
                 }
@@ -1010,7 +1010,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentPeakMinA = Convert.ToDouble(sTemp);
                 }
@@ -1033,7 +1033,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentPeakA = Convert.ToDouble(sTemp);
                 }
@@ -1056,7 +1056,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToUpper();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToUpper();
 
                     if (sTemp.Equals("IMME"))
                     {
@@ -1086,7 +1086,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                         this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentPeakMaxTime = Convert.ToDouble(sTemp);
                 }
@@ -1107,7 +1107,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentPeakMinTime = Convert.ToDouble(sTemp);
                 }
@@ -1132,7 +1132,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, sCommand, byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcConfigParamter.fCurrentPeakTime = Convert.ToDouble(sTemp);
                 }
@@ -1149,7 +1149,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                     this.FiHardwareAddr, "STEP:TIME:MAX?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMaxScanDelay = Convert.ToDouble(sTemp);
                 }
@@ -1162,7 +1162,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(
                    this.FiHardwareAddr, "STEP:TIME:MIN?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 });
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0');
                     sTemp = sTemp.Replace(".", this.FsDecimalPoint);
                     this.FcMaxMinValue.fMinScanDelay = Convert.ToDouble(sTemp);
                 }
@@ -1208,7 +1208,7 @@ namespace PV7600
                 // list, surge and step disable it.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SYST:SOUR:MODE?", byRead) == 1)
                 {
-                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                    sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                     if (sTemp == "setup")
                     {
                         // FiSourceType: 0 is setup, 1 is list or surge, 2 is step.
@@ -1219,7 +1219,7 @@ namespace PV7600
 
                         if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SYST:MEAS:MODE?", byRead) == 1)
                         {
-                            sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim(new char[] { (char)0 }).Trim().ToLower();
+                            sTemp = System.Text.Encoding.Default.GetString(byRead, 0, 255).Trim('\0').Trim().ToLower();
                             if (sTemp == "meter")
                             {
                                 // In meter mode with THDWAVE output, tab 5 is shown without

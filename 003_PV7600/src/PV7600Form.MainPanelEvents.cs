@@ -140,7 +140,7 @@ namespace PV7600
                 sCmd = "NORM:VOLT:AC:LIM? " + FsOperationPhase + ",max";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxACVoltage = Convert.ToDouble(sValue);
                 }
@@ -155,7 +155,7 @@ namespace PV7600
                 sCmd = "NORM:VOLT:AC:LIM? " + FsOperationPhase + ",min";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinACVoltage = Convert.ToDouble(sValue);
                 }
@@ -168,7 +168,7 @@ namespace PV7600
                 sCmd = "NORM:VOLT:AC? " + FsOperationPhase;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     // In parallel mode the reply is one number. In three-phase mode it is a comma
                     // list for A, B and C, and the A value also serves as the common AC set
                     // voltage.
@@ -181,7 +181,7 @@ namespace PV7600
                     {
                         // The reply must hold at least three comma-separated fields. With fewer,
                         // indexing sArray[1] or sArray[2] throws.
-                        sArray = sValue.Split(new char[1] { ',' });
+                        sArray = sValue.Split(',');
 
                         sArray[0] = sArray[0].Replace(".", FsDecimalPoint);
                         sArray[1] = sArray[1].Replace(".", FsDecimalPoint);
@@ -204,7 +204,7 @@ namespace PV7600
                     sCmd = "NORM:VOLT:DC? " + FsOperationPhase;
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                     {
-                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                         sValue = sValue.Replace(".", FsDecimalPoint);
                         FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(sValue);
                     }
@@ -217,7 +217,7 @@ namespace PV7600
                     sCmd = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",max";
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                     {
-                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                         sValue = sValue.Replace(".", FsDecimalPoint);
                         FcMaxMinValue.fMaxDCVoltage = Convert.ToDouble(sValue);
                     }
@@ -230,7 +230,7 @@ namespace PV7600
                     sCmd = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",min";
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                     {
-                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                         sValue = sValue.Replace(".", FsDecimalPoint);
                         FcMaxMinValue.fMinDCVoltage = Convert.ToDouble(sValue);
                     }
@@ -244,7 +244,7 @@ namespace PV7600
                 sCmd = "NORM:FREQ:LIM? " + FsOperationPhase + ",max";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxFrequency = Convert.ToDouble(sValue);
                 }
@@ -257,7 +257,7 @@ namespace PV7600
                 sCmd = "NORM:FREQ:LIM? " + FsOperationPhase + ",min";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinFrequency = Convert.ToDouble(sValue);
                 }
@@ -270,7 +270,7 @@ namespace PV7600
                 sCmd = "NORM:FREQ? " + FsOperationPhase;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fSetFrequency = Convert.ToDouble(sValue);
                 }
@@ -283,7 +283,7 @@ namespace PV7600
                 sCmd = "NORM:PHAS:STAR:LIM? " + FsOperationPhase + ",max";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxPhase = Convert.ToDouble(sValue);
                 }
@@ -296,7 +296,7 @@ namespace PV7600
                 sCmd = "NORM:PHAS:STAR:LIM? " + FsOperationPhase + ",min";
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinPhase = Convert.ToDouble(sValue);
                 }
@@ -309,7 +309,7 @@ namespace PV7600
                 sCmd = "NORM:PHAS:STAR? " + FsOperationPhase;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fSetPhase = Convert.ToDouble(sValue);
                 }
@@ -322,7 +322,7 @@ namespace PV7600
                 sCmd = "NORM:PHAS:STOP? " + FsOperationPhase;
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fSetEndPhase = Convert.ToDouble(sValue);
                 }
@@ -345,7 +345,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentRmsMaxA = Convert.ToDouble(sValue);
                 }
@@ -365,7 +365,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentRmsMinA = Convert.ToDouble(sValue);
                 }
@@ -385,7 +385,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentRmsA = Convert.ToDouble(sValue);
                 }
@@ -408,7 +408,7 @@ namespace PV7600
                     // The control mode reply is compared after trimming and upper-casing. IMME
                     // maps to 0 and TIME maps to 1. Any other reply leaves iCurrentRmsMode
                     // unchanged.
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]).Trim().ToUpper();
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0').Trim().ToUpper();
                     if (sValue.Equals("IMME"))
                         FcConfigParamter.iCurrentRmsMode = 0;
                     else if (sValue.Equals("TIME"))
@@ -430,7 +430,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentRmsMaxTime = Convert.ToDouble(sValue);
                 }
@@ -450,7 +450,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentRmsMinTime = Convert.ToDouble(sValue);
                 }
@@ -470,7 +470,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentRmsTime = Convert.ToDouble(sValue);
                 }
@@ -490,7 +490,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentPeakMaxA = Convert.ToDouble(sValue);
                 }
@@ -510,7 +510,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentPeakMinA = Convert.ToDouble(sValue);
                 }
@@ -530,7 +530,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentPeakA = Convert.ToDouble(sValue);
                 }
@@ -552,7 +552,7 @@ namespace PV7600
                 {
                     // Same mapping as the RMS control mode. IMME is 0, TIME is 1, and anything
                     // else keeps the earlier iCurrentPeakMode.
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]).Trim().ToUpper();
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0').Trim().ToUpper();
                     if (sValue.Equals("IMME"))
                         FcConfigParamter.iCurrentPeakMode = 0;
                     else if (sValue.Equals("TIME"))
@@ -574,7 +574,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentPeakMaxTime = Convert.ToDouble(sValue);
                 }
@@ -594,7 +594,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentPeakMinTime = Convert.ToDouble(sValue);
                 }
@@ -614,7 +614,7 @@ namespace PV7600
                 }
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCmd, rdBuf) == 1)
                 {
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]);
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0');
                     sValue = sValue.Replace(".", FsDecimalPoint);
                     FcConfigParamter.fCurrentPeakTime = Convert.ToDouble(sValue);
                 }
@@ -628,7 +628,7 @@ namespace PV7600
                 {
                     // The reply is the waveform index, used directly as the combo box index. A
                     // value outside the item range, or one that is not a number, throws here.
-                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]).Trim().ToLower();
+                    sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0').Trim().ToLower();
                     cbxOutputWave.SelectedIndex = Convert.ToInt32(sValue);
                     // The THD waveform opens tab 5, sets FbEnterThdWave and sends "NORM:THD:SEC
                     // A,1". Every other waveform returns to tab 0.
@@ -658,7 +658,7 @@ namespace PV7600
                     Array.Clear(rdBuf, 0, rdBuf.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VECT:ORDE?", rdBuf) == 1)
                     {
-                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim(new char[1]).ToLower();
+                        sValue = Encoding.Default.GetString(rdBuf, 0, 255).Trim('\0').ToLower();
                         // Setting SelectedIndex here cannot send a command, because FbFirstRun is
                         // still true.
                         cbxHarmonicIndex.SelectedIndex = Convert.ToInt32(sValue);

@@ -30,7 +30,7 @@ namespace PV7600
             {
                 // The reply is padded with NUL bytes up to the buffer length; trimming them and
                 // lowercasing lets the compare match regardless of the case the instrument sends.
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 }).ToLower();
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0').ToLower();
                 if (strCommand.Equals("a"))
                     rdbHarmonicAPhase.Checked = true;
                 else if (strCommand.Equals("b"))
@@ -53,7 +53,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "HARM:FORM? A", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 }).ToLower();
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0').ToLower();
                 // Anything other than "r" is treated as "f"; the list title follows the chosen THD
                 // formula.
                 if (strCommand.Equals("r"))
@@ -74,7 +74,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "HARM:SELE? A", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 }).ToLower();
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0').ToLower();
                 if (strCommand.Equals("u"))
                     rdbHarmonicTypeU.Checked = true;
                 else if (strCommand.Equals("i"))
@@ -99,7 +99,7 @@ namespace PV7600
                 Array.Clear(buffer, 0, buffer.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VECT:ORDE?", buffer) == 1)
                 {
-                    strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 }).ToLower();
+                    strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0').ToLower();
                     // The reply is used directly as the combo box index; a value outside the item
                     // range throws.
                     cbxHarmonicIndex.SelectedIndex = System.Convert.ToInt32(strCommand);
@@ -124,7 +124,7 @@ namespace PV7600
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:RMS:MAX?", buffer) == 1)
             {
 
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListRMS.ValueMax = System.Convert.ToDouble(strCommand);
             }
@@ -136,7 +136,7 @@ namespace PV7600
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:RMS:MIN?", buffer) == 1)
             {
 
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListRMS.ValueMin = System.Convert.ToDouble(strCommand);
 
@@ -147,7 +147,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:RMS?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListRMS.Value = System.Convert.ToDouble(strCommand);
             }
@@ -159,7 +159,7 @@ namespace PV7600
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:FREQ:MAX?", buffer) == 1)
             {
 
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListFrequency.ValueMax = System.Convert.ToDouble(strCommand);
 
@@ -172,7 +172,7 @@ namespace PV7600
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:FREQ:MIN?", buffer) == 1)
             {
 
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListFrequency.ValueMin = System.Convert.ToDouble(strCommand);
 
@@ -184,7 +184,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:FREQ?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListFrequency.Value = System.Convert.ToDouble(strCommand);
             }
@@ -196,7 +196,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:STAR?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
 
                 edtlListStart.Value = System.Convert.ToDouble(strCommand);
@@ -209,7 +209,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MAX?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListPeriod.ValueMax = System.Convert.ToDouble(strCommand);
             }
@@ -221,7 +221,7 @@ namespace PV7600
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MIN?", buffer) == 1)
             {
 
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListPeriod.ValueMin = System.Convert.ToDouble(strCommand);
 
@@ -234,7 +234,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListPeriod.Value = System.Convert.ToDouble(strCommand);
             }
@@ -246,7 +246,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 // The instrument reports width in a unit 1000 times larger than the editor shows;
                 // e.g. a reply of 0.02 is shown as 20. The same factor is applied to max, min and
@@ -260,7 +260,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListWidth.ValueMin = System.Convert.ToDouble(strCommand) * 1000;
             }
@@ -271,7 +271,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListWidth.Value = System.Convert.ToDouble(strCommand) * 1000;
             }
@@ -282,7 +282,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MAX?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 // The reply is a fraction scaled to percent for the editor; e.g. 0.5 is shown as
                 // 50. Max, min and value all use the same factor.
@@ -296,7 +296,7 @@ namespace PV7600
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MIN?", buffer) == 1)
             {
 
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListPercent.ValueMin = System.Convert.ToDouble(strCommand) * 100;
 
@@ -307,7 +307,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 strCommand = strCommand.Replace(".", FsDecimalPoint);
                 edtListPercent.Value = System.Convert.ToDouble(strCommand) * 100;
             }
@@ -317,7 +317,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:ENAB?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 // Enabling surge/dip makes the run button, the parameter panel and the trigger
                 // switch available, and locks the list controls; disabled does the reverse. Any
                 // reply other than "1" counts as disabled.
@@ -338,7 +338,7 @@ namespace PV7600
             Array.Clear(buffer, 0, buffer.Length);
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WAV?", buffer) == 1)
             {
-                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim(new char[] { (char)0x00 });
+                strCommand = System.Text.Encoding.Default.GetString(buffer, 0, 255).Trim('\0');
                 // "1" selects the THD waveform; any other reply falls back to sine.
                 if (strCommand == "1")
                     rdbListThd.Checked = true;

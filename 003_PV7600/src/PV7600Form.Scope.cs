@@ -756,7 +756,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:TRIG:VOLT?", RBuffer) == 1)
                     {
                         stringResult = System.Text.Encoding.Default.GetString(RBuffer, 0, 255);
-                        stringResult = stringResult.Trim(char.Parse("\0")).Trim().ToLower();
+                        stringResult = stringResult.Trim('\0').Trim().ToLower();
                         stringResult = stringResult.Replace(".", FsDecimalPoint);
                         fValue = Convert.ToDouble(stringResult);
                         lblTrigV.Text = string.Format("{0:#####0.###}V", fValue);
@@ -808,7 +808,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:TRIG:CURR?", RBuffer) == 1)
                     {
                         stringResult = System.Text.Encoding.Default.GetString(RBuffer, 0, 255);
-                        stringResult = stringResult.Trim(char.Parse("\0")).Trim().ToLower();
+                        stringResult = stringResult.Trim('\0').Trim().ToLower();
                         stringResult = stringResult.Replace(".", FsDecimalPoint);
                         fValue = Convert.ToDouble(stringResult);
                         FScopeBaseParamter.fA_Trig = fValue;

@@ -363,7 +363,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:VOLT:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.U_A = strTemp.Split(',');
                             }
                             else
@@ -378,7 +378,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:CURR:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.A_A = strTemp.Split(',');
                             }
                             else
@@ -398,7 +398,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:VOLT:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.U_A = strTemp.Split(',');
                             }
                             else
@@ -411,7 +411,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:CURR:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.A_A = strTemp.Split(',');
                             }
                             else
@@ -426,7 +426,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:VOLT:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.U_B = strTemp.Split(',');
                             }
                             else
@@ -439,7 +439,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:CURR:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.A_B = strTemp.Split(',');
                             }
                             else
@@ -454,7 +454,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:VOLT:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.U_C = strTemp.Split(',');
                             }
                             else
@@ -467,7 +467,7 @@ namespace PV7600
                             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "WAVE:CURR:DATA?", szResult) == 1)
                             {
                                 string s = Encoding.Default.GetString(szResult, 0, 4096);
-                                strTemp = s.Trim(new char[1] { '\0' });
+                                strTemp = s.Trim('\0');
                                 wavedata.A_C = strTemp.Split(',');
                             }
                             else

@@ -505,7 +505,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     if (switchParallelOr3Phase.Value == true)
                     {
                         FsStr = FsStr.Replace(".", FsDecimalPoint);
@@ -515,7 +515,7 @@ namespace PV7600
                     {
                         // The three-phase reply must hold at least three comma-separated fields,
                         // or indexing sResult fails.
-                        string[] sResult = FsStr.Split(new char[] { ',' });
+                        string[] sResult = FsStr.Split(',');
                         sResult[0] = sResult[0].Replace(".", FsDecimalPoint);
                         sResult[1] = sResult[1].Replace(".", FsDecimalPoint);
                         sResult[2] = sResult[2].Replace(".", FsDecimalPoint);
@@ -546,7 +546,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxACVoltage = Convert.ToDouble(FsStr);
                 }
@@ -567,7 +567,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinACVoltage = Convert.ToDouble(FsStr);
                 }
@@ -585,7 +585,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                     {
                         string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                        FsStr = value.Trim(new char[1] { '\x0000' });
+                        FsStr = value.Trim('\0');
                         FsStr = FsStr.Replace(".", FsDecimalPoint);
                         FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(FsStr);
                     }
@@ -599,7 +599,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                     {
                         string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                        FsStr = value.Trim(new char[1] { '\x0000' });
+                        FsStr = value.Trim('\0');
                         FsStr = FsStr.Replace(".", FsDecimalPoint);
                         FcMaxMinValue.fMaxDCVoltage = Convert.ToDouble(FsStr);
                     }
@@ -613,7 +613,7 @@ namespace PV7600
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                     {
                         string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                        FsStr = value.Trim(new char[1] { '\x0000' });
+                        FsStr = value.Trim('\0');
                         FsStr = FsStr.Replace(".", FsDecimalPoint);
                         FcMaxMinValue.fMinDCVoltage = Convert.ToDouble(FsStr);
                     }
@@ -629,7 +629,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxAPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -643,7 +643,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinAPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -656,7 +656,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fSetAPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -670,7 +670,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxBPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -684,7 +684,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinBPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -697,7 +697,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fSetBPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -711,7 +711,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMaxCPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -725,7 +725,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fMinCPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -738,7 +738,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim(new char[1] { '\x0000' });
+                    FsStr = value.Trim('\0');
                     FsStr = FsStr.Replace(".", FsDecimalPoint);
                     FcMaxMinValue.fSetCPhaseVoltage = Convert.ToDouble(FsStr);
                 }
@@ -784,7 +784,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     // The width editor shows 1000 times the instrument's number; a reply of 0.002
                     // shows as 2.
@@ -799,7 +799,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     // Max and min are set before the value, so the value read next lands inside
                     // the new range.
@@ -814,7 +814,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListWidth.Value = Convert.ToDouble(FsResult) * 1000;
                 }
@@ -849,7 +849,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MAX?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     // The percent editor shows 100 times the instrument's fraction; a reply of 0.5
                     // shows as 50.
@@ -864,7 +864,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MIN?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListPercent.ValueMin = Convert.ToDouble(FsResult) * 100;
                 }
@@ -877,7 +877,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListPercent.Value = Convert.ToDouble(FsResult) * 100;
                 }
@@ -912,7 +912,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MAX?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     // Period values are used as returned, with no scaling, unlike width and
                     // percent.
@@ -927,7 +927,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MIN?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListPeriod.ValueMin = Convert.ToDouble(FsResult);
                 }
@@ -940,7 +940,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListPeriod.Value = Convert.ToDouble(FsResult);
                 }
@@ -953,7 +953,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListWidth.ValueMax = Convert.ToDouble(FsResult) * 1000;
                 }
@@ -966,7 +966,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListWidth.ValueMin = Convert.ToDouble(FsResult) * 1000;
                 }
@@ -979,7 +979,7 @@ namespace PV7600
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", FabDevBuffer) == 1)
                 {
                     string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim(new char[1] { '\x0000' });
+                    FsResult = value.Trim('\0');
                     FsResult = FsResult.Replace(".", FsDecimalPoint);
                     edtListWidth.Value = Convert.ToDouble(FsResult) * 1000;
                 }
