@@ -545,7 +545,7 @@ namespace PV7600
             this.switchOutputOnOff.Location = new System.Drawing.Point(102, 46);
             this.switchOutputOnOff.Name = "switchOutputOnOff";
             this.switchOutputOnOff.Size = new System.Drawing.Size(50, 24);
-            this.switchOutputOnOff.OnChange += new System.EventHandler(this.switchInputOnOff_OnChange);
+            this.switchOutputOnOff.OnChange += new System.EventHandler(this.switchOutputOnOff_OnChange);
             this.lblOutputOn.Location = new System.Drawing.Point(156, 50);
             this.lblOutputOn.Name = "lblOutputOn";
             this.lblOutputOn.Size = new System.Drawing.Size(90, 16);

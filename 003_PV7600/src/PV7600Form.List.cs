@@ -615,7 +615,7 @@ namespace PV7600
 
             //檔名與保存內容不為空
             byte[] readBuffer = new byte[1024];
-            String ssss = "";
+            String sReply = "";
 
             try
             {
@@ -646,9 +646,9 @@ namespace PV7600
                 // The reply fills up to 1024 bytes, and the trailing NULs left by Array.Clear are
                 // trimmed before parsing. A reply that is not an integer throws out of this method
                 // after the lock is released.
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                nRow = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                nRow = Convert.ToInt32(sReply);
 
                 // An empty list returns before repeat, jump and end-state are read, so those
                 // controls keep their previous values.
@@ -663,9 +663,9 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                edtListRunCount.Value = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                edtListRunCount.Value = Convert.ToInt32(sReply);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:JUMP?", readBuffer) == 0)
@@ -674,9 +674,9 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                edtListRunJump.Value = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                edtListRunJump.Value = Convert.ToInt32(sReply);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:ENDS?", readBuffer) == 0)
@@ -685,11 +685,11 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
                 // The end-state code is used directly as the combo index, so the combo items must
                 // follow the instrument's numbering.
-                cbxEndState.SelectedIndex = Convert.ToInt32(ssss);
+                cbxEndState.SelectedIndex = Convert.ToInt32(sReply);
 
                 prgList.Maximum = nRow;
                 // Records are 0-based and read as phase A.
@@ -702,9 +702,9 @@ namespace PV7600
                     Array.Clear(readBuffer, 0, readBuffer.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? A," + i.ToString(), readBuffer) == 1)
                     {
-                        ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim('\0');
-                        string[] strTemp = ssss.Split(',');
+                        sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                        sReply = sReply.Trim('\0');
+                        string[] strTemp = sReply.Split(',');
 
                         // A record has 10 comma fields: wave index, eight numeric fields, and the
                         // row-type code. Replies with another count are skipped, and no row is
@@ -765,7 +765,7 @@ namespace PV7600
 
             //檔名與保存內容不為空
             byte[] readBuffer = new byte[1024];
-            String ssss = "";
+            String sReply = "";
 
             try
             {
@@ -787,9 +787,9 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                nRow = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                nRow = Convert.ToInt32(sReply);
 
                 if (nRow == 0)//List長度為零時
                 {
@@ -803,9 +803,9 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                edtListRunCount.Value = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                edtListRunCount.Value = Convert.ToInt32(sReply);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:JUMP?", readBuffer) == 0)
@@ -814,9 +814,9 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                edtListRunJump.Value = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                edtListRunJump.Value = Convert.ToInt32(sReply);
 
                 Array.Clear(readBuffer, 0, readBuffer.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:ENDS?", readBuffer) == 0)
@@ -825,9 +825,9 @@ namespace PV7600
                     return;
                 }
 
-                ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                ssss = ssss.Trim('\0');
-                cbxEndState.SelectedIndex = Convert.ToInt32(ssss);
+                sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                sReply = sReply.Trim('\0');
+                cbxEndState.SelectedIndex = Convert.ToInt32(sReply);
 
                 prgList.Maximum = nRow;
                 for (int i = 0; i < nRow; i++)
@@ -841,9 +841,9 @@ namespace PV7600
                     Array.Clear(readBuffer, 0, readBuffer.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? A," + i.ToString(), readBuffer) == 1)
                     {
-                        ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim('\0');
-                        string[] strTemp = ssss.Split(',');
+                        sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                        sReply = sReply.Trim('\0');
+                        string[] strTemp = sReply.Split(',');
                         if (strTemp.Length == 10)
                         {
                             for (int j = 1; j <= 8; j++)
@@ -876,9 +876,9 @@ namespace PV7600
 
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? B," + i.ToString(), readBuffer) == 1)
                     {
-                        ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim('\0');
-                        string[] strTemp = ssss.Split(',');
+                        sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                        sReply = sReply.Trim('\0');
+                        string[] strTemp = sReply.Split(',');
                         if (strTemp.Length == 10)
                         {
                             for (int j = 1; j <= 8; j++)
@@ -903,9 +903,9 @@ namespace PV7600
 
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:RECO? C," + i.ToString(), readBuffer) == 1)
                     {
-                        ssss = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
-                        ssss = ssss.Trim('\0');
-                        string[] strTemp = ssss.Split(',');
+                        sReply = System.Text.Encoding.Default.GetString(readBuffer, 0, 1024);
+                        sReply = sReply.Trim('\0');
+                        string[] strTemp = sReply.Split(',');
                         if (strTemp.Length == 10)
                         {
                             for (int j = 1; j <= 8; j++)
@@ -1006,28 +1006,28 @@ namespace PV7600
                     // Every cell from 1 to 10 must be non-null, or ToString throws. That exception
                     // leaves the method after the finally block.
                     wrtBuffer = grdList.Rows[i].Cells[1].Value.ToString().Trim().ToLower();
-                    string select = grdList.Rows[i].Cells[2].Value.ToString();
+                    string sFreq = grdList.Rows[i].Cells[2].Value.ToString();
                     // The locale separator is turned back into "." because the instrument parses
                     // point decimals. With a comma locale, "1,5" becomes "1.5".
-                    select = select.Replace(FsDecimalPoint, ".");
-                    string range = grdList.Rows[i].Cells[3].Value.ToString();
-                    range = range.Replace(FsDecimalPoint, ".");
-                    string freq = grdList.Rows[i].Cells[4].Value.ToString();
-                    freq = freq.Replace(FsDecimalPoint, ".");
-                    string init = grdList.Rows[i].Cells[5].Value.ToString();
-                    init = init.Replace(FsDecimalPoint, ".");
-                    string init_time = grdList.Rows[i].Cells[6].Value.ToString();
-                    init_time = init_time.Replace(FsDecimalPoint, ".");
-                    string DO = grdList.Rows[i].Cells[7].Value.ToString();
-                    DO = DO.Replace(FsDecimalPoint, ".");
-                    string DO_time = grdList.Rows[i].Cells[8].Value.ToString();
-                    DO_time = DO_time.Replace(FsDecimalPoint, ".");
-                    string TrigTime = grdList.Rows[i].Cells[9].Value.ToString();
-                    TrigTime = TrigTime.Replace(FsDecimalPoint, ".");
+                    sFreq = sFreq.Replace(FsDecimalPoint, ".");
+                    string sAM = grdList.Rows[i].Cells[3].Value.ToString();
+                    sAM = sAM.Replace(FsDecimalPoint, ".");
+                    string sTime = grdList.Rows[i].Cells[4].Value.ToString();
+                    sTime = sTime.Replace(FsDecimalPoint, ".");
+                    string sKac = grdList.Rows[i].Cells[5].Value.ToString();
+                    sKac = sKac.Replace(FsDecimalPoint, ".");
+                    string sSPhase = grdList.Rows[i].Cells[6].Value.ToString();
+                    sSPhase = sSPhase.Replace(FsDecimalPoint, ".");
+                    string sEPhase = grdList.Rows[i].Cells[7].Value.ToString();
+                    sEPhase = sEPhase.Replace(FsDecimalPoint, ".");
+                    string sOffSet = grdList.Rows[i].Cells[8].Value.ToString();
+                    sOffSet = sOffSet.Replace(FsDecimalPoint, ".");
+                    string sKFreq = grdList.Rows[i].Cells[9].Value.ToString();
+                    sKFreq = sKFreq.Replace(FsDecimalPoint, ".");
                     // This rebuilds the same 10-field record that LoadList parses. Unknown wave or
                     // row-type names are sent as -1.
-                    wrtBuffer = GetWaveIndexFromTypeName(wrtBuffer) + "," + select + "," + range + "," + freq + "," + init + "," +
-                        init_time + "," + DO + "," + DO_time + "," + TrigTime + "," + GetListRowIndexFromTypeName(grdList.Rows[i].Cells[10].Value.ToString().ToLower());
+                    wrtBuffer = GetWaveIndexFromTypeName(wrtBuffer) + "," + sFreq + "," + sAM + "," + sTime + "," + sKac + "," +
+                        sSPhase + "," + sEPhase + "," + sOffSet + "," + sKFreq + "," + GetListRowIndexFromTypeName(grdList.Rows[i].Cells[10].Value.ToString().ToLower());
                     Thread.Sleep(10);
                     // Each record is sent as one single-quoted string indexed from 0.
                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A," + i.ToString() + ",'" + wrtBuffer + "'") == 0)

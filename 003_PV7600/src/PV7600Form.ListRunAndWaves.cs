@@ -740,14 +740,14 @@ namespace PV7600
             {
                 return;
             }
-            bool bExit = true;
-            int iExitIndex = cbxSelfDefineWaveFileName.Items.IndexOf(cbxSelfDefineWaveFileName.Text);
+            bool bExist = true;
+            int iExistIndex = cbxSelfDefineWaveFileName.Items.IndexOf(cbxSelfDefineWaveFileName.Text);
             try
             {
 
                 // A new name is appended while fewer than 5 are stored, and it is saved with a
                 // plain SELF:SAVE.
-                if (iExitIndex < 0)
+                if (iExistIndex < 0)
                 {
                     if (cbxSelfDefineWaveFileName.Items.Count < 5)
                     {
@@ -756,8 +756,8 @@ namespace PV7600
                         col3PhaseListBWave.Items.Add(cbxSelfDefineWaveFileName.Text);
                         col3PhaseListCWave.Items.Add(cbxSelfDefineWaveFileName.Text);
                         cbxSelfDefineWaveFileName.Items.Add(cbxSelfDefineWaveFileName.Text);
-                        iExitIndex = cbxSelfDefineWaveFileName.Items.Count - 1;
-                        bExit = false;
+                        iExistIndex = cbxSelfDefineWaveFileName.Items.Count - 1;
+                        bExist = false;
                     }
                     else
                     {
@@ -779,8 +779,8 @@ namespace PV7600
                         col3PhaseListAWave.Items.Add(cbxSelfDefineWaveFileName.Text);
                         col3PhaseListBWave.Items.Add(cbxSelfDefineWaveFileName.Text);
                         col3PhaseListCWave.Items.Add(cbxSelfDefineWaveFileName.Text);
-                        iExitIndex = 4;
-                        bExit = true;
+                        iExistIndex = 4;
+                        bExist = true;
                         // Rows in the single-phase and three-phase list grids that used the
                         // dropped name are switched to the new name, so no row names a wave that
                         // is no longer in the lists.
@@ -813,9 +813,9 @@ namespace PV7600
                 }
                 else
                 {
-                    // An existing name is saved over its own slot, with iExitIndex being its
+                    // An existing name is saved over its own slot, with iExistIndex being its
                     // position in the combo box.
-                    bExit = true;
+                    bExist = true;
                 }
 
             }
@@ -872,9 +872,9 @@ namespace PV7600
                     Thread.Sleep(50);
                 }
                 prgSelfDefineWave.Visible = false;
-                if (bExit)
+                if (bExist)
                 {
-                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SELF:SAVE:EXIS " + iExitIndex) == 0 /*IVLC_FAIL*/)
+                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SELF:SAVE:EXIS " + iExistIndex) == 0 /*IVLC_FAIL*/)
                     {
                         return;
                     }

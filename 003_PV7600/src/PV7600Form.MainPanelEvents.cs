@@ -792,7 +792,7 @@ namespace PV7600
         /// <summary>
         /// 写输出开关状态
         /// </summary>
-        private void switchInputOnOff_OnChange(object sender, EventArgs e)
+        private void switchOutputOnOff_OnChange(object sender, EventArgs e)
         {
             if (FbFirstRun)
                 return;

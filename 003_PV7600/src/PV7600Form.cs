@@ -345,12 +345,12 @@ namespace PV7600
 
         /// <summary>
         /// No CharSet is given, so the default Ansi marshalling binds this to GetLocaleInfoA and
-        /// fills k with ANSI text. d is the locale id, s the information type, and dd the capacity
-        /// of k in characters. The result is the number of characters written, counting the
-        /// terminating null, or 0 on failure. On 0 the contents of k must not be used.
+        /// fills lpLCData with ANSI text; cchData is its capacity in characters. The result is the
+        /// number of characters written, counting the terminating null, or 0 on failure. On 0 the
+        /// contents of lpLCData must not be used.
         /// </summary>
         [DllImport("kernel32.dll")]
-        private static extern int GetLocaleInfo(int d, int s, StringBuilder k, int dd);
+        private static extern int GetLocaleInfo(int Locale, int LCType, StringBuilder lpLCData, int cchData);
         private int FiHardwareAddr = 0;
 
         private bool FbLoadOrImport = true;

@@ -174,15 +174,15 @@ namespace PV7600
         {
             double dLength = (fValue * fPixelCountPerValue);
             Point p = new Point(0, 0);
-            double num1;
-            // 0.017453292519943295 is PI/180, so fPhase is taken in degrees; 0 points right and 90
-            // points up, matching the axis labels.
-            num1 = Math.Cos(0.017453292519943295 * fPhase) * dLength;
-            p.X = this.ptCenterPoint.X + ((int)num1);
-            num1 = Math.Sin(0.017453292519943295 * fPhase) * dLength;
+            double dOffset;
+            // fPhase is taken in degrees; 0 points right and 90 points up, matching the axis
+            // labels.
+            dOffset = Math.Cos((Math.PI / 180) * fPhase) * dLength;
+            p.X = this.ptCenterPoint.X + ((int)dOffset);
+            dOffset = Math.Sin((Math.PI / 180) * fPhase) * dLength;
             // Screen Y grows downward, so the sine term is subtracted to make positive angles turn
             // counter-clockwise on screen.
-            p.Y = this.ptCenterPoint.Y - ((int)num1);
+            p.Y = this.ptCenterPoint.Y - ((int)dOffset);
             Pen pen = new Pen(Color.Yellow);
             // Mode 1, or any unknown mode, stays yellow; 2 is green and 3 is red, one colour for
             // each phase A, B, C.
