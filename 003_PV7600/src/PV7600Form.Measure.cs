@@ -138,9 +138,7 @@ namespace PV7600
 						// block does nothing.
 						if (this.InvokeRequired)
 						{
-							UpdateHarmonicsListValue MyDelegate = null;
-							MyDelegate = new UpdateHarmonicsListValue(updateHarmonicsListValue);
-							this.Invoke(MyDelegate, new object[] { arrayData });
+							this.Invoke(new UpdateHarmonicsListValue(updateHarmonicsListValue), new object[] { arrayData });
 						}
 					}
 					catch
@@ -231,9 +229,7 @@ namespace PV7600
                     {
                         if (this.InvokeRequired)
                         {
-                            UpdateHarmonicsListValue MyDelegate = null;
-                            MyDelegate = new UpdateHarmonicsListValue(updateHarmonicsListValue);
-                            this.Invoke(MyDelegate, new object[] { arrayData });
+                            this.Invoke(new UpdateHarmonicsListValue(updateHarmonicsListValue), new object[] { arrayData });
                         }
                     }
                     catch
@@ -327,9 +323,7 @@ namespace PV7600
                 {
                     if (this.InvokeRequired)
                     {
-                        UpdateHarmonicsListValue MyDelegate = null;
-                        MyDelegate = new UpdateHarmonicsListValue(updateHarmonicsListValue);
-                        this.Invoke(MyDelegate, new object[] { arrayData });
+                        this.Invoke(new UpdateHarmonicsListValue(updateHarmonicsListValue), new object[] { arrayData });
                     }
                 }
                 catch
@@ -443,9 +437,7 @@ namespace PV7600
                     {
                         if (this.InvokeRequired)
                         {
-                            UpdateVectorValue MyDelegate = null;
-                            MyDelegate = new UpdateVectorValue(updateVectorValue);
-                            this.Invoke(MyDelegate, new object[] { arrayData });
+                            this.Invoke(new UpdateVectorValue(updateVectorValue), new object[] { arrayData });
                         }
                     }
                     catch
@@ -579,9 +571,7 @@ namespace PV7600
                 // from the UI update ends this thread.
                 if (this.InvokeRequired)
                 {
-                    UpdateListRunValue MyDelegate = null;
-                    MyDelegate = new UpdateListRunValue(updateListRunValue);
-                    this.Invoke(MyDelegate, new object[] { data });
+                    this.Invoke(new UpdateListRunValue(updateListRunValue), new object[] { data });
                 }
             }
         }

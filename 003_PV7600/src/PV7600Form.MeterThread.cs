@@ -357,7 +357,7 @@ namespace PV7600
         private void ReadMeterDataThread(Object fm)
         {
             int ErrCount = 0;
-            bool bOK = false;
+            bool bLinkLost = false;
             // One buffer is reused for every query. It is cleared before each read so that shorter
             // replies do not pick up leftover bytes, and it is trimmed of '\0' after decoding.
             Byte[] bReadArray = new Byte[4000];
@@ -448,7 +448,7 @@ namespace PV7600
 
                         if (ErrCount > 3)
                         {
-                            bOK = true;
+                            bLinkLost = true;
                             break;
                         }
                         else
@@ -482,7 +482,7 @@ namespace PV7600
 
                         if (ErrCount > 3)
                         {
-                            bOK = true;
+                            bLinkLost = true;
                             break;
                         }
                         else
@@ -507,7 +507,7 @@ namespace PV7600
 
                         if (ErrCount > 3)
                         {
-                            bOK = true;
+                            bLinkLost = true;
                             break;
                         }
                         else
@@ -530,7 +530,7 @@ namespace PV7600
 
                         if (ErrCount > 3)
                         {
-                            bOK = true;
+                            bLinkLost = true;
                             break;
                         }
                         else
@@ -554,7 +554,7 @@ namespace PV7600
 
                         if (ErrCount > 3)
                         {
-                            bOK = true;
+                            bLinkLost = true;
                             break;
                         }
                         else
@@ -578,7 +578,7 @@ namespace PV7600
 
                         if (ErrCount > 3)
                         {
-                            bOK = true;
+                            bLinkLost = true;
                             break;
                         }
                         else
@@ -602,22 +602,19 @@ namespace PV7600
                 // from ever blocking on the session.
                 if (this.InvokeRequired)
                 {
-                    UpdateRunStatus updateStatus = new UpdateRunStatus(this.updateRunStatus);
-                    this.Invoke(updateStatus);
+                    this.Invoke(new UpdateRunStatus(this.updateRunStatus));
                 }
                 if (this.InvokeRequired)
                 {
-                    UpdateMeterValue updateValue = new UpdateMeterValue(this.updateMeterValue);
-                    this.Invoke(updateValue);
+                    this.Invoke(new UpdateMeterValue(this.updateMeterValue));
                 }
             }
 
             // The error is reported only when the loop ended on repeated read failures, and only
             // through Invoke from the worker thread.
-            if (bOK && this.InvokeRequired)
+            if (bLinkLost && this.InvokeRequired)
             {
-                UpdateCommnuicationError errMessage = new UpdateCommnuicationError(this.updateCommnuicationError);
-                this.Invoke(errMessage);
+                this.Invoke(new UpdateCommnuicationError(this.updateCommnuicationError));
 
             }
         }

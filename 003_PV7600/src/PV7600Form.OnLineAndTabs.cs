@@ -156,23 +156,15 @@ namespace PV7600
                 XDocument xd = XDocument.Load(sXmlName);
                 XElement FormList = xd.Element("Root");
                 XElement obj = FormList.Element("PV7600Form");
-                IEnumerable<XNode> rootNodes0 = obj.Descendants("Language");
-                foreach (XNode rootNode in rootNodes0)
+                foreach (XElement language in obj.Descendants("Language"))
                 {
-                    if (rootNode is XElement)
+                    if (language.Attribute("Name").Value == sLanguage)
                     {
-                        if (((XElement)rootNode).Attribute("Name").Value == sLanguage)
+                        foreach (XElement label in language.Descendants("Label"))
                         {
-                            IEnumerable<XNode> rootNodes = ((XElement)rootNode).Descendants("Label");
-                            foreach (XNode rootNode2 in rootNodes)
-                            {
-                                if (rootNode2 is XElement)
-                                {
-                                    LanguageList.Add(((XElement)rootNode2).Attribute("Name").Value.ToString(), ((XElement)rootNode2).Attribute("Title").Value.ToString());
-                                }
-                            }
-                            return LanguageList;
+                            LanguageList.Add(label.Attribute("Name").Value, label.Attribute("Title").Value);
                         }
+                        return LanguageList;
                     }
                 }
             }

@@ -57,8 +57,8 @@ namespace PV7600
                                 // Math.Abs lets a negative lower range still give a positive
                                 // scale, and the larger of the two magnitudes wins in the next
                                 // line.
-                                double max = (double)Math.Abs(Convert.ToDouble(wavedata.U_A[500]));
-                                double min = (double)Math.Abs(Convert.ToDouble(wavedata.U_A[501]));
+                                double max = Math.Abs(Convert.ToDouble(wavedata.U_A[500]));
+                                double min = Math.Abs(Convert.ToDouble(wavedata.U_A[501]));
                                 if (max < min) max = min;
                                 // Only elements 0 to 499 are samples. They are plotted at X = -250
                                 // to 249, so the trace is centred on zero.
@@ -81,7 +81,7 @@ namespace PV7600
                                         // Example: sample 0.5, range values 300 and -320,
                                         // GetURValue() 600 gives 0.5 * 320 / 600 = 0.2667.
                                         v1 = (v1 * max * 5) / (GetURValue() * 5);
-                                        list.Add(i - 250, (double)v1);
+                                        list.Add(i - 250, v1);
                                     }
                                 }
                             }
@@ -112,8 +112,8 @@ namespace PV7600
                                 //get range
                                 wavedata.U_A[500] = wavedata.U_A[500].Replace(".", FsDecimalPoint);
                                 wavedata.U_A[501] = wavedata.U_A[501].Replace(".", FsDecimalPoint);
-                                double maxVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.U_A[500]));
-                                double minVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.U_A[501]));
+                                double maxVoltWave = Math.Abs(Convert.ToDouble(wavedata.U_A[500]));
+                                double minVoltWave = Math.Abs(Convert.ToDouble(wavedata.U_A[501]));
                                 if (maxVoltWave < minVoltWave) maxVoltWave = minVoltWave;
                                 for (int i = 0; i < 500; i++)
                                 {
@@ -125,7 +125,7 @@ namespace PV7600
                                         // applied to each phase with that phase's own range
                                         // values.
                                         v1 = (v1 * maxVoltWave * 5) / (GetURValue() * 5);
-                                        listVoltWave.Add(i - 250, (double)v1);
+                                        listVoltWave.Add(i - 250, v1);
                                     }
                                 }
 
@@ -138,8 +138,8 @@ namespace PV7600
                                     //get range
                                     wavedata.U_B[500] = wavedata.U_B[500].Replace(".", FsDecimalPoint);
                                     wavedata.U_B[501] = wavedata.U_B[501].Replace(".", FsDecimalPoint);
-                                    maxVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.U_B[500]));
-                                    minVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.U_B[501]));
+                                    maxVoltWave = Math.Abs(Convert.ToDouble(wavedata.U_B[500]));
+                                    minVoltWave = Math.Abs(Convert.ToDouble(wavedata.U_B[501]));
                                     if (maxVoltWave < minVoltWave) maxVoltWave = minVoltWave;
                                     for (int i = 0; i < 500; i++)
                                     {
@@ -148,7 +148,7 @@ namespace PV7600
                                             wavedata.U_B[i] = wavedata.U_B[i].Replace(".", FsDecimalPoint);
                                             Double v1 = Convert.ToDouble(wavedata.U_B[i]);
                                             v1 = (v1 * maxVoltWave * 5) / (GetURValue() * 5);
-                                            listVoltWave.Add(i - 250, (double)v1);
+                                            listVoltWave.Add(i - 250, v1);
                                         }
                                     }
 
@@ -161,8 +161,8 @@ namespace PV7600
                                         //get range
                                         wavedata.U_C[500] = wavedata.U_C[500].Replace(".", FsDecimalPoint);
                                         wavedata.U_C[501] = wavedata.U_C[501].Replace(".", FsDecimalPoint);
-                                        maxVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.U_C[500]));
-                                        minVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.U_C[501]));
+                                        maxVoltWave = Math.Abs(Convert.ToDouble(wavedata.U_C[500]));
+                                        minVoltWave = Math.Abs(Convert.ToDouble(wavedata.U_C[501]));
                                         if (maxVoltWave < minVoltWave) maxVoltWave = minVoltWave;
                                         for (int i = 0; i < 500; i++)
                                         {
@@ -171,7 +171,7 @@ namespace PV7600
                                                 wavedata.U_C[i] = wavedata.U_C[i].Replace(".", FsDecimalPoint);
                                                 Double v1 = Convert.ToDouble(wavedata.U_C[i]);
                                                 v1 = (v1 * maxVoltWave * 5) / (GetURValue() * 5);
-                                                listVoltWave.Add(i - 250, (double)v1);
+                                                listVoltWave.Add(i - 250, v1);
                                             }
                                         }
                                     }
@@ -217,8 +217,8 @@ namespace PV7600
 
                                 wavedata.A_A[500] = wavedata.A_A[500].Replace(".", FsDecimalPoint);
                                 wavedata.A_A[501] = wavedata.A_A[501].Replace(".", FsDecimalPoint);
-                                double max = (double)Math.Abs(Convert.ToDouble(wavedata.A_A[500]));
-                                double min = (double)Math.Abs(Convert.ToDouble(wavedata.A_A[501]));
+                                double max = Math.Abs(Convert.ToDouble(wavedata.A_A[500]));
+                                double min = Math.Abs(Convert.ToDouble(wavedata.A_A[501]));
                                 if (max < min) max = min;
                                 for (int i = 0; i < 500; i++)
                                 {
@@ -230,7 +230,7 @@ namespace PV7600
                                         // GetARValue() in place of the voltage range. The
                                         // arithmetic is otherwise the same as for voltage.
                                         v1 = (v1 * max * 5) / (GetARValue() * 5);
-                                        list.Add(i - 250, (double)v1);
+                                        list.Add(i - 250, v1);
                                     }
                                 }
                             }
@@ -256,8 +256,8 @@ namespace PV7600
                                 //get range
                                 wavedata.A_A[500] = wavedata.A_A[500].Replace(".", FsDecimalPoint);
                                 wavedata.A_A[501] = wavedata.A_A[501].Replace(".", FsDecimalPoint);
-                                double maxVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.A_A[500]));
-                                double minVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.A_A[501]));
+                                double maxVoltWave = Math.Abs(Convert.ToDouble(wavedata.A_A[500]));
+                                double minVoltWave = Math.Abs(Convert.ToDouble(wavedata.A_A[501]));
                                 if (maxVoltWave < minVoltWave) maxVoltWave = minVoltWave;
                                 for (int i = 0; i < 500; i++)
                                 {
@@ -266,7 +266,7 @@ namespace PV7600
                                         wavedata.A_A[i] = wavedata.A_A[i].Replace(".", FsDecimalPoint);
                                         Double v1 = Convert.ToDouble(wavedata.A_A[i]);
                                         v1 = (v1 * maxVoltWave * 5) / (GetARValue() * 5);
-                                        listVoltWave.Add((double)(i - 250), (double)v1);
+                                        listVoltWave.Add(i - 250, v1);
                                     }
                                 }
 
@@ -279,8 +279,8 @@ namespace PV7600
                                     //get range
                                     wavedata.A_B[500] = wavedata.A_B[500].Replace(".", FsDecimalPoint);
                                     wavedata.A_B[501] = wavedata.A_B[501].Replace(".", FsDecimalPoint);
-                                    maxVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.A_B[500]));
-                                    minVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.A_B[501]));
+                                    maxVoltWave = Math.Abs(Convert.ToDouble(wavedata.A_B[500]));
+                                    minVoltWave = Math.Abs(Convert.ToDouble(wavedata.A_B[501]));
                                     if (maxVoltWave < minVoltWave) maxVoltWave = minVoltWave;
                                     for (int i = 0; i < 500; i++)
                                     {
@@ -289,7 +289,7 @@ namespace PV7600
                                             wavedata.A_B[i] = wavedata.A_B[i].Replace(".", FsDecimalPoint);
                                             Double v1 = Convert.ToDouble(wavedata.A_B[i]);
                                             v1 = (v1 * maxVoltWave * 5) / (GetARValue() * 5);
-                                            listVoltWave.Add((double)(i - 250), (double)v1);
+                                            listVoltWave.Add(i - 250, v1);
                                         }
                                     }
 
@@ -302,8 +302,8 @@ namespace PV7600
                                         //get range
                                         wavedata.A_C[500] = wavedata.A_C[500].Replace(".", FsDecimalPoint);
                                         wavedata.A_C[501] = wavedata.A_C[501].Replace(".", FsDecimalPoint);
-                                        maxVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.A_C[500]));
-                                        minVoltWave = (double)Math.Abs(Convert.ToDouble(wavedata.A_C[501]));
+                                        maxVoltWave = Math.Abs(Convert.ToDouble(wavedata.A_C[500]));
+                                        minVoltWave = Math.Abs(Convert.ToDouble(wavedata.A_C[501]));
                                         if (maxVoltWave < minVoltWave) maxVoltWave = minVoltWave;
                                         for (int i = 0; i < 500; i++)
                                         {
@@ -312,7 +312,7 @@ namespace PV7600
                                                 wavedata.A_C[i] = wavedata.A_C[i].Replace(".", FsDecimalPoint);
                                                 Double v1 = Convert.ToDouble(wavedata.A_C[i]);
                                                 v1 = (v1 * maxVoltWave * 5) / (GetARValue() * 5);
-                                                listVoltWave.Add((double)(i - 250), (double)v1);
+                                                listVoltWave.Add(i - 250, v1);
                                             }
                                         }
                                     }
@@ -488,8 +488,7 @@ namespace PV7600
                     // blocks until updateScopeValue has finished with wavedata.
                     if (this.InvokeRequired)
                     {
-                        UpdateScopeValue d = new UpdateScopeValue(updateScopeValue);
-                        this.Invoke(d, new Object[] { wavedata });
+                        this.Invoke(new UpdateScopeValue(updateScopeValue), new Object[] { wavedata });
                     }
                 }
                 catch (Exception) { }
@@ -524,13 +523,13 @@ namespace PV7600
                 for (int i = 0; i < loopCnt; i++)
                 {
                     harmCnt[i] = i.ToString();
-                    grdHarmonics.Rows[i].Cells[0].Value = ((int)i).ToString();
-                    grdHarmonics.Rows[i].Cells[1].Value = ((double)hmdata.A.fDIST[i] * 100.0);
-                    grdHarmonics.Rows[i].Cells[2].Value = ((double)hmdata.A.fPHAS[i]);
-                    grdHarmonics.Rows[i].Cells[3].Value = ((double)hmdata.B.fDIST[i] * 100.0);
-                    grdHarmonics.Rows[i].Cells[4].Value = ((double)hmdata.B.fPHAS[i]);
-                    grdHarmonics.Rows[i].Cells[5].Value = ((double)hmdata.C.fDIST[i] * 100.0);
-                    grdHarmonics.Rows[i].Cells[6].Value = ((double)hmdata.C.fPHAS[i]);
+                    grdHarmonics.Rows[i].Cells[0].Value = i.ToString();
+                    grdHarmonics.Rows[i].Cells[1].Value = hmdata.A.fDIST[i] * 100.0;
+                    grdHarmonics.Rows[i].Cells[2].Value = hmdata.A.fPHAS[i];
+                    grdHarmonics.Rows[i].Cells[3].Value = hmdata.B.fDIST[i] * 100.0;
+                    grdHarmonics.Rows[i].Cells[4].Value = hmdata.B.fPHAS[i];
+                    grdHarmonics.Rows[i].Cells[5].Value = hmdata.C.fDIST[i] * 100.0;
+                    grdHarmonics.Rows[i].Cells[6].Value = hmdata.C.fPHAS[i];
                 }
                 // g_iHarmonicPhase chooses the phase for the THD display and the bar chart: 0 is
                 // A, 1 is B, and any other value is C.

@@ -151,7 +151,7 @@ namespace PV7600
                     Array.Clear(DataValueList, 0, DataValueList.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "WAVE:VOLT:BASE?", DataValueList) == 1)
                     {
-                        sConvertValue = System.Text.ASCIIEncoding.Default.GetString(DataValueList, 0, 255);
+                        sConvertValue = System.Text.Encoding.Default.GetString(DataValueList, 0, 255);
                         sConvertValue = sConvertValue.Trim('\0').Trim().ToLower();
                         sConvertValue = sConvertValue.Replace(".", this.FsDecimalPoint);
                         fActual = Convert.ToDouble(sConvertValue);
@@ -216,7 +216,7 @@ namespace PV7600
                     Array.Clear(DataValueList, 0, DataValueList.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "WAVE:CURR:BASE?", DataValueList) == 1)
                     {
-                        sConvertValue = System.Text.ASCIIEncoding.Default.GetString(DataValueList, 0, 255);
+                        sConvertValue = System.Text.Encoding.Default.GetString(DataValueList, 0, 255);
                         sConvertValue = sConvertValue.Trim('\0').Trim().ToLower();
                         sConvertValue = sConvertValue.Replace(".", this.FsDecimalPoint);
                         fActual = Convert.ToDouble(sConvertValue);

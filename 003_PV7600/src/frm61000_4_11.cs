@@ -352,8 +352,7 @@ namespace PV7600
                 // Invoke blocks this thread until updateListRunValue has run on the UI thread.
                 if (this.InvokeRequired)
                 {
-                    UpdateListRunValue myUpdate = new UpdateListRunValue(updateListRunValue);
-                    this.Invoke(myUpdate, new object[] { lListRunData });
+                    this.Invoke(new UpdateListRunValue(updateListRunValue), new object[] { lListRunData });
                 }
             }
         }
