@@ -68,39 +68,40 @@ namespace PV7600
                     //A PHASE
                     strCmd = grd3PhaseList.Rows[i].Cells[1].Value.ToString().Trim().ToLower();
 
-                    // Cells 10 to 15 are shared by all three phases. Cells 4 to 6 and 7 to 9 hold
-                    // the per-phase values for A, B and C. Every number is rewritten with '.' so
-                    // the source receives the same text whatever the local decimal separator is.
-                    string strValue1 = grd3PhaseList.Rows[i].Cells[11].Value.ToString();
-                    strValue1 = strValue1.Replace(FsDecimalPoint, ".");
-                    string strPhaseValue1 = grd3PhaseList.Rows[i].Cells[4].Value.ToString();
-                    strPhaseValue1 = strPhaseValue1.Replace(FsDecimalPoint, ".");
-                    string strValue2 = grd3PhaseList.Rows[i].Cells[12].Value.ToString();
-                    strValue2 = strValue2.Replace(FsDecimalPoint, ".");
-                    string strValue3 = grd3PhaseList.Rows[i].Cells[13].Value.ToString();
-                    strValue3 = strValue3.Replace(FsDecimalPoint, ".");
-                    string strValue4 = grd3PhaseList.Rows[i].Cells[14].Value.ToString();
-                    strValue4 = strValue4.Replace(FsDecimalPoint, ".");
-                    string strValue5 = grd3PhaseList.Rows[i].Cells[15].Value.ToString();
-                    strValue5 = strValue5.Replace(FsDecimalPoint, ".");
-                    string strPhaseValue2 = grd3PhaseList.Rows[i].Cells[7].Value.ToString();
-                    strPhaseValue2 = strPhaseValue2.Replace(FsDecimalPoint, ".");
-                    string strValue6 = grd3PhaseList.Rows[i].Cells[10].Value.ToString();
-                    strValue6 = strValue6.Replace(FsDecimalPoint, ".");
+                    // Cells 10 to 15 are shared by all three phases. Cells 4 to 6 (AM) and 7 to 9
+                    // (offset) hold the per-phase values for A, B and C. Every number is rewritten
+                    // with '.' so the source receives the same text whatever the local decimal
+                    // separator is.
+                    string sFreq = grd3PhaseList.Rows[i].Cells[11].Value.ToString();
+                    sFreq = sFreq.Replace(FsDecimalPoint, ".");
+                    string sAM = grd3PhaseList.Rows[i].Cells[4].Value.ToString();
+                    sAM = sAM.Replace(FsDecimalPoint, ".");
+                    string sTime = grd3PhaseList.Rows[i].Cells[12].Value.ToString();
+                    sTime = sTime.Replace(FsDecimalPoint, ".");
+                    string sKac = grd3PhaseList.Rows[i].Cells[13].Value.ToString();
+                    sKac = sKac.Replace(FsDecimalPoint, ".");
+                    string sSPhase = grd3PhaseList.Rows[i].Cells[14].Value.ToString();
+                    sSPhase = sSPhase.Replace(FsDecimalPoint, ".");
+                    string sEPhase = grd3PhaseList.Rows[i].Cells[15].Value.ToString();
+                    sEPhase = sEPhase.Replace(FsDecimalPoint, ".");
+                    string sOffSet = grd3PhaseList.Rows[i].Cells[7].Value.ToString();
+                    sOffSet = sOffSet.Replace(FsDecimalPoint, ".");
+                    string sKFreq = grd3PhaseList.Rows[i].Cells[10].Value.ToString();
+                    sKFreq = sKFreq.Replace(FsDecimalPoint, ".");
 
-                    // The field order is: wave index, five shared values with the first phase
-                    // value after the first of them, the second phase value, cell 10, then the
-                    // list row index from cell 16. The B and C records below keep this order and
-                    // change only the wave and phase fields.
+                    // The field order is the single-phase record's: wave index, Freq, AM, Time,
+                    // Kac, SPhase, EPhase, OffSet, KFreq, then the list row index from cell 16.
+                    // The B and C records below keep this order and change only the wave and phase
+                    // fields.
                     strCmd = GetWaveIndexFromTypeName(strCmd) + "," 
-                        + strValue1 + "," 
-                        + strPhaseValue1 + "," 
-                        + strValue2 + "," 
-                        + strValue3 + "," 
-                        + strValue4 + "," 
-                        + strValue5 + "," 
-                        + strPhaseValue2 + "," 
-                        + strValue6 + "," 
+                        + sFreq + "," 
+                        + sAM + "," 
+                        + sTime + "," 
+                        + sKac + "," 
+                        + sSPhase + "," 
+                        + sEPhase + "," 
+                        + sOffSet + "," 
+                        + sKFreq + "," 
                         + GetListRowIndexFromTypeName(grd3PhaseList.Rows[i].Cells[16].Value.ToString().ToLower());
 
                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO A," + i.ToString() + ",'" + strCmd + "'") == 0 /*IVLC_FAIL*/)
@@ -111,22 +112,22 @@ namespace PV7600
                     //B PHASE
                     strCmd = grd3PhaseList.Rows[i].Cells[2].Value.ToString().Trim().ToLower();
 
-                    // Only the two phase fields are re-read for B. strValue1 to strValue6 are
-                    // reused from the A record.
-                    strPhaseValue1 = grd3PhaseList.Rows[i].Cells[5].Value.ToString();
-                    strPhaseValue1 = strPhaseValue1.Replace(FsDecimalPoint, ".");
-                    strPhaseValue2 = grd3PhaseList.Rows[i].Cells[8].Value.ToString();
-                    strPhaseValue2 = strPhaseValue2.Replace(FsDecimalPoint, ".");
+                    // Only the two phase fields are re-read for B. The shared values are reused
+                    // from the A record.
+                    sAM = grd3PhaseList.Rows[i].Cells[5].Value.ToString();
+                    sAM = sAM.Replace(FsDecimalPoint, ".");
+                    sOffSet = grd3PhaseList.Rows[i].Cells[8].Value.ToString();
+                    sOffSet = sOffSet.Replace(FsDecimalPoint, ".");
 
                     strCmd = GetWaveIndexFromTypeName(strCmd) + "," 
-                        + strValue1 + "," 
-                        + strPhaseValue1 + "," 
-                        + strValue2 + "," 
-                        + strValue3 + "," 
-                        + strValue4 + "," 
-                        + strValue5 + "," 
-                        + strPhaseValue2 + "," 
-                        + strValue6 + "," 
+                        + sFreq + "," 
+                        + sAM + "," 
+                        + sTime + "," 
+                        + sKac + "," 
+                        + sSPhase + "," 
+                        + sEPhase + "," 
+                        + sOffSet + "," 
+                        + sKFreq + "," 
                         + GetListRowIndexFromTypeName(grd3PhaseList.Rows[i].Cells[16].Value.ToString().ToLower());
 
                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO B," + i.ToString() + ",'" + strCmd + "'") == 0  /*IVLC_FAIL*/)
@@ -137,20 +138,20 @@ namespace PV7600
                     //C PHASE
                     strCmd = grd3PhaseList.Rows[i].Cells[3].Value.ToString().Trim().ToLower();
 
-                    strPhaseValue1 = grd3PhaseList.Rows[i].Cells[6].Value.ToString();
-                    strPhaseValue1 = strPhaseValue1.Replace(FsDecimalPoint, ".");
-                    strPhaseValue2 = grd3PhaseList.Rows[i].Cells[9].Value.ToString();
-                    strPhaseValue2 = strPhaseValue2.Replace(FsDecimalPoint, ".");
+                    sAM = grd3PhaseList.Rows[i].Cells[6].Value.ToString();
+                    sAM = sAM.Replace(FsDecimalPoint, ".");
+                    sOffSet = grd3PhaseList.Rows[i].Cells[9].Value.ToString();
+                    sOffSet = sOffSet.Replace(FsDecimalPoint, ".");
 
                     strCmd = GetWaveIndexFromTypeName(strCmd) + "," 
-                        + strValue1 + "," 
-                        + strPhaseValue1 + "," 
-                        + strValue2 + "," 
-                        + strValue3 + "," 
-                        + strValue4 + "," 
-                        + strValue5 + "," 
-                        + strPhaseValue2 + "," 
-                        + strValue6 + "," 
+                        + sFreq + "," 
+                        + sAM + "," 
+                        + sTime + "," 
+                        + sKac + "," 
+                        + sSPhase + "," 
+                        + sEPhase + "," 
+                        + sOffSet + "," 
+                        + sKFreq + "," 
                         + GetListRowIndexFromTypeName(grd3PhaseList.Rows[i].Cells[16].Value.ToString().ToLower());
 
                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:RECO C," + i.ToString() + ",'" + strCmd + "'") == 0 /*IVLC_FAIL*/)

@@ -191,18 +191,18 @@ namespace PV7600
             this.zedScopeGraph.GraphPane.GraphObjList.Add(lb);
             SeriePPL = new PointPairList();
             SerieLine = this.zedScopeGraph.GraphPane.AddCurve("TrigLevel", SeriePPL, Color.Cyan, SymbolType.Triangle);
-            ((LineItem)SerieLine).Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
-            ((LineItem)SerieLine).Line.DashOn = 3;
+            SerieLine.Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
+            SerieLine.Line.DashOn = 3;
             SerieLine.IsVisible = true;
 
             //用于时间触发延时显示
-            lb = new TextObj("T", (float)0.0, (float)128.0);
+            lb = new TextObj("T", 0.0, 128.0);
             lb.Tag = "TimeDelay";
             lb.IsVisible = true;
             this.zedScopeGraph.GraphPane.GraphObjList.Add(lb);
             SeriePPL = new PointPairList();
             SerieLine = this.zedScopeGraph.GraphPane.AddCurve("TimeDelay", SeriePPL, Color.Cyan, SymbolType.Triangle);
-            ((LineItem)SerieLine).Line.Style = System.Drawing.Drawing2D.DashStyle.Dot;
+            SerieLine.Line.Style = System.Drawing.Drawing2D.DashStyle.Dot;
             SerieLine.IsVisible = true;
         }
 
@@ -379,21 +379,21 @@ namespace PV7600
             {
                 // Only Y follows the value. X is reset to the same off-scale position the label
                 // was created with.
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
 
             txtOBJ = this.zedScopeGraph.GraphPane.GraphObjList["Volt2"] as TextObj;
             if (txtOBJ != null)
             {
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
 
             txtOBJ = this.zedScopeGraph.GraphPane.GraphObjList["Volt3"] as TextObj;
             if (txtOBJ != null)
             {
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
         }
@@ -454,21 +454,21 @@ namespace PV7600
             txtOBJ = this.zedScopeGraph.GraphPane.GraphObjList["Curr1"] as TextObj;
             if (txtOBJ != null)
             {
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
 
             txtOBJ = this.zedScopeGraph.GraphPane.GraphObjList["Curr2"] as TextObj;
             if (txtOBJ != null)
             {
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
 
             txtOBJ = this.zedScopeGraph.GraphPane.GraphObjList["Curr3"] as TextObj;
             if (txtOBJ != null)
             {
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
         }
@@ -484,7 +484,7 @@ namespace PV7600
             txtOBJ = this.zedScopeGraph.GraphPane.GraphObjList["TrigLevel"] as TextObj;
             if (txtOBJ != null)
             {
-                txtOBJ.Location.X = (float)-1016.0;
+                txtOBJ.Location.X = -1016.0;
                 txtOBJ.Location.Y = fValue;
             }
 
@@ -500,8 +500,8 @@ namespace PV7600
                 ipList.Clear();
                 // The two points span -1016..1016, well past both X limits, so the dashed line
                 // always crosses the whole visible width.
-                ipList.Add((float)-1016.0, fValue);
-                ipList.Add((float)1016.0, fValue);
+                ipList.Add(-1016.0, fValue);
+                ipList.Add(1016.0, fValue);
             }
 
             SetTrigLevelLabelStatue(true);
@@ -515,7 +515,7 @@ namespace PV7600
             {
                 txtOBJ.IsVisible = true;
                 txtOBJ.Location.X = fValue;
-                txtOBJ.Location.Y = (float)128.0;
+                txtOBJ.Location.Y = 128.0;
             }
 
             IPointListEdit ipList;
@@ -528,8 +528,8 @@ namespace PV7600
                     ipList.Clear();
                     // This is a vertical line at the delay position, running from just above the
                     // top (128) to the bottom (-127).
-                    ipList.Add(fValue, (float)128.0);
-                    ipList.Add(fValue, (float)-127.0);
+                    ipList.Add(fValue, 128.0);
+                    ipList.Add(fValue, -127.0);
                     CurveLine.IsVisible = true;
                 }
             }

@@ -130,53 +130,51 @@ namespace PV7600
                 return;
             try
             {
-                // FfVectVoltage/FfVectCurrent/FfVectA hold the three magnitudes and the matching
-                // Phase/B variables hold their angles. In current mode they carry the current
-                // values despite their names.
-                double FfVectVoltage, FfVectVoltagePhase, FfVectCurrent, FfVectCurrentPhase;
-                double FfVectA;
-                double FfVectB;
-                double FfVectC;
+                // The magnitudes and angles of phases A, B and C: voltages, or currents in current
+                // mode.
+                double fMagA, fAngleA, fMagB, fAngleB;
+                double fMagC;
+                double fAngleC;
+                double fMaxMag;
 
-                FfVectC = 0;
                 if (rdbHarmonicTypeU.Checked)
                 {
-                    FfVectVoltage = FVectorData.VectAV;
-                    FfVectVoltagePhase = FVectorData.VectAP;
-                    FfVectCurrent= FVectorData.VectBV;
-                    FfVectCurrentPhase = FVectorData.VectBP;
-                    FfVectA = FVectorData.VectCV;
-                    FfVectB = FVectorData.VectCP;
+                    fMagA = FVectorData.VectAV;
+                    fAngleA = FVectorData.VectAP;
+                    fMagB= FVectorData.VectBV;
+                    fAngleB = FVectorData.VectBP;
+                    fMagC = FVectorData.VectCV;
+                    fAngleC = FVectorData.VectCP;
                 }
                 else
                 {
-                    FfVectVoltage = FVectorData.VectAA;
-                    FfVectVoltagePhase = FVectorData.VectAAP;
-                    FfVectCurrent = FVectorData.VectBA;
-                    FfVectCurrentPhase = FVectorData.VectBAP;
-                    FfVectA = FVectorData.VectCA;
-                    FfVectB = FVectorData.VectCAP;
+                    fMagA = FVectorData.VectAA;
+                    fAngleA = FVectorData.VectAAP;
+                    fMagB = FVectorData.VectBA;
+                    fAngleB = FVectorData.VectBAP;
+                    fMagC = FVectorData.VectCA;
+                    fAngleC = FVectorData.VectCAP;
                 }
 
-                // FfVectC becomes the largest of the three magnitudes, so the scale fits the
+                // fMaxMag becomes the largest of the three magnitudes, so the scale fits the
                 // longest vector inside the panel. For example, 230, 231 and 229 give a scale for
                 // 231.
-                FfVectC = FfVectVoltage;
-                if (FfVectC < FfVectCurrent)
+                fMaxMag = fMagA;
+                if (fMaxMag < fMagB)
                 {
-                    FfVectC = FfVectCurrent;
+                    fMaxMag = fMagB;
                 }
-                if (FfVectC < FfVectA)
+                if (fMaxMag < fMagC)
                 {
-                    FfVectC = FfVectA;
+                    fMaxMag = fMagC;
                 }
 
                 // The scale must be set before Draw, because Draw uses it to turn magnitudes into
                 // pixel lengths.
-                FobjVectorObject.SetValuePerPixel(FfVectC);
+                FobjVectorObject.SetValuePerPixel(fMaxMag);
 
                 e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                FobjVectorObject.Draw(e.Graphics, FfVectVoltage, FfVectVoltagePhase, FfVectCurrent, FfVectCurrentPhase, FfVectA, FfVectB);
+                FobjVectorObject.Draw(e.Graphics, fMagA, fAngleA, fMagB, fAngleB, fMagC, fAngleC);
             }
             catch (Exception ex)
             {
@@ -466,9 +464,9 @@ namespace PV7600
         {
             if (FbFirstRun)
                 return;
-            byte[] FabBuffer = new byte[255];
-            string FsCommad = "";
-            string FsStr = "";
+            byte[] abBuffer = new byte[255];
+            string sCommand = "";
+            string sValue = "";
             // FbFirstRun is held true for the whole read-back, so any control updates it triggers
             // do not send commands.
             FbFirstRun = true;
@@ -491,31 +489,31 @@ namespace PV7600
                 }
                 // The buffer is zeroed before each read, so the part past the reply stays NUL and
                 // the Trim below strips it.
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
+                Array.Clear(abBuffer, 0, abBuffer.Length);
                 // In parallel mode only phase a is queried and one number comes back. Otherwise
                 // "all" returns three comma-separated values for A, B and C.
                 if (switchParallelOr3Phase.Value == true)
                 {
-                    FsCommad = "NORM:VOLT:AC? a";
+                    sCommand = "NORM:VOLT:AC? a";
                 }
                 else
                 {
-                    FsCommad = "NORM:VOLT:AC? all";
+                    sCommand = "NORM:VOLT:AC? all";
                 }
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
                     if (switchParallelOr3Phase.Value == true)
                     {
-                        FsStr = FsStr.Replace(".", FsDecimalPoint);
-                        FcMaxMinValue.fSetACVoltage = Convert.ToDouble(FsStr);
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fSetACVoltage = Convert.ToDouble(sValue);
                     }
                     else
                     {
                         // The three-phase reply must hold at least three comma-separated fields,
                         // or indexing sResult fails.
-                        string[] sResult = FsStr.Split(',');
+                        string[] sResult = sValue.Split(',');
                         sResult[0] = sResult[0].Replace(".", FsDecimalPoint);
                         sResult[1] = sResult[1].Replace(".", FsDecimalPoint);
                         sResult[2] = sResult[2].Replace(".", FsDecimalPoint);
@@ -534,42 +532,42 @@ namespace PV7600
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
+                Array.Clear(abBuffer, 0, abBuffer.Length);
                 if (switchParallelOr3Phase.Value == true)
                 {
-                    FsCommad = "NORM:VOLT:AC:LIM? a,max";
+                    sCommand = "NORM:VOLT:AC:LIM? a,max";
                 }
                 else
                 {
-                    FsCommad = "NORM:VOLT:AC:LIM? all,max";
+                    sCommand = "NORM:VOLT:AC:LIM? all,max";
                 }
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMaxACVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMaxACVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
+                Array.Clear(abBuffer, 0, abBuffer.Length);
                 if (switchParallelOr3Phase.Value == true)
                 {
-                    FsCommad = "NORM:VOLT:AC:LIM? a,min";
+                    sCommand = "NORM:VOLT:AC:LIM? a,min";
                 }
                 else
                 {
-                    FsCommad = "NORM:VOLT:AC:LIM? all,min";
+                    sCommand = "NORM:VOLT:AC:LIM? all,min";
                 }
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMinACVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMinACVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
@@ -580,42 +578,42 @@ namespace PV7600
                 // FsOperationPhase.
                 if (switchParallelOr3Phase.Value == true)
                 {
-                    Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                    FsCommad = "NORM:VOLT:DC? " + FsOperationPhase;
-                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                    Array.Clear(abBuffer, 0, abBuffer.Length);
+                    sCommand = "NORM:VOLT:DC? " + FsOperationPhase;
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                     {
-                        string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                        FsStr = value.Trim('\0');
-                        FsStr = FsStr.Replace(".", FsDecimalPoint);
-                        FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(FsStr);
+                        string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                        sValue = value.Trim('\0');
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fSetDCVoltage = Convert.ToDouble(sValue);
                     }
                     else
                     {
                         IsQueryCommandOK();
                     }
 
-                    Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                    FsCommad = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",max";
-                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                    Array.Clear(abBuffer, 0, abBuffer.Length);
+                    sCommand = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",max";
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                     {
-                        string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                        FsStr = value.Trim('\0');
-                        FsStr = FsStr.Replace(".", FsDecimalPoint);
-                        FcMaxMinValue.fMaxDCVoltage = Convert.ToDouble(FsStr);
+                        string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                        sValue = value.Trim('\0');
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fMaxDCVoltage = Convert.ToDouble(sValue);
                     }
                     else
                     {
                         IsQueryCommandOK();
                     }
 
-                    Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                    FsCommad = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",min";
-                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                    Array.Clear(abBuffer, 0, abBuffer.Length);
+                    sCommand = "NORM:VOLT:DC:LIM? " + FsOperationPhase + ",min";
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                     {
-                        string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                        FsStr = value.Trim('\0');
-                        FsStr = FsStr.Replace(".", FsDecimalPoint);
-                        FcMaxMinValue.fMinDCVoltage = Convert.ToDouble(FsStr);
+                        string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                        sValue = value.Trim('\0');
+                        sValue = sValue.Replace(".", FsDecimalPoint);
+                        FcMaxMinValue.fMinDCVoltage = Convert.ToDouble(sValue);
                     }
                     else
                     {
@@ -624,123 +622,123 @@ namespace PV7600
                 }
                 // The per-phase A, B and C limits and set values are always read, whatever mode
                 // the switch is in.
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC:LIM? a,max";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC:LIM? a,max";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMaxAPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMaxAPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC:LIM? a,min";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC:LIM? a,min";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMinAPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMinAPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC? a";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC? a";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fSetAPhaseVoltage = Convert.ToDouble(FsStr);
-                }
-                else
-                {
-                    IsQueryCommandOK();
-                }
-
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC:LIM? B,max";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
-                {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMaxBPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fSetAPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC:LIM? B,min";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC:LIM? B,max";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMinBPhaseVoltage = Convert.ToDouble(FsStr);
-                }
-                else
-                {
-                    IsQueryCommandOK();
-                }
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC? B";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
-                {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fSetBPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMaxBPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC:LIM? C,max";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC:LIM? B,min";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMaxCPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMinBPhaseVoltage = Convert.ToDouble(sValue);
+                }
+                else
+                {
+                    IsQueryCommandOK();
+                }
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC? B";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
+                {
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fSetBPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC:LIM? C,min";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC:LIM? C,max";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fMinCPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMaxCPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
-                Array.Clear(FabBuffer, 0, FabBuffer.Length);
-                FsCommad = "NORM:VOLT:AC? C";
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, FsCommad, FabBuffer) == 1)
+
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC:LIM? C,min";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabBuffer, 0, 255);
-                    FsStr = value.Trim('\0');
-                    FsStr = FsStr.Replace(".", FsDecimalPoint);
-                    FcMaxMinValue.fSetCPhaseVoltage = Convert.ToDouble(FsStr);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fMinCPhaseVoltage = Convert.ToDouble(sValue);
+                }
+                else
+                {
+                    IsQueryCommandOK();
+                }
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                sCommand = "NORM:VOLT:AC? C";
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, abBuffer) == 1)
+                {
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    FcMaxMinValue.fSetCPhaseVoltage = Convert.ToDouble(sValue);
                 }
                 else
                 {
@@ -772,51 +770,51 @@ namespace PV7600
             FbFirstRun = true;
             try
             {
-                string FsResult = "";
-                byte[] FabDevBuffer = new byte[255];
+                string sValue = "";
+                byte[] abBuffer = new byte[255];
                 GlobalVariable.LockSession.WaitOne();
-                FsResult = edtListPeriod.Value.ToString();
+                sValue = edtListPeriod.Value.ToString();
                 // Outgoing numbers go the other way: the local separator becomes '.', so the
                 // instrument always gets a point.
-                FsResult = FsResult.Replace(FsDecimalPoint, ".");
-                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:PERI " + FsResult);
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", FabDevBuffer) == 1)
+                sValue = sValue.Replace(FsDecimalPoint, ".");
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:PERI " + sValue);
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
                     // The width editor shows 1000 times the instrument's number; a reply of 0.002
                     // shows as 2.
-                    edtListWidth.ValueMax = Convert.ToDouble(FsResult) * 1000;
+                    edtListWidth.ValueMax = Convert.ToDouble(sValue) * 1000;
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
                     // Max and min are set before the value, so the value read next lands inside
                     // the new range.
-                    edtListWidth.ValueMin = Convert.ToDouble(FsResult) * 1000;
+                    edtListWidth.ValueMin = Convert.ToDouble(sValue) * 1000;
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListWidth.Value = Convert.ToDouble(FsResult) * 1000;
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListWidth.Value = Convert.ToDouble(sValue) * 1000;
                 }
                 else
                 {
@@ -837,49 +835,49 @@ namespace PV7600
             FbFirstRun = true;
             try
             {
-                string FsResult = "";
+                string sValue = "";
                 GlobalVariable.LockSession.WaitOne();
-                FsResult = edtListRMS.Value.ToString();
-                FsResult = FsResult.Replace(FsDecimalPoint, ".");
+                sValue = edtListRMS.Value.ToString();
+                sValue = sValue.Replace(FsDecimalPoint, ".");
                 // Writing the RMS level changes the allowed percentage, so its range and value are
                 // read back.
-                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:RMS " + FsResult);
-                byte[] FabDevBuffer = new byte[255];
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MAX?", FabDevBuffer) == 1)
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:RMS " + sValue);
+                byte[] abBuffer = new byte[255];
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MAX?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
                     // The percent editor shows 100 times the instrument's fraction; a reply of 0.5
                     // shows as 50.
-                    edtListPercent.ValueMax = Convert.ToDouble(FsResult) * 100;
+                    edtListPercent.ValueMax = Convert.ToDouble(sValue) * 100;
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MIN?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC:MIN?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListPercent.ValueMin = Convert.ToDouble(FsResult) * 100;
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListPercent.ValueMin = Convert.ToDouble(sValue) * 100;
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERC?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListPercent.Value = Convert.ToDouble(FsResult) * 100;
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListPercent.Value = Convert.ToDouble(sValue) * 100;
                 }
                 else
                 {
@@ -900,88 +898,88 @@ namespace PV7600
             FbFirstRun = true;
             try
             {
-                string FsResult = "";
-                byte[] FabDevBuffer = new byte[255];
+                string sValue = "";
+                byte[] abBuffer = new byte[255];
                 GlobalVariable.LockSession.WaitOne();
-                FsResult = edtListFrequency.Value.ToString();
-                FsResult = FsResult.Replace(FsDecimalPoint, ".");
+                sValue = edtListFrequency.Value.ToString();
+                sValue = sValue.Replace(FsDecimalPoint, ".");
                 // Writing the frequency changes the allowed period, and the period in turn limits
                 // the width. Period is therefore re-read first, then width.
-                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:FREQ " + FsResult);
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MAX?", FabDevBuffer) == 1)
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SURG:FREQ " + sValue);
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MAX?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
                     // Period values are used as returned, with no scaling, unlike width and
                     // percent.
-                    edtListPeriod.ValueMax = Convert.ToDouble(FsResult);
+                    edtListPeriod.ValueMax = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MIN?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI:MIN?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListPeriod.ValueMin = Convert.ToDouble(FsResult);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListPeriod.ValueMin = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:PERI?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListPeriod.Value = Convert.ToDouble(FsResult);
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListPeriod.Value = Convert.ToDouble(sValue);
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MAX?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListWidth.ValueMax = Convert.ToDouble(FsResult) * 1000;
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListWidth.ValueMax = Convert.ToDouble(sValue) * 1000;
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID:MIN?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListWidth.ValueMin = Convert.ToDouble(FsResult) * 1000;
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListWidth.ValueMin = Convert.ToDouble(sValue) * 1000;
                 }
                 else
                 {
                     IsQueryCommandOK();
                 }
 
-                Array.Clear(FabDevBuffer, 0, FabDevBuffer.Length);
-                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", FabDevBuffer) == 1)
+                Array.Clear(abBuffer, 0, abBuffer.Length);
+                if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SURG:WID?", abBuffer) == 1)
                 {
-                    string value = System.Text.Encoding.Default.GetString(FabDevBuffer, 0, 255);
-                    FsResult = value.Trim('\0');
-                    FsResult = FsResult.Replace(".", FsDecimalPoint);
-                    edtListWidth.Value = Convert.ToDouble(FsResult) * 1000;
+                    string value = System.Text.Encoding.Default.GetString(abBuffer, 0, 255);
+                    sValue = value.Trim('\0');
+                    sValue = sValue.Replace(".", FsDecimalPoint);
+                    edtListWidth.Value = Convert.ToDouble(sValue) * 1000;
                 }
                 else
                 {
